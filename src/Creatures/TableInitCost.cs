@@ -14,9 +14,9 @@ namespace Creatures
 		Dictionary<int, TableInitCostData> _sheet = new Dictionary<int, TableInitCostData>();
 
 		/// <summary>
-		/// Nothing shown here ever assigns this, so localize always stays null.
+		/// Nothing shown here ever assigns this, so localize always stays Language.None.
 		/// </summary>
-		Language _localize = null;
+		Language _localize;
 		public Language localize { get { return _localize; } }
 
 

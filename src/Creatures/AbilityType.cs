@@ -1,0 +1,11 @@
+namespace Creatures
+{
+	/// <summary>
+	/// What an ability changes.
+	/// </summary>
+	public enum AbilityType
+	{
+		None,
+		DamageReduce,
+	}
+}

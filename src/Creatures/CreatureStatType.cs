@@ -1,0 +1,10 @@
+namespace Creatures
+{
+	/// <summary>
+	/// A creature's class.
+	/// </summary>
+	public enum CreatureStatType
+	{
+		None,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Creatures
+{
+	/// <summary>
+	/// What an achieve package is measured by.
+	/// </summary>
+	public enum PackageStandardType
+	{
+		None,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Creatures
+{
+	/// <summary>
+	/// A creature's race.
+	/// </summary>
+	public enum RaceType
+	{
+		None,
+	}
+}

@@ -1,0 +1,12 @@
+namespace Creatures
+{
+	/// <summary>
+	/// What casts a skill.
+	/// </summary>
+	public enum SkillCasterType
+	{
+		None,
+		Creature,
+		Object,
+	}
+}

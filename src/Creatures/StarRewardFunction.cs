@@ -1,0 +1,10 @@
+namespace Creatures
+{
+	/// <summary>
+	/// What a star reward counts.
+	/// </summary>
+	public enum StarRewardFunction
+	{
+		None,
+	}
+}

@@ -1,0 +1,12 @@
+namespace Creatures
+{
+	/// <summary>
+	/// The tutorials.
+	/// </summary>
+	public enum TutorialNo
+	{
+		None,
+		CreatureCreate,
+		CombatBigboss,
+	}
+}

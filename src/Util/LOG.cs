@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace Util
+{
+    /// <summary>
+    /// The game's log, by kind.
+    /// </summary>
+    public class LOG
+    {
+        public static void DebugUI(string message)
+        {
+            Debug.Log(message);
+        }
+
+        public static void DebugError(string message)
+        {
+            Debug.LogError(message);
+        }
+    }
+}
