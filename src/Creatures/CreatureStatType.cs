@@ -6,5 +6,8 @@ namespace Creatures
 	public enum CreatureStatType
 	{
 		None,
+		Attacker,
+		Defender,
+		Supporter,
 	}
 }

@@ -2,12 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Brilaza;
-
 using NorreNor;
 using creatures;
-using creatures.Response;
-using creatures.Request;
+using Formation = creatures.CreatureLocationCategory_Type;
 
 namespace Creatures
 {
@@ -1238,7 +1235,7 @@ namespace Creatures
             int serialCount = GSingleton<StorageArena>.instance.duelSnapshot.random_count - _serverRandom.sync_count_;
             for(int i=0; i<serialCount; ++i)
             {
-                _serverRandom.NextRand();
+                _serverRandom.NextRand(uint.MaxValue);
             }
 
             _syncCount = GSingleton<StorageArena>.instance.syncSerialCount;

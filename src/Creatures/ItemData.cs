@@ -1,4 +1,3 @@
-using Mail;
 using UnityEngine;
 
 namespace Creatures
@@ -123,10 +122,9 @@ namespace Creatures
         // 매 레벨 업마다 테이블을 읽어서 레벨업을 한다
         public int PostCalculateUpgrade(ref int outlevel, int curLevelExp, int gainExp)
         {
-            // Zero or negative gain returns gainExp unchanged, not the current exp, so a caller
-            // storing the result gets that value as the new exp.
+            // Zero or negative gain leaves the current exp as it is.
             if (gainExp <= 0)
-                return gainExp;
+                return curLevelExp;
 
             // Pools the existing progress with the gain. Example: 30 current plus 50 gained gives
             // 80 to spend against the table.

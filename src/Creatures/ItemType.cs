@@ -7,5 +7,6 @@ namespace Creatures
 	{
 		None,
 		SubstancePackageItem,
+		Skill,
 	}
 }

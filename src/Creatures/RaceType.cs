@@ -6,5 +6,8 @@ namespace Creatures
 	public enum RaceType
 	{
 		None,
+		Beast,
+		Dragon,
+		Spirit,
 	}
 }

@@ -1444,8 +1444,8 @@ namespace Creatures
 				case AttackDir.TopLeft:
 					for(int i=1; i <= kv.Value; ++i) {
 						// For example, with tileXCount 8, objectTileId 20 and i 1, this gives 20 -
-						// (8 - 1) = 13.
-						tileIndex = objectTileId - ((GameHandler.data.tileXCount * i) - i);
+						// (8 + 1) = 11.
+						tileIndex = objectTileId - ((GameHandler.data.tileXCount * i) + i);
 						if(TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
 						   && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
@@ -1455,7 +1455,7 @@ namespace Creatures
 				case AttackDir.Top:
 					for(int i=1; i <= kv.Value; ++i) {
 						tileIndex = objectTileId - (GameHandler.data.tileXCount * i);
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.Top, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1463,8 +1463,8 @@ namespace Creatures
 					break;
 				case AttackDir.TopRight:
 					for(int i=1; i <= kv.Value; ++i) {
-						tileIndex = objectTileId - ((GameHandler.data.tileXCount * i) + i);
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						tileIndex = objectTileId - ((GameHandler.data.tileXCount * i) - i);
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopRight, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1473,7 +1473,7 @@ namespace Creatures
 				case AttackDir.Left:
 					for(int i=1; i <= kv.Value; ++i) {
 						tileIndex = objectTileId - i;
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.Left, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1482,7 +1482,7 @@ namespace Creatures
 				case AttackDir.Right:
 					for(int i=1; i <= kv.Value; ++i) {
 						tileIndex = objectTileId + i;
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.Right, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1491,7 +1491,7 @@ namespace Creatures
 				case AttackDir.BottomLeft:
 					for(int i=1; i <= kv.Value; ++i) {
 						tileIndex = objectTileId + ((GameHandler.data.tileXCount * i) - i);
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.BottomLeft, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1500,7 +1500,7 @@ namespace Creatures
 				case AttackDir.Bottom:
 					for(int i=1; i <= kv.Value; ++i) {
 						tileIndex = objectTileId + (GameHandler.data.tileXCount * i);
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.Bottom, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1509,7 +1509,7 @@ namespace Creatures
 				case AttackDir.BottomRight:
 					for(int i=1; i <= kv.Value; ++i) {
 						tileIndex = objectTileId + ((GameHandler.data.tileXCount * i) + i);
-						if (TileHandler.VerifySkillTargetTileId(AttackDir.TopLeft, objectTileId, tileIndex)
+						if (TileHandler.VerifySkillTargetTileId(AttackDir.BottomRight, objectTileId, tileIndex)
 						    && tileIndex == target.GetCreatureGameData().tileIndexArray[0]) {
 							return kv.Key;
 						}
@@ -1914,9 +1914,7 @@ namespace Creatures
 			} else if(skillvalueType == SKILL_VALUETYPE.Ratio) {
 				calcHeal = TableCreatureSkill.GetResultByRatio(skillId, target.GetCreatureGameData().maxHP);
 				calcHeal += target.GetCreatureGameData().maxHP * ((skillLevel - 1) * TableCreatureSkill.GetIncreaseRatio(skillId));
-				// The upgrade bonus in the Ratio type is added as a plain number, not scaled by
-				// maxHP.
-				calcHeal += (skillUpgradeLevel * TableCreatureSkill.GetUpgradeRatio(skillId));
+				calcHeal += target.GetCreatureGameData().maxHP * (skillUpgradeLevel * TableCreatureSkill.GetUpgradeRatio(skillId));
 			}
 			//재생방해 적용.
 			calcHeal = Mathf.FloorToInt(calcHeal * (1.0f - target.GetCreatureGameData().buffData._healInterruptRatio));

@@ -30,5 +30,8 @@ namespace Creatures
 		HealRatioAndDefValueByTarget,
 		HealRatioAndEnergyChargeValueByTarget,
 		HealRatioAndHotValueByTarget,
+		DamageReduceRatio,
+		SkillDamageIncreaseMulti,
+		HealInterruptRatio,
 	}
 }

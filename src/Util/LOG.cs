@@ -12,6 +12,16 @@ namespace Util
             Debug.Log(message);
         }
 
+        public static void DebugNetwork(string message)
+        {
+            Debug.Log(message);
+        }
+
+        public static void DebugSaveLog(string message)
+        {
+            Debug.Log(message);
+        }
+
         public static void DebugError(string message)
         {
             Debug.LogError(message);

@@ -1,0 +1,9 @@
+namespace Creatures
+{
+    /// <summary>
+    /// What a big boss that splits during the battle keeps between its phases.
+    /// </summary>
+    public class BigBossDivideSaveData
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Creatures
+{
+	/// <summary>
+	/// An item's grade.
+	/// </summary>
+	public enum CreatureItemGrade
+	{
+		None,
+		Normal,
+		Rare,
+		Hero,
+		Legend,
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// Base of the component that drives one kind of battle (story, arena, replay).
+    /// </summary>
+    public class DungeonProcessor : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// The dungeon scene's start. It makes the battle's parts, which the game reaches through
+    /// these statics, and sets the battle up.
+    /// </summary>
+    public class GameHandler : MonoBehaviour
+    {
+        public static DungeonData data;
+        public static DungeonRule rule;
+        public static DungeonHandler dungeon;
+        public static SkillHandler skill;
+        public static SkillEffectHandler skillEffect;
+        public static DirectionHandler direction;
+        public static DamageHandler damage;
+        public static ReplayHandler replay;
+        public static DungeonUI dungeonUI;
+
+        void Awake()
+        {
+            data = gameObject.AddComponent<DungeonData>();
+            rule = gameObject.AddComponent<DungeonRule>();
+            dungeon = new GameObject("Dungeon").AddComponent<DungeonHandler>();
+            skill = gameObject.AddComponent<SkillHandler>();
+            skillEffect = new GameObject("SkillEffect").AddComponent<SkillEffectHandler>();
+            direction = gameObject.AddComponent<DirectionHandler>();
+            damage = gameObject.AddComponent<DamageHandler>();
+            replay = gameObject.AddComponent<ReplayHandler>();
+            dungeonUI = new GameObject("DungeonUI").AddComponent<DungeonUI>();
+        }
+
+        void Start()
+        {
+            rule.Initialize();
+            if (data.InitDungeonData())
+                dungeon.CreateDungeonBackground();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Creatures
+{
+	/// <summary>
+	/// How a battle ended.
+	/// </summary>
+	public enum ResultState
+	{
+		None,
+	}
+}

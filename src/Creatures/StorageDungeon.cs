@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+
+namespace Creatures
+{
+    /// <summary>
+    /// The dungeon the player is entering or playing, and what it has dropped so far.
+    /// </summary>
+    public class StorageDungeon
+    {
+        private List<int> _currentAreaList = new List<int>();
+        private List<int> _userBuffList = new List<int>();
+        private List<int> _dropCreatureList = new List<int>();
+        private List<int> _dropItemList = new List<int>();
+
+        public int currentWorldNo { get; set; }
+        public int currentRegionNo { get; set; }
+        public int currentDungeonNo { get; set; }
+        public DungeonProcessorType dungeonProcessorType { get; set; }
+
+        /// <summary>
+        /// The dungeon's areas in the order they are played.
+        /// </summary>
+        public List<int> currentAreaList
+        {
+            get { return _currentAreaList; }
+            set { _currentAreaList = value; }
+        }
+
+        /// <summary>
+        /// Shop numbers of the buffs bought for this battle.
+        /// </summary>
+        public List<int> userBuffList { get { return _userBuffList; } }
+
+        public List<int> dropCreatureList { get { return _dropCreatureList; } }
+        public List<int> dropItemList { get { return _dropItemList; } }
+    }
+}

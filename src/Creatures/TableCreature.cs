@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+//110_Creature
+//TableCreature
+namespace Creatures
+{
+	/// <summary>
+	/// Singleton for the creature table, keyed by the creature number in column 0.
+	/// </summary>
+	internal class TableCreature : GSingleton<TableCreature>
+	{
+		Dictionary<int, TableCreatureData> _sheet = new Dictionary<int, TableCreatureData>();
+
+		public TableCreature()
+		{
+			TextAsset textAsset = (TextAsset)ResourceLoader.LoadResource("TableData/110_Creature", typeof(TextAsset));
+			string[] lineString = textAsset.text.Split('\n');
+
+			// Line 0 is the header.
+			for(int i = 1; i < lineString.Length; ++i)
+			{
+				// Drops a trailing carriage return left by CRLF line endings.
+				string[] splitString = lineString[i].Split('\r');
+
+				string[] splitData = splitString[0].Split('\t');
+
+				// Blank lines, such as the one after the final newline, are skipped.
+				if(splitData.Length <= 1) continue;
+
+				TableCreatureData tableData = new TableCreatureData(splitData);
+				_sheet.Add(tableData.no, tableData);
+			}
+		}
+
+		public static TableCreatureData GetData(int tableNo) { return instance._sheet[tableNo]; }
+		public static int GetCost(int tableNo) { return instance._sheet[tableNo].cost; }
+		public static ElementalType GetElemental(int tableNo) { return instance._sheet[tableNo].elemental; }
+		public static RaceType GetRace(int tableNo) { return instance._sheet[tableNo].race; }
+		public static int GetRarity(int tableNo) { return instance._sheet[tableNo].rarity; }
+	}
+}

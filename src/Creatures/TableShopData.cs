@@ -1,0 +1,29 @@
+using System;
+
+//520_Shop
+namespace Creatures
+{
+	/// <summary>
+	/// One shop row. itemIndex is the skill number of a battle buff, or -1 when the row is no skill.
+	/// </summary>
+	public class TableShopData
+	{
+		protected int _no;
+		protected ItemType _itemType;
+		protected int _itemIndex;
+		protected int _buyCostAmount;
+
+		public TableShopData(string[] splitData)
+		{
+			_no = Convert.ToInt32(splitData[0]);
+			_itemType = (ItemType)Convert.ToInt32(splitData[1]);
+			_itemIndex = Convert.ToInt32(splitData[2]);
+			_buyCostAmount = Convert.ToInt32(splitData[3]);
+		}
+
+		public int no { get { return _no; } }
+		public ItemType itemType { get { return _itemType; } }
+		public int itemIndex { get { return _itemIndex; } }
+		public int buyCostAmount { get { return _buyCostAmount; } }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Creatures
+{
+	/// <summary>
+	/// What stands on a tile.
+	/// </summary>
+	public enum TileAttr
+	{
+		Empty,
+		Creature,
+		BigBoss,
+	}
+}

@@ -1,0 +1,12 @@
+namespace creatures
+{
+	/// <summary>
+	/// A creature as the game server sends it.
+	/// </summary>
+	public class Creature
+	{
+		public int creature_id;
+		public int creature_data_id;
+		public int level;
+	}
+}
