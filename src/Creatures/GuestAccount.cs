@@ -136,7 +136,7 @@ namespace Creatures
                 return;
 
             string editorID = InputPopup.GetValue(0);
-            if (!Text.IsContainForbiddenWords(editorID))
+            if (Text.IsContainForbiddenWords(editorID))
             {
                 AccountManager.LoginFailed(Localization.Get("Cont_ForbiddenWord"));
                 return;

@@ -132,41 +132,21 @@ namespace Creatures
                     switch (schedule.second_period)
                     {
                         case 2:
-                            // The year is ignored. A purchase on 5 March hides the popup on 5
-                            // March of every later year as well.
-                            if ((now.Month == time2.Month) && (now.Day == time2.Day))
+                            // Hidden for the rest of the purchase day.
+                            if (now.Date == time2.Date)
                             {
                                 continue;
                             }
                             break;
 
                         case 3:
+                            // Hidden until 7 days after the purchase day.
+                            if (now < time2.Date.AddDays(7))
                             {
-                                // Hidden until 7 days after the purchase day, wrapped by the
-                                // current month's length. Example: purchase on the 28th, current
-                                // month has 30 days. Then day = 35 > 30, so the popup stays hidden
-                                // for the rest of the purchase month, and next month it is hidden
-                                // while now.Day < 5.
-                                int num3 = DateTime.DaysInMonth(now.Year, now.Month);
-                                int day = time2.Day + 7;
-                                if (day > num3)
-                                {
-                                    if (now.Month == time2.Month)
-                                    {
-                                        continue;
-                                    }
-                                    day -= num3;
-                                    if (now.Day < day)
-                                    {
-                                        continue;
-                                    }
-                                }
-                                else if (now.Day < day)
-                                {
-                                    continue;
-                                }
-                                break;
+                                continue;
                             }
+                            break;
+
                         case 4:
                             // Hidden while in the purchase year and the current month is not yet
                             // past the purchase month. Purchase in March: shown again from April.

@@ -33,5 +33,15 @@ namespace Creatures
 
         public List<int> dropCreatureList { get { return _dropCreatureList; } }
         public List<int> dropItemList { get { return _dropItemList; } }
+
+        /// <summary>
+        /// True when both files of a saved story dungeon are on the device.
+        /// </summary>
+        public bool IsHaveSaveData()
+        {
+            GAMEDATA_FILE process = GAMEDATA_FILE.GetInstance(GameDataType.GameSaveDataForProcess) ?? new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
+            GAMEDATA_FILE creature = GAMEDATA_FILE.GetInstance(GameDataType.GameSaveDataForCreature) ?? new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature);
+            return process.IsExistFile() && creature.IsExistFile();
+        }
     }
 }

@@ -29,6 +29,17 @@ namespace Creatures
         public int maxDeckCost { get; set; }
 
         /// <summary>
+        /// When the account was made, in Unix seconds.
+        /// </summary>
+        public long createTimeStamp { get; set; }
+
+        /// <summary>
+        /// The pages the end-of-game popup links to.
+        /// </summary>
+        public string closePopupMoreGameURL { get; set; }
+        public string closePopupWebURL { get; set; }
+
+        /// <summary>
         /// Owned creatures by creature id.
         /// </summary>
         public Dictionary<int, CreatureData> invenCreatures { get { return _invenCreatures; } }

@@ -21,6 +21,8 @@ static class Battle
         storage.currentAreaList = new List<int>(areaList);
         storage.userBuffList.Clear();
         GSingleton<StorageUser>.instance.invenCreatures.Clear();
+        GSingleton<StorageUser>.instance.userId = 0;
+        GSingleton<AccountInfo>.instance.mySnsID = string.Empty;
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Creatures;
 using Xunit;
 
@@ -6,6 +7,8 @@ public class ConfigTests
     [Fact]
     public void EachTargetAndNationGetsItsOwnLoginServerUntilOneIsSet()
     {
+        // The title's start sets an address for the rest of the run; this test starts before it.
+        typeof(CreaturesConfig).GetField("_isResetLoginServerInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         CreaturesConfig._connectTarget = ConnectTarget.qc;
         CreaturesConfig.serviceNation = ServiceNations.Global;
         CreaturesConfig.InitializeLoginServerInfo();

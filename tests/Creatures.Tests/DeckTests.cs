@@ -15,6 +15,11 @@ public class DeckTests
         return new FormationDeck(1);
     }
 
+    static string PopupText(string label)
+    {
+        return UnityEngine.GameObject.Find("GlobalSystemPopup/" + label).GetComponent<UILabel>().text;
+    }
+
     [Fact]
     public void SlotsAreSetSwappedAndRemoved()
     {
@@ -42,7 +47,7 @@ public class DeckTests
         Assert.False(deck.ChangeFormation(Formation.Leader, 0));
         Assert.False(deck.ChangeFormation(Formation.Leader, Formation.Member2));
         Assert.Equal(1, deck.GetCreatureData(Formation.Leader).creatureId);
-        Assert.Equal("Cont_CautionUnequip", GlobalSystemPopup.contentKey);
+        Assert.Equal("리더 자리는 비워둘 수 없습니다.", PopupText("Label_Content"));
     }
 
     [Fact]
@@ -54,7 +59,7 @@ public class DeckTests
 
         Assert.False(deck.ChangeFormation(Formation.Member2, 4));
         Assert.Null(deck.GetCreatureData(Formation.Member2));
-        Assert.Equal(("Title_Caution", "kCostOver"), (GlobalSystemPopup.titleKey, GlobalSystemPopup.contentKey));
+        Assert.Equal(("주의", "덱 코스트를 넘었습니다."), (PopupText("Label_Title"), PopupText("Label_Content")));
 
         Assert.True(deck.ChangeFormation(Formation.Member1, 4));
         Assert.Equal(24, deck.GetDeckTotalCost());

@@ -1,0 +1,109 @@
+// The start: does Unity's part and no more. It sets the data folder, loads the title scene,
+// creates each scene's start component when the scene loads, runs frames at 30 a second and
+// carries out the commands typed in:
+//   click <object path>        sends OnClick to the object, as NGUI's camera does
+//   type <object path>=<text>  sets the text of the object's UIInput
+//   wait <seconds>             lets the game run
+//   screen                     prints the active objects with their label texts and sprites
+//   quit
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using Creatures;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        Application.persistentDataPath = Path.GetFullPath(args.Length > 0 ? args[0] : "persistentData");
+        SceneManager.sceneLoaded += OnSceneLoaded;
+        SceneManager.LoadScene(SceneList.Title.ToString());
+        Run(2f);
+
+        string line;
+        while (Engine.isRunning && (line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine("> " + line);
+            Execute(line.Trim());
+        }
+        Application.Quit();
+        return 0;
+    }
+
+    static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    {
+        switch (scene.name)
+        {
+            case "Title": new GameObject("TitleManager").AddComponent<TitleManager>(); break;
+            case "Dungeon": new GameObject("GameHandler").AddComponent<GameHandler>(); break;
+        }
+    }
+
+    static void Execute(string line)
+    {
+        string[] words = line.Split(' ', 2);
+        switch (words[0])
+        {
+            case "click":
+                if (WaitCollider.isOpen) { Console.WriteLine("(the screen is waiting)"); break; }
+                GameObject target = GameObject.Find(words[1]);
+                if (target == null) { Console.WriteLine("(no active object " + words[1] + ")"); break; }
+                target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                Run(1f);
+                break;
+            case "type":
+                string[] pathAndText = words[1].Split('=', 2);
+                GameObject input = GameObject.Find(pathAndText[0]);
+                if (input == null || input.GetComponent<UIInput>() == null) { Console.WriteLine("(no input " + pathAndText[0] + ")"); break; }
+                input.GetComponent<UIInput>().value = pathAndText.Length > 1 ? pathAndText[1] : string.Empty;
+                break;
+            case "wait":
+                Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                break;
+            case "screen":
+                foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>())
+                {
+                    if (root.parent == null)
+                        Print(root, "");
+                }
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            case "":
+                break;
+            default:
+                Console.WriteLine("(commands: click <path>, type <path>=<text>, wait <seconds>, screen, quit)");
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Frames at the engine's frame rate, in real time, so that server replies arrive as they
+    /// would on a device.
+    /// </summary>
+    static void Run(float seconds)
+    {
+        for (float time = 0f; time < seconds && Engine.isRunning; time += Engine.frameTime)
+        {
+            Engine.Step();
+            Thread.Sleep((int)(Engine.frameTime * 1000));
+        }
+    }
+
+    static void Print(Transform transform, string indent)
+    {
+        if (!transform.gameObject.activeSelf) return;
+        string line = indent + transform.name;
+        UILabel label = transform.GetComponent<UILabel>();
+        if (label != null) line += " \"" + label.text + "\"";
+        UISprite sprite = transform.GetComponent<UISprite>();
+        if (sprite != null) line += " [" + sprite.spriteName + "]";
+        Console.WriteLine(line);
+        foreach (Transform child in transform)
+            Print(child, indent + "  ");
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// The player's tutorial progress, kept on the device (the prologue is played before the
+    /// account has user data).
+    /// </summary>
+    public class StorageScenario
+    {
+        public const string TUTORIAL_KEY = "Tutorial_";
+
+        public bool IsCompletedTutorial(TutorialNo tutorialNo)
+        {
+            return PlayerPrefs.GetInt(TUTORIAL_KEY + tutorialNo, 0) == 1;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using creatures;
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// The title scene's start: sets the build's service, points the login server at the address
+    /// of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the title and signs in with the
+    /// saved account's SNS type, guest by default.
+    /// </summary>
+    public class TitleManager : MonoBehaviour
+    {
+        public const string LOGIN_SERVER_SETTING = "CREATURES_LOGIN_SERVER";
+        public const string MARKET_PLATFORM_SETTING = "CREATURES_MARKET_PLATFORM";
+        public const string TITLE_VIEW_PATH = "UI/Title";
+
+        private GameObject _loginBox;
+
+        void Start()
+        {
+            CreaturesConfig.serviceNation = ServiceNations.KOR;
+            CreaturesConfig._connectTarget = ConnectTarget.live;
+            string marketPlatform = Environment.GetEnvironmentVariable(MARKET_PLATFORM_SETTING);
+            CreaturesConfig.MarketPlatform = string.IsNullOrEmpty(marketPlatform) ? MarketPlatform.GOOGLE : (MarketPlatform)Enum.Parse(typeof(MarketPlatform), marketPlatform);
+
+            string loginServer = Environment.GetEnvironmentVariable(LOGIN_SERVER_SETTING);
+            if (string.IsNullOrEmpty(loginServer))
+            {
+                Util.LOG.DebugError("TitleManager.cs> " + LOGIN_SERVER_SETTING + " is not set");
+                return;
+            }
+            CreaturesConfig.InitializeLoginServerInfo();
+            string[] address = loginServer.Split(':');
+            CreaturesConfig.DoResetLoginServerInfo(address[0], int.Parse(address[1]), CreaturesConfig._protocolVersion);
+            CreaturesConfig.InitializeLoginServerInfo();
+
+            LoginManager._callbackGoToCotentsScene = GoToContentsScene;
+
+            GameObject title = (GameObject)Instantiate(Resources.Load(TITLE_VIEW_PATH, typeof(GameObject)));
+            title.name = "UI Root";
+            _loginBox = title.transform.Find("Popup_LoginBox").gameObject;
+            EventDelegate.Add(_loginBox.transform.Find("Button_Guest").GetComponent<UIButton>().onClick, OnClickGuestLogin);
+            _loginBox.SetActive(false);
+
+            AccountInfo accountInfo = GSingleton<AccountInfo>.instance;
+            AccountManager.AccountLogIn(accountInfo.LoadUserAccount() ? accountInfo.snsType : Request.SnsType.GUEST);
+        }
+
+        static void GoToContentsScene()
+        {
+            SceneChanger.ChangeScene(SceneList.Contents);
+        }
+
+        void OnClickGuestLogin()
+        {
+            _loginBox.SetActive(false);
+            AccountManager.AccountLogIn(Request.SnsType.GUEST);
+        }
+    }
+}

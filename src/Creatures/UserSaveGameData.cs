@@ -1,0 +1,53 @@
+using System.IO;
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// What the game keeps on the device for the signed-in user: the reserved local push ids.
+    /// </summary>
+    public class UserSaveGameData : GAMEDATA_FILE
+    {
+        /// <summary>
+        /// -1 when no notification is reserved.
+        /// </summary>
+        public int localPushId24h = -1;
+        public int localPushId7Day = -1;
+
+        public UserSaveGameData()
+            : base(GameDataType.UserData)
+        {
+        }
+
+        /// <summary>
+        /// One file for each user.
+        /// </summary>
+        public override string GetFileFullPath()
+        {
+            return Application.persistentDataPath + "/userdata_" + GSingleton<StorageUser>.instance.userId + ".data";
+        }
+
+        public void Load()
+        {
+            LoadFile();
+        }
+
+        public void Save()
+        {
+            SaveFile();
+        }
+
+        protected override void SaveData(BinaryWriter binWriter)
+        {
+            binWriter.Write(localPushId24h);
+            binWriter.Write(localPushId7Day);
+        }
+
+        protected override bool LoadData(BinaryReader binReader)
+        {
+            localPushId24h = binReader.ReadInt32();
+            localPushId7Day = binReader.ReadInt32();
+            return true;
+        }
+    }
+}

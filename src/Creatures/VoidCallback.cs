@@ -1,0 +1,4 @@
+namespace Creatures
+{
+    public delegate void VoidCallback();
+}

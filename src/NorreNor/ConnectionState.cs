@@ -1,0 +1,9 @@
+namespace NorreNor
+{
+    public enum ConnectionState
+    {
+        kDisconnected,
+        kConnecting,
+        kConnected,
+    }
+}

@@ -1,0 +1,10 @@
+namespace NorreNor
+{
+    /// <summary>
+    /// How a message is protected on the wire.
+    /// </summary>
+    public enum EncryptionMode
+    {
+        kNone,
+    }
+}
