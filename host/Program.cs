@@ -38,6 +38,7 @@ static class Program
         switch (scene.name)
         {
             case "Title": new GameObject("TitleManager").AddComponent<TitleManager>(); break;
+            case "Loading": new GameObject("SceneLoader").AddComponent<SceneLoader>(); break;
             case "Dungeon": new GameObject("GameHandler").AddComponent<GameHandler>(); break;
         }
     }

@@ -1,20 +1,11 @@
 namespace Creatures
 {
     /// <summary>
-    /// One instance of a plain class, made on first use of instance.
+    /// One instance of a plain class, made on first use of instance. A constructor that reaches
+    /// its own class's instance while it is being made gets null.
     /// </summary>
     public class GSingleton<T> where T : class, new()
     {
-        private static T _instance;
-
-        public static T instance
-        {
-            get
-            {
-                if (_instance == null)
-                    _instance = new T();
-                return _instance;
-            }
-        }
+        public static readonly T instance = new T();
     }
 }

@@ -11,9 +11,6 @@ namespace Creatures
 
         public override void CallbackFunc(Response msg)
         {
-            GSingleton<StorageUser>.instance.creatureBookList = msg.creature_book;
-            GSingleton<StorageUser>.instance.creatureBookData.SetCreatureBookData(msg.creature_book);
-
             GSingleton<StorageUser>.instance.rankupPackageDataList.Clear();
             GSingleton<StorageUser>.instance.adventurePackageDataList.Clear();
 

@@ -15,6 +15,7 @@ namespace Creatures
         private bool _isMyInfoEmpty = false;
         private bool _isReconnectArena = false;
         private bool _isJoinGuild = false;
+        private bool _isCompleteProcess = false;
 
         public Queue<RequestGameInfo> requestGameInfoQueue { get { return _requestGameInfoQueue; } }
         public bool isMyInfoEmpty { set { _isMyInfoEmpty = value; } }
@@ -32,12 +33,11 @@ namespace Creatures
         }
 
         /// <summary>
-        /// Becomes true once the last request is dequeued, which happens before its response
-        /// arrives.
+        /// Becomes true once the last response has been handled and the game data saved.
         /// </summary>
         public bool isCompleteProcess
         {
-            get { return _requestGameInfoQueue.Count == 0 ? true : false; }
+            get { return _isCompleteProcess; }
         }
 
         /// <summary>
@@ -114,6 +114,7 @@ namespace Creatures
             }
 
             GSingleton<UserSaveGameData>.instance.Save();
+            _isCompleteProcess = true;
         }
 
         /// <summary>

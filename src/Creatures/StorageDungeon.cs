@@ -11,6 +11,9 @@ namespace Creatures
         private List<int> _userBuffList = new List<int>();
         private List<int> _dropCreatureList = new List<int>();
         private List<int> _dropItemList = new List<int>();
+        private List<EventRegion> _hotTimeEventList = new List<EventRegion>();
+        private List<EventRegion> _activeEventRegionList = new List<EventRegion>();
+        private List<PvPHotTimeEvent> _pvpHotTimeEventList = new List<PvPHotTimeEvent>();
 
         public int currentWorldNo { get; set; }
         public int currentRegionNo { get; set; }
@@ -33,6 +36,13 @@ namespace Creatures
 
         public List<int> dropCreatureList { get { return _dropCreatureList; } }
         public List<int> dropItemList { get { return _dropItemList; } }
+
+        /// <summary>
+        /// Region hot-time events, regions with an event on, and arena hot-time events.
+        /// </summary>
+        public List<EventRegion> hotTimeEventList { get { return _hotTimeEventList; } }
+        public List<EventRegion> activeEventRegionList { get { return _activeEventRegionList; } }
+        public List<PvPHotTimeEvent> pvpHotTimeEventList { get { return _pvpHotTimeEventList; } }
 
         /// <summary>
         /// True when both files of a saved story dungeon are on the device.

@@ -11,6 +11,8 @@ namespace creatures
 			BATTLE,
 		}
 
+		public State state;
+
 		/// <summary>
 		/// How many numbers the duel's shared random generator has drawn.
 		/// </summary>

@@ -1,4 +1,5 @@
 using Creatures;
+using UnityEngine;
 
 namespace Util
 {
@@ -13,6 +14,28 @@ namespace Util
         public static string GetItemGradeColorName(int tableIndex)
         {
             return "[" + GetGradeColorCode(TableCreatureItem.GetItemGradeType(tableIndex)) + "]" + TableCreatureItem.GetName(tableIndex) + "[-]";
+        }
+
+        /// <summary>
+        /// The creature's name in the colour of its rarity, as an NGUI colour tag.
+        /// </summary>
+        public static string GetCreatureGradeColorName(int creatureNo)
+        {
+            TableCreatureData creatureData = TableCreature.GetData(creatureNo);
+            return "[" + GetGradeColorCode((CreatureItemGrade)Mathf.Clamp(creatureData.rarity - 1, 1, 4)) + "]" + creatureData.name + "[-]";
+        }
+
+        /// <summary>
+        /// Puts the star for the transcendence level on the star's sprite: icon_star, or
+        /// icon_star_transcend_N.
+        /// </summary>
+        public static string GetOneStarImgName(Transform star, int transcendenceLevel)
+        {
+            string spriteName = (transcendenceLevel > 0) ? "icon_star_transcend_" + transcendenceLevel : "icon_star";
+            UISprite sprite = star.GetComponent<UISprite>();
+            if (sprite != null)
+                sprite.spriteName = spriteName;
+            return spriteName;
         }
 
         static string GetGradeColorCode(CreatureItemGrade grade)

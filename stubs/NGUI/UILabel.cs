@@ -27,4 +27,11 @@ public class UILabel : UIWidget
         get { return _overflowMethod; }
         set { _overflowMethod = value; }
     }
+
+    /// <summary>Sizes the label to its text, counting one unit a character (nothing is measured).</summary>
+    public void AssumeNaturalSize()
+    {
+        _width = text.Length;
+        _height = 1;
+    }
 }

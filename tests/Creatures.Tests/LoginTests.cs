@@ -47,7 +47,7 @@ public class LoginTests
             + "],\"end_popup_more_game_url\":\"https://more.example\",\"end_popup_web_view_url\":\"https://web.example\"}"));
 
         SignIn.StartTitle();
-        Assert.True(SignIn.RunUntil(() => SceneChanger.curScene == SceneList.Contents));
+        Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
 
         Assert.Equal(new List<string> { "LOGIN", "GAME_LOGIN" }, SignIn.server.receivedCommands);
         Assert.Contains("\"sns_id\":\"device-1\"", SignIn.server.receivedRequests[0]);
@@ -83,7 +83,7 @@ public class LoginTests
             Popup(51, 1, 5, now.AddYears(-2)), Popup(52, 1, 5, null)) + "]}"));
 
         SignIn.StartTitle();
-        Assert.True(SignIn.RunUntil(() => SceneChanger.curScene == SceneList.Contents));
+        Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
 
         Assert.Equal(new[] { 22, 23, 32, 33, 42, 52 }, GSingleton<ServiceModule>.instance.packagePopupMainOpenList.Select(p => p.popupId));
     }
@@ -98,13 +98,13 @@ public class LoginTests
         option.isOnOffOptionInfo = true;
         SignIn.StartServer(Replies(LoginReply.Replace("\"option_view\"", "\"no_option_view\""), "{}"));
         SignIn.StartTitle();
-        Assert.True(SignIn.RunUntil(() => SceneChanger.curScene == SceneList.Contents));
+        Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
         Assert.Equal(2, ServiceModule.reservedNotifications.Count);
         Assert.True(option.isOnOffOptionInfo);
 
         option.isPushOn = false;
         SignIn.StartTitle();
-        Assert.True(SignIn.RunUntil(() => SignIn.server.receivedCommands.Count == 4 && SceneChanger.curScene == SceneList.Contents));
+        Assert.True(SignIn.RunUntil(() => SignIn.server.receivedCommands.Count == 4 && SceneChanger.nextScene == SceneList.Contents));
         Assert.Empty(ServiceModule.reservedNotifications);
         option.isPushOn = true;
     }
@@ -126,7 +126,7 @@ public class LoginTests
 
         SignIn.Click("UI Root/Popup_LoginBox/Button_Guest");
         SignIn.Click("GlobalSystemPopup/Button_Confirm");
-        Assert.True(SignIn.RunUntil(() => SceneChanger.curScene == SceneList.Contents));
+        Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
         Assert.Contains("\"sns_id\":\"" + SystemInfo.deviceUniqueIdentifier + "\"", SignIn.server.receivedRequests[0]);
         Assert.True(GSingleton<AccountInfo>.instance.LoadUserAccount());
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, GSingleton<AccountInfo>.instance.mySnsID);
@@ -178,7 +178,7 @@ public class LoginTests
             Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
             Assert.Equal("이어하기", GameObject.Find("GlobalSystemPopup/Label_Title").GetComponent<UILabel>().text);
             SignIn.Click(confirm ? "GlobalSystemPopup/Button_Confirm" : "GlobalSystemPopup/Button_Cancel");
-            Assert.True(SignIn.RunUntil(() => SceneChanger.curScene == SceneList.Contents));
+            Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
             Assert.Equal(confirm, process.IsExistFile() && creature.IsExistFile());
         }
     }
@@ -198,7 +198,7 @@ public class LoginTests
 
         input.GetComponent<UIInput>().value = "tester";
         SignIn.Click("UI Root/TestIDInputPopup/Button_Confirm");
-        Assert.True(SignIn.RunUntil(() => SceneChanger.curScene == SceneList.Contents));
+        Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
         Assert.Contains("\"sns_id\":\"test_tester\"", SignIn.server.receivedRequests[0]);
 
         SignIn.StartTitle("EDITOR");

@@ -43,8 +43,21 @@ static class SignIn
         SceneChanger.preScene = SceneList.None;
         SceneChanger.curScene = SceneList.Title;
         SceneChanger.nextScene = SceneList.None;
+        MapScenes();
         new GameObject("TitleManager").AddComponent<TitleManager>();
-        RunUntil(() => false, 0.3f);
+        Engine.Step();
+    }
+
+    /// <summary>
+    /// The host's starts of the loading and dungeon scenes.
+    /// </summary>
+    public static void MapScenes()
+    {
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name == "Loading") new GameObject("SceneLoader").AddComponent<SceneLoader>();
+            if (scene.name == "Dungeon") new GameObject("GameHandler").AddComponent<GameHandler>();
+        };
     }
 
     public static void Click(string path)

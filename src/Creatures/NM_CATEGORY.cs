@@ -1,0 +1,47 @@
+namespace Creatures
+{
+    /// <summary>
+    /// The menus that show a new mark; the number is what the server and the new mark file use.
+    /// </summary>
+    public enum NM_CATEGORY
+    {
+        NONE,
+        EVENT_ACCUMULATE_PURCHASE,
+        EVENT_ACCUMULATE_USE,
+        EVENT_DAILY_PURCHASE,
+        EVENT_DAILY_USE,
+        EVENT_RANK_ACHIEVE_SYSTEM,
+        EVENT_RANK_ACHIEVE,
+        EVENT_ATTANDANCE,
+        EVENT_SPECIAL_ARCHIEVE,
+        EVENT_PAYBACK_GEM,
+        EVENT_PAYBACK_GACHA,
+        EVENT_RUBYKING,
+        EVENT_PACKAGE_BUY_RANKUP,
+        EVENT_PACKAGE_BUY_ADVENT,
+        EVENT_FIRST_PURCHASE,
+        EVENT_RUCKYRUBY,
+        ADVENT_DUNGEON_OPEN,
+        ADVENTSHOP_PERIOD_GOODS,
+        MAINSHOP_BANNER,
+        FREE_ROULETTE,
+        MONTHLY_PACKAGE,
+        UNPURCHASED_SPECIALBOX,
+        UNPURCHASED_LIMITEDPACKAGE,
+        EVENT_SUBSTANCE_PACKAGE,
+        FRIENDSHIP_POINT,
+        FRIENDLIST_FRIENDSHIP_POINT,
+        FRIENDLIST_RECOMMEND,
+        FRIENDLIST_APPLYREADYLIST,
+        EVENT,
+        EVENT_TAB,
+        EVENT_STEPUP,
+        MAIL,
+        MAIL_BATCH_RECEIVE_SELECT,
+        ACHIEVE_CREATURE_TAMED,
+        ACHIEVE_CREATURE_DISCOVERY,
+        ACHIEVE_REVIEW,
+        COMMUNITY,
+        EVENT_VIP_GIFT,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Creatures
+{
+    /// <summary>
+    /// The server a start-up request goes to.
+    /// </summary>
+    public enum REQUEST_TARGET
+    {
+        GAME,
+    }
+}
