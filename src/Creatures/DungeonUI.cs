@@ -15,9 +15,7 @@ namespace Creatures
         private int _carenaTurnCount;
         private bool _isSendGiveUp;
 
-        public int gold { get { return _gold; } }
         public List<int> userBuffIconList { get { return _userBuffIconList; } }
-        public List<int> disabledUserBuffIconList { get { return _disabledUserBuffIconList; } }
         public int carenaTurnCount { get { return _carenaTurnCount; } }
 
         /// <summary>
