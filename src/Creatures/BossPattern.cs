@@ -4,30 +4,22 @@ using System.IO;
 namespace Creatures
 {
     /// <summary>
-    /// The order in which a boss uses its skills, and where in that order it is.
+    /// The order in which a boss uses its skills.
     /// </summary>
     public class BossPattern
     {
         private List<int> _patternDataList = new List<int>();
-        private int _patternOrder;
 
         /// <summary>
         /// Skill numbers in the order the boss uses them.
         /// </summary>
         public List<int> patternDataList { get { return _patternDataList; } }
 
-        public int patternOrder
-        {
-            get { return _patternOrder; }
-            set { _patternOrder = value; }
-        }
-
         public void Save(BinaryWriter binWriter)
         {
             binWriter.Write(_patternDataList.Count);
             for (int i = 0; i < _patternDataList.Count; i++)
                 binWriter.Write(_patternDataList[i]);
-            binWriter.Write(_patternOrder);
         }
 
         public void Load(BinaryReader binReader)
@@ -36,7 +28,6 @@ namespace Creatures
             int count = binReader.ReadInt32();
             for (int i = 0; i < count; i++)
                 _patternDataList.Add(binReader.ReadInt32());
-            _patternOrder = binReader.ReadInt32();
         }
     }
 }

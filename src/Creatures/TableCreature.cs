@@ -36,7 +36,5 @@ namespace Creatures
 		public static TableCreatureData GetData(int tableNo) { return instance._sheet[tableNo]; }
 		public static int GetCost(int tableNo) { return instance._sheet[tableNo].cost; }
 		public static ElementalType GetElemental(int tableNo) { return instance._sheet[tableNo].elemental; }
-		public static RaceType GetRace(int tableNo) { return instance._sheet[tableNo].race; }
-		public static int GetRarity(int tableNo) { return instance._sheet[tableNo].rarity; }
 	}
 }

@@ -13,8 +13,6 @@ namespace Creatures
         private DateTime _savedDate = DateTime.Today;
         private List<string> _oneDayUrlList = new List<string>();
 
-        public List<string> oneDayUrlList { get { return _oneDayUrlList; } }
-
         public WebViewPopupList()
             : base(GameDataType.OneDay)
         {
