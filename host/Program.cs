@@ -3,6 +3,8 @@
 // carries out the commands typed in:
 //   click <object path>        sends OnClick to the object, as NGUI's camera does
 //   type <object path>=<text>  sets the text of the object's UIInput
+//   press <object path>        sends OnPress (down, then up) to the object, as NGUI's camera does
+//   key <key name>             the key goes down and up (key Escape is Android's back key)
 //   wait <seconds>             lets the game run
 //   screen                     prints the active objects with their label texts and sprites
 //   quit
@@ -39,6 +41,7 @@ static class Program
         {
             case "Title": new GameObject("TitleManager").AddComponent<TitleManager>(); break;
             case "Loading": new GameObject("SceneLoader").AddComponent<SceneLoader>(); break;
+            case "Contents": new GameObject("ContentsManager").AddComponent<ContentsManager>(); break;
             case "Dungeon": new GameObject("GameHandler").AddComponent<GameHandler>(); break;
         }
     }
@@ -53,6 +56,21 @@ static class Program
                 GameObject target = GameObject.Find(words[1]);
                 if (target == null) { Console.WriteLine("(no active object " + words[1] + ")"); break; }
                 target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                Run(1f);
+                break;
+            case "press":
+                if (WaitCollider.isOpen) { Console.WriteLine("(the screen is waiting)"); break; }
+                GameObject pressed = GameObject.Find(words[1]);
+                if (pressed == null) { Console.WriteLine("(no active object " + words[1] + ")"); break; }
+                pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                Run(Engine.frameTime);
+                if (pressed) pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                Run(1f);
+                break;
+            case "key":
+                KeyCode key;
+                if (!Enum.TryParse(words[1], out key)) { Console.WriteLine("(no key " + words[1] + ")"); break; }
+                Engine.PressKey(key);
                 Run(1f);
                 break;
             case "type":
@@ -77,7 +95,7 @@ static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("(commands: click <path>, type <path>=<text>, wait <seconds>, screen, quit)");
+                Console.WriteLine("(commands: click <path>, press <path>, key <name>, type <path>=<text>, wait <seconds>, screen, quit)");
                 break;
         }
     }

@@ -18,5 +18,56 @@ namespace Creatures
                 Util.LOG.DebugError("ResourceLoader.cs> Not found : " + path);
             return resource;
         }
+
+        #region CreatePrefab
+        /// <summary>
+        /// A copy of the prefab at the path (which may end in ".prefab"), in the scene. Null, with
+        /// an error, when there is none.
+        /// </summary>
+        public static GameObject CreatePrefab(string path)
+        {
+            GameObject prefab = (GameObject)LoadResource(path, typeof(GameObject));
+            if (prefab == null)
+                return null;
+            return (GameObject)UnityEngine.Object.Instantiate(prefab);
+        }
+
+        /// <summary>
+        /// The folder may end in "/" or not.
+        /// </summary>
+        public static GameObject CreatePrefab(string folder, string name)
+        {
+            return CreatePrefab(JoinPath(folder, name));
+        }
+
+        /// <summary>
+        /// Placed at the world position.
+        /// </summary>
+        public static GameObject CreatePrefab(string folder, string name, Vector3 position)
+        {
+            GameObject go = CreatePrefab(folder, name);
+            if (go != null)
+                go.transform.position = position;
+            return go;
+        }
+
+        /// <summary>
+        /// Under the parent, keeping the prefab's local position, rotation and scale.
+        /// </summary>
+        public static GameObject CreatePrefab(string folder, string name, Transform parent)
+        {
+            GameObject go = CreatePrefab(folder, name);
+            if (go != null)
+                go.transform.SetParent(parent, false);
+            return go;
+        }
+
+        static string JoinPath(string folder, string name)
+        {
+            if (string.IsNullOrEmpty(folder) || folder.EndsWith("/"))
+                return folder + name;
+            return folder + "/" + name;
+        }
+        #endregion
     }
 }

@@ -34,5 +34,6 @@ namespace Creatures
 		}
 
 		public static int GetItemIndex(int tableNo) { return instance._sheet[tableNo].itemIndex; }
+		public static int GetBuyCostAmount(int tableNo) { return instance._sheet[tableNo].buyCostAmount; }
 	}
 }

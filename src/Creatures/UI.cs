@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -23,6 +24,14 @@ namespace Creatures
                     childList.Add(i, found);
             }
             return childList;
+        }
+
+        /// <summary>
+        /// The enum value's number.
+        /// </summary>
+        public static int ToInt(Enum value)
+        {
+            return Convert.ToInt32(value);
         }
     }
 }

@@ -27,5 +27,6 @@ namespace creatures
 		public string email;
 		public string protocol_version;
 		public long user_id;
+		public int serial;
 	}
 }

@@ -163,6 +163,31 @@ namespace creatures
 			public int level;
 		}
 
+		/// <summary>
+		/// The gacha payback season (Unix seconds) and its events.
+		/// </summary>
+		public class GachaPaybackEventInfo
+		{
+			public class Event
+			{
+				public enum EventType
+				{
+					NONE,
+					CREATURE,
+					ITEM,
+				}
+
+				public EventType event_type;
+				public int payback_rate;
+				public int purchase_count;
+				public int max_purchase_count;
+			}
+
+			public long start_time;
+			public long end_time;
+			public List<Event> event_list = new List<Event>();
+		}
+
 		public int error_code;
 		public ServerInfo server_info;
 		public ChattingServerInfo chatting_server_info;
@@ -195,5 +220,6 @@ namespace creatures
 		public long ruby_king_event_start_time;
 		public long ruby_king_event_end_time;
 		public GuildInfo my_guild_info;
+		public GachaPaybackEventInfo gacha_payback_event_info;
 	}
 }

@@ -10,6 +10,11 @@ namespace Util
             return "EffectNGUI/";
         }
 
+        public static string GetEffectNGUIPrefabName(string name)
+        {
+            return GetEffectNGUIPrefabName(name, false);
+        }
+
         /// <summary>
         /// The high-resolution prefab's name ends in _HD.
         /// </summary>

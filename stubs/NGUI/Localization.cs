@@ -1,4 +1,5 @@
-// Stand-in for NGUI's Localization: reads the tab-separated "Localization" text resource (KEY, then one column per language) and looks keys up in the first language column.
+// Stand-in for NGUI's Localization: reads the tab-separated "Localization" text resource (KEY, then one column per language) and looks keys up in the current language.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,7 +13,43 @@ public static class Localization
     static readonly Dictionary<string, string[]> _texts = new Dictionary<string, string[]>();
     static int _languageIndex = -1;
 
-    /// <summary>The text of the key in the language (the first language column); the key itself when the key, or its text in this language, is missing.</summary>
+    /// <summary>
+    /// The current language: the first language column of the file until set. Setting a name that is not a column of
+    /// the header (compared exactly) leaves it unchanged; a change sends OnLocalize to the active objects, as NGUI does
+    /// through its UI roots. Null while no Localization resource can be found.
+    /// </summary>
+    public static string language
+    {
+        get
+        {
+            lock (_lock)
+            {
+                Load();
+                return _languageIndex >= 0 ? _languages[_languageIndex] : null;
+            }
+        }
+        set
+        {
+            bool changed = false;
+            lock (_lock)
+            {
+                Load();
+                int index = value == null ? -1 : Array.IndexOf(_languages, value);
+                if (index < 0)
+                {
+                    if (_loaded) Debug.LogWarning("Localization: no language column named '" + value + "'; the language stays " + language);
+                }
+                else if (index != _languageIndex)
+                {
+                    _languageIndex = index;
+                    changed = true;
+                }
+            }
+            if (changed) Broadcast("OnLocalize");
+        }
+    }
+
+    /// <summary>The text of the key in the current language; the key itself when the key, or its text in this language, is missing.</summary>
     public static string Get(string key)
     {
         if (key == null) return null;
@@ -66,5 +103,11 @@ public static class Localization
             _texts[key] = texts;
         }
         _languageIndex = _languages.Length > 0 ? 0 : -1;
+    }
+
+    static void Broadcast(string message)
+    {
+        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+            if (go) go.SendMessage(message, SendMessageOptions.DontRequireReceiver);
     }
 }

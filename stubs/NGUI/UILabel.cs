@@ -7,6 +7,8 @@ public class UILabel : UIWidget
     public enum Overflow
     {
         ShrinkContent,
+        ClampContent,
+        ResizeFreely,
         ResizeHeight,
     }
 

@@ -1,18 +1,40 @@
-// Stand-in for NGUI's UIWidget: keeps its colour (alpha is the colour's a) and size; nothing is drawn.
+// Stand-in for NGUI's UIWidget: keeps its colour (alpha is the colour's a), depth and size; nothing is drawn.
 using UnityEngine;
 
 public class UIWidget : UIRect
 {
     [SerializeField] protected Color _color = Color.white;
+    [SerializeField] protected int _depth;
     [SerializeField] protected int _width = 100;
     [SerializeField] protected int _height = 100;
 
-    /// <summary>The a of the widget's colour (white by default).</summary>
+    /// <summary>The tint of the widget; white by default.</summary>
+    public Color color
+    {
+        get { return _color; }
+        set { _color = value; }
+    }
+
+    /// <summary>The a of <see cref="color"/>.</summary>
     public override float alpha
     {
         get { return _color.a; }
         set { _color.a = value; }
     }
+
+    /// <summary>The drawing order among widgets.</summary>
+    public int depth
+    {
+        get { return _depth; }
+        set { _depth = value; }
+    }
+
+    public int width
+    {
+        get { return _width; }
+        set { _width = value; }
+    }
+    public int height { get { return _height; } }
 
     /// <summary>Sets the size; a width or height of 0 keeps the old one. The position is the transform's.</summary>
     public void SetRect(float x, float y, float width, float height)

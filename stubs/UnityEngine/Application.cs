@@ -1,5 +1,6 @@
-// Stand-in for Unity's Application: a player that never runs in the editor; Quit ends the Engine's frame loop.
+// Stand-in for Unity's Application: an Android player that never runs in the editor; Quit ends the Engine's frame loop.
 using System.IO;
+using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -20,10 +21,38 @@ namespace UnityEngine
 
         public static bool isEditor { get { return false; } }
 
-        /// <summary>Ends the frame loop (Engine.isRunning becomes false).</summary>
+        public static bool isPlaying { get { return true; } }
+
+        public static bool isMobilePlatform
+        {
+            get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; }
+        }
+
+        /// <summary>Android, as the build defines UNITY_ANDROID; settable for a test.</summary>
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        public static string version { get; set; } = "1.0";
+
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.Korean;
+
+        /// <summary>Sends OnApplicationQuit and ends the frame loop (Engine.isRunning becomes false).</summary>
         public static void Quit()
         {
             Engine.Quit();
         }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL: " + url);
+        }
+
+        public static void LoadLevel(string name)
+        {
+            SceneManager.LoadScene(name);
+        }
+
+        public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
     }
 }

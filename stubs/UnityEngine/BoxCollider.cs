@@ -1,7 +1,10 @@
-// Stand-in for Unity's BoxCollider: a component with no settings; there is no physics.
+// Stand-in for Unity's BoxCollider: keeps its size and centre; there is no physics.
 namespace UnityEngine
 {
-    public sealed class BoxCollider : Component
+    public sealed class BoxCollider : Collider
     {
+        public Vector3 size { get; set; } = Vector3.one;
+
+        public Vector3 center { get; set; }
     }
 }

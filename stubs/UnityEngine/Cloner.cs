@@ -3,8 +3,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
-#pragma warning disable SYSLIB0050 // Unity's own notion of serialized: [NonSerialized] fields
+#pragma warning disable SYSLIB0050 // Unity's own notion of serialized: [Serializable] types, [NonSerialized] fields
 
 namespace UnityEngine
 {
@@ -13,19 +14,31 @@ namespace UnityEngine
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         const int MaxDepth = 10;
 
-        internal static Object Clone(Object original)
+        internal static Object Clone(Object original, Transform parent, bool placeInWorld, Vector3 position, Quaternion rotation)
         {
             if ((object)original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject;
-            if ((object)source == null) throw new ArgumentException("Only a GameObject can be instantiated here.");
+            if ((object)source == null && original is Component) source = ((Component)original).gameObject;
+            if ((object)source == null)
+            {
+                Object asset = original.ShallowCopy();
+                asset.name = original.name + "(Clone)";
+                return asset;
+            }
 
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             List<Component> sources = new List<Component>();
             GameObject copy = CopyTree(source, map, sources);
             foreach (Component c in sources) CopyFields(c, (Component)map[c], map);
             copy.name = source.name + "(Clone)";
+            if (parent != null) copy.transform.SetParent(parent, false);
+            if (placeInWorld)
+            {
+                copy.transform.position = position;
+                copy.transform.rotation = rotation;
+            }
             Engine.AddToScene(copy);
-            return copy;
+            return (Object)map[original];
         }
 
         /// <summary>The objects with their names, flags, local transform values and fresh components; fields are copied after.</summary>
@@ -33,6 +46,8 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(source.name, false);
             go._activeSelf = source._activeSelf;
+            go.tag = source.tag;
+            go.layer = source.layer;
             Transform from = source.transform, to = go.transform;
             to._localPosition = from._localPosition;
             to._localRotation = from._localRotation;
@@ -57,16 +72,28 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>The serialized fields as Unity sees them: public ones and [SerializeField] private ones of the script's classes.</summary>
+        /// <summary>The serialized fields as Unity sees them: public ones and [SerializeField] private ones of the script's
+        /// classes; for the engine's own components (namespace UnityEngine), every field that is not readonly.</summary>
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+            Behaviour behaviour = from as Behaviour;
+            if ((object)behaviour != null) ((Behaviour)to)._enabled = behaviour._enabled;
+            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
+                bool engineType = t.Namespace == "UnityEngine";
                 foreach (FieldInfo f in t.GetFields(Fields))
                 {
                     if (f.IsInitOnly || f.IsLiteral) continue;
                     object value;
-                    if (!IsSerialized(f) || !TryCopy(f.GetValue(from), f.FieldType, map, 0, out value)) continue;
+                    if (engineType)
+                    {
+                        object v = f.GetValue(from);
+                        value = v is Object ? Remap((Object)v, map) : v;
+                    }
+                    else
+                    {
+                        if (!IsSerialized(f) || !TryCopy(f.GetValue(from), f.FieldType, map, 0, out value)) continue;
+                    }
                     f.SetValue(to, value);
                 }
             }
@@ -129,6 +156,25 @@ namespace UnityEngine
                     object itemCopy;
                     if (!TryCopy(item, element, map, depth + 1, out itemCopy)) return false;
                     copy.Add(itemCopy);
+                }
+                result = copy;
+                return true;
+            }
+            if ((type.Attributes & TypeAttributes.Serializable) != 0 && !type.IsAbstract && !typeof(Delegate).IsAssignableFrom(type)
+                && !type.IsGenericTypeDefinition && (type.Namespace == null || !type.Namespace.StartsWith("System", StringComparison.Ordinal)))
+            {
+                if (value == null) return true;
+                object copy = type.IsValueType || type.GetConstructor(Fields, null, Type.EmptyTypes, null) == null
+                    ? RuntimeHelpers.GetUninitializedObject(type)
+                    : Activator.CreateInstance(type, true);
+                for (Type t = type; t != null && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(Fields))
+                    {
+                        object fieldCopy;
+                        if (f.IsInitOnly || f.IsLiteral || !IsSerialized(f)) continue;
+                        if (TryCopy(f.GetValue(value), f.FieldType, map, depth + 1, out fieldCopy)) f.SetValue(copy, fieldCopy);
+                    }
                 }
                 result = copy;
                 return true;

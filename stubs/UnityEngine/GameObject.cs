@@ -12,10 +12,17 @@ namespace UnityEngine
         internal bool _inScene;
         internal bool _dontDestroyOnLoad;
         readonly Transform _transform;
+        string _tag = "Untagged";
 
         public GameObject() : this("New Game Object", true) { }
 
         public GameObject(string name) : this(name, true) { }
+
+        public GameObject(string name, params Type[] components) : this(name, true)
+        {
+            if (components == null) return;
+            foreach (Type t in components) AddComponent(t);
+        }
 
         /// <summary>An object outside the scene when <paramref name="inScene"/> is false (a prefab template or a copy being built).</summary>
         internal GameObject(string name, bool inScene)
@@ -28,6 +35,10 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return _transform; } }
+
+        public string tag { get { return _tag; } set { _tag = value; } }
+
+        public int layer { get; set; }
 
         #region Active state
         public bool activeSelf { get { return _activeSelf; } }
@@ -75,6 +86,22 @@ namespace UnityEngine
                 Debug.LogError("AddComponent: a GameObject has one Transform already.");
                 return null;
             }
+            foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                    if (needed != null && GetComponent(needed) == null) AddComponent(needed);
+            }
+            if (componentType.IsDefined(typeof(DisallowMultipleComponent), true))
+            {
+                foreach (Component existing in _components)
+                {
+                    if (!existing._destroyed && existing.GetType() == componentType)
+                    {
+                        Debug.LogError("Can't add component '" + componentType.Name + "' to " + name + " because it already has one.");
+                        return null;
+                    }
+                }
+            }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c._gameObject = this;
             _components.Add(c);
@@ -99,22 +126,77 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInChildren<T>()
+        /// <summary>By the simple or full name of the component's type.</summary>
+        public Component GetComponent(string type)
         {
-            return FirstInTree<T>(this);
+            foreach (Component c in _components)
+            {
+                Type t = c.GetType();
+                if (!c._destroyed && (t.Name == type || t.FullName == type)) return c;
+            }
+            return null;
         }
 
-        static T FirstInTree<T>(GameObject go)
+        public T[] GetComponents<T>()
         {
-            if (!go.chainActive) return default(T);
+            List<T> result = new List<T>();
+            foreach (Component c in _components)
+                if (!c._destroyed && c is T) result.Add((T)(object)c);
+            return result.ToArray();
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return GetComponentInChildren<T>(false);
+        }
+
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            return FirstInTree<T>(this, includeInactive);
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return GetComponentsInChildren<T>(false);
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            List<T> result = new List<T>();
+            CollectInTree(this, includeInactive, result);
+            return result.ToArray();
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = _transform; t != null; t = t._parent)
+            {
+                if (!t._gameObject.chainActive) continue;
+                T c = t._gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default(T);
+        }
+
+        static T FirstInTree<T>(GameObject go, bool includeInactive)
+        {
+            if (!includeInactive && !go.chainActive) return default(T);
             T c = go.GetComponent<T>();
             if (c != null) return c;
             foreach (Transform child in go._transform._children)
             {
-                c = FirstInTree<T>(child._gameObject);
+                c = FirstInTree<T>(child._gameObject, includeInactive);
                 if (c != null) return c;
             }
             return default(T);
+        }
+
+        static void CollectInTree<T>(GameObject go, bool includeInactive, List<T> result)
+        {
+            if (!includeInactive && !go.chainActive) return;
+            result.AddRange(go.GetComponents<T>());
+            foreach (Transform child in go._transform._children)
+                CollectInTree(child._gameObject, includeInactive, result);
         }
         #endregion
 
@@ -122,6 +204,11 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             Messages.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            Messages.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
         }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)

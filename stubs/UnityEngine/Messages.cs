@@ -1,5 +1,6 @@
 // Stand-in for Unity's script messaging: finds a MonoBehaviour's message methods by name (public or private) and calls them, logging what they throw.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -56,34 +57,38 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Calls the method with the value if it takes one; an exception is logged, as Unity does.</summary>
-        internal static void Invoke(MonoBehaviour target, MethodInfo method, object value)
+        /// <summary>Calls the method with the value if it takes one; an exception is logged, as Unity does, and the result is then null.</summary>
+        internal static object Invoke(MonoBehaviour target, MethodInfo method, object value)
         {
             object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
             try
             {
-                method.Invoke(target, args);
+                return method.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException ?? e, target);
+                return null;
             }
         }
 
-        /// <summary>Sends an engine message (Awake, Start, Update, ...) to a method of that name taking nothing.</summary>
-        internal static void Send(MonoBehaviour target, string name)
+        /// <summary>Sends an engine message (Awake, Start, Update, ...) to a method of that name taking nothing; returns what it returns.</summary>
+        internal static object Send(MonoBehaviour target, string name)
         {
             MethodInfo m = FindReceiver(target.GetType(), name, null, false);
-            if (m == null || m.GetParameters().Length != 0) return;
-            Invoke(target, m, null);
+            if (m == null || m.GetParameters().Length != 0) return null;
+            return Invoke(target, m, null);
         }
 
-        /// <summary>Sends a message that may take a value (SendMessage).</summary>
+        /// <summary>Sends a message that may take a value (SendMessage, OnApplicationPause); a method returning IEnumerator runs as a coroutine.</summary>
         internal static bool Send(MonoBehaviour target, string name, object value, bool hasValue)
         {
             MethodInfo m = FindReceiver(target.GetType(), name, value, hasValue);
             if (m == null) return false;
-            Invoke(target, m, value);
+            object result = Invoke(target, m, value);
+            IEnumerator routine = result as IEnumerator;
+            if (routine != null && !Object.IsNull(target) && target.gameObject.activeInHierarchy)
+                target.StartCoroutine(routine, null);
             return true;
         }
 

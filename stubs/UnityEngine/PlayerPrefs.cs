@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         const string FileName = "playerprefs.txt";
 
-        /// <summary>Each key's type letter (i for an int) and value as text.</summary>
+        /// <summary>Each key's type letter (i, f or s) and value as text.</summary>
         static readonly Dictionary<string, KeyValuePair<char, string>> _values = new Dictionary<string, KeyValuePair<char, string>>();
         static string _loadedFrom;
 
@@ -82,16 +82,58 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
 
+        public static int GetInt(string key) { return GetInt(key, 0); }
+
         public static int GetInt(string key, int defaultValue)
         {
             string s;
             return TryGet(key, 'i', out s) ? int.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
         }
 
+        public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
+
+        public static float GetFloat(string key) { return GetFloat(key, 0f); }
+
+        public static float GetFloat(string key, float defaultValue)
+        {
+            string s;
+            return TryGet(key, 'f', out s) ? float.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
+        }
+
+        public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
+
+        public static string GetString(string key) { return GetString(key, ""); }
+
+        public static string GetString(string key, string defaultValue)
+        {
+            string s;
+            return TryGet(key, 's', out s) ? s : defaultValue;
+        }
+
+        public static bool HasKey(string key)
+        {
+            Load();
+            return key != null && _values.ContainsKey(key);
+        }
+
         public static void DeleteKey(string key)
         {
             Load();
             if (key != null && _values.Remove(key)) Write();
+        }
+
+        public static void DeleteAll()
+        {
+            Load();
+            _values.Clear();
+            Write();
+        }
+
+        /// <summary>Every change is written at once; this only makes sure the file is there.</summary>
+        public static void Save()
+        {
+            Load();
+            Write();
         }
     }
 }

@@ -2,7 +2,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -13,11 +15,13 @@ namespace UnityEngine
     ///   Child: Comp1, Comp2 {field: value, other: value}
     ///     Grandchild: GameObject {activeSelf: false}
     /// </code>
-    /// Components are types deriving from Component, by simple name, from any loaded assembly.
-    /// "GameObject" names the object itself (activeSelf).
-    /// A value: a path below the root ("Panel/Label") for a field of type GameObject or a component (the component of
-    /// that type on that object), several separated by '|' for an array or List; otherwise a "quoted string".
-    /// Blank lines are skipped.
+    /// Components are types deriving from Component, by simple name (UnityEngine's first, then any loaded assembly's) or full name.
+    /// "Transform" and "GameObject" name the object's own transform and the object itself (activeSelf, tag, layer).
+    /// A value: a path from the root ("Panel/Label"; "." is the root) for a field of type GameObject, Transform or another
+    /// component (the component of that type on that object), several separated by '|' for an array or List;
+    /// a Resources path for an asset field (Sprite, AudioClip, ...); otherwise a literal: number, true/false, "quoted string"
+    /// (a plain word is taken as a string too), enum member, Color "r,g,b[,a]", Vector2/Vector3 "x,y[,z]", null.
+    /// Blank lines and lines starting with '#' are skipped.
     /// </summary>
     internal static class PrefabReader
     {
@@ -34,7 +38,7 @@ namespace UnityEngine
                 int lineNo = i + 1;
                 string line = lines[i].TrimEnd('\r');
                 string content = line.Trim();
-                if (content.Length == 0) continue;
+                if (content.Length == 0 || content[0] == '#') continue;
                 int spaces = 0;
                 while (spaces < line.Length && line[spaces] == ' ') spaces++;
                 if (line[spaces] == '\t' || spaces % 2 != 0) throw Error(file, lineNo, "indent with two spaces a level");
@@ -78,6 +82,7 @@ namespace UnityEngine
                     }
                     object target;
                     if (typeName == "GameObject") target = go;
+                    else if (typeName == "Transform") target = go.transform;
                     else
                     {
                         Type type = FindComponentType(typeName);
@@ -86,7 +91,7 @@ namespace UnityEngine
                         if (target == null) throw Error(file, lineNo, "could not add " + typeName);
                     }
                     if (body == null) continue;
-                    foreach (string pair in Split(body, ','))
+                    foreach (string pair in SplitAssignments(body))
                     {
                         int c = pair.IndexOf(':');
                         if (c < 0) throw Error(file, lineNo, "expected 'field: value' in " + pair);
@@ -126,7 +131,8 @@ namespace UnityEngine
                 char c = s[i];
                 if (quoted)
                 {
-                    if (c == '"') quoted = false;
+                    if (c == '\\') i++;
+                    else if (c == '"') quoted = false;
                 }
                 else if (c == '"') quoted = true;
                 else if (c == '{') depth++;
@@ -140,12 +146,35 @@ namespace UnityEngine
             parts.Add(s.Substring(start));
             return parts;
         }
+
+        /// <summary>Splits "a: 1, color: 1,0,0,1, b: x" into its assignments: a comma starts a new one only before "name:".</summary>
+        static List<string> SplitAssignments(string body)
+        {
+            List<string> result = new List<string>();
+            foreach (string part in Split(body, ','))
+            {
+                if (result.Count > 0 && !StartsWithMemberName(part)) result[result.Count - 1] += "," + part;
+                else if (part.Trim().Length > 0 || result.Count > 0) result.Add(part);
+            }
+            return result;
+        }
+
+        static bool StartsWithMemberName(string s)
+        {
+            int i = 0;
+            while (i < s.Length && char.IsWhiteSpace(s[i])) i++;
+            int start = i;
+            while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_')) i++;
+            if (i == start || char.IsDigit(s[start])) return false;
+            while (i < s.Length && char.IsWhiteSpace(s[i])) i++;
+            return i < s.Length && s[i] == ':';
+        }
         #endregion
 
         #region Types
         static readonly Dictionary<string, Type> _types = new Dictionary<string, Type>();
 
-        /// <summary>A component type by simple name, from any loaded assembly.</summary>
+        /// <summary>A component type by simple or full name: UnityEngine's first, then those of any loaded assembly.</summary>
         internal static Type FindComponentType(string name)
         {
             Type found;
@@ -153,11 +182,15 @@ namespace UnityEngine
             {
                 if (_types.TryGetValue(name, out found)) return found;
             }
-            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            found = Search(typeof(Object).Assembly, name, true);
+            if (found == null)
             {
-                if (asm.IsDynamic) continue;
-                found = Search(asm, name);
-                if (found != null) break;
+                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    if (asm.IsDynamic) continue;
+                    found = Search(asm, name, false);
+                    if (found != null) break;
+                }
             }
             if (found != null)
             {
@@ -166,7 +199,7 @@ namespace UnityEngine
             return found;
         }
 
-        static Type Search(Assembly asm, string name)
+        static Type Search(Assembly asm, string name, bool unityEngineOnly)
         {
             Type[] types;
             try { types = asm.GetTypes(); }
@@ -174,7 +207,8 @@ namespace UnityEngine
             foreach (Type t in types)
             {
                 if (t == null || t.IsGenericTypeDefinition || !typeof(Component).IsAssignableFrom(t)) continue;
-                if (t.Name == name) return t;
+                if (unityEngineOnly && t.Namespace != "UnityEngine") continue;
+                if (t.Name == name || t.FullName == name) return t;
             }
             return null;
         }
@@ -188,8 +222,14 @@ namespace UnityEngine
             {
                 switch (member)
                 {
-                    case "activeSelf": go._activeSelf = bool.Parse(value); return;
-                    default: throw new FormatException("a GameObject takes activeSelf");
+                    case "activeSelf":
+                    case "active": go._activeSelf = bool.Parse(value); return;
+                    case "tag": go.tag = Unquote(value); return;
+                    case "layer":
+                        int layer;
+                        go.layer = int.TryParse(value, out layer) ? layer : LayerMask.NameToLayer(Unquote(value));
+                        return;
+                    default: throw new FormatException("a GameObject takes activeSelf, tag or layer");
                 }
             }
             for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -230,24 +270,84 @@ namespace UnityEngine
                 foreach (object item in items) list.Add(item);
                 return list;
             }
+            if (text == "null" && !type.IsValueType) return null;
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
-                Transform t = root.transform.Find(text);
+                Transform t = ResolvePath(root, Unquote(text));
                 if (t == null) throw new FormatException("no object at the path " + text);
                 if (type == typeof(GameObject)) return t.gameObject;
                 Component c = t.gameObject.GetComponent(type);
                 if (c == null) throw new FormatException(text + " has no " + type.Name);
                 return c;
             }
+            if (typeof(Object).IsAssignableFrom(type)) return Resources.Load(Unquote(text), type);
             if (type == typeof(string)) return Unquote(text);
+            if (type == typeof(bool)) return bool.Parse(text);
+            if (type.IsEnum)
+            {
+                string member = text.Substring(text.LastIndexOf('.') + 1);
+                return Enum.Parse(type, member, true);
+            }
+            if (type == typeof(Color))
+            {
+                float[] f = Floats(text, 3, 4);
+                return new Color(f[0], f[1], f[2], f.Length > 3 ? f[3] : 1f);
+            }
+            if (type == typeof(Vector2))
+            {
+                float[] f = Floats(text, 2, 2);
+                return new Vector2(f[0], f[1]);
+            }
+            if (type == typeof(Vector3))
+            {
+                float[] f = Floats(text, 2, 3);
+                return new Vector3(f[0], f[1], f.Length > 2 ? f[2] : 0f);
+            }
+            if (type.IsPrimitive || type == typeof(decimal))
+            {
+                string number = text.TrimEnd('f', 'F');
+                return System.Convert.ChangeType(double.Parse(number, NumberStyles.Float, CultureInfo.InvariantCulture), type, CultureInfo.InvariantCulture);
+            }
             throw new FormatException("cannot read a value of type " + type.Name + " from " + text);
+        }
+
+        /// <summary>An object by a path of names from the root; "." (or the root's own name) is the root.</summary>
+        static Transform ResolvePath(GameObject root, string path)
+        {
+            path = path.Trim().Trim('/');
+            if (path == "." || path.Length == 0 || path == root.name) return root.transform;
+            Transform t = root.transform.Find(path);
+            if (t == null && path.StartsWith(root.name + "/", StringComparison.Ordinal))
+                t = root.transform.Find(path.Substring(root.name.Length + 1));
+            return t;
+        }
+
+        static float[] Floats(string text, int min, int max)
+        {
+            string[] parts = text.Split(',');
+            if (parts.Length < min || parts.Length > max) throw new FormatException("expected " + min + " to " + max + " numbers in " + text);
+            float[] result = new float[parts.Length];
+            for (int i = 0; i < parts.Length; i++)
+                result[i] = float.Parse(parts[i].Trim().TrimEnd('f', 'F'), NumberStyles.Float, CultureInfo.InvariantCulture);
+            return result;
         }
 
         static string Unquote(string text)
         {
             text = text.Trim();
             if (text.Length < 2 || text[0] != '"' || text[text.Length - 1] != '"') return text;
-            return text.Substring(1, text.Length - 2);
+            StringBuilder sb = new StringBuilder();
+            for (int i = 1; i < text.Length - 1; i++)
+            {
+                char c = text[i];
+                if (c == '\\' && i + 1 < text.Length - 1)
+                {
+                    char n = text[++i];
+                    sb.Append(n == 'n' ? '\n' : n == 't' ? '\t' : n);
+                }
+                else sb.Append(c);
+            }
+            return sb.ToString();
         }
         #endregion
     }

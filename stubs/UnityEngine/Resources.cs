@@ -1,6 +1,8 @@
-// Stand-in for Unity's Resources: loads from the Resources folder beside the program (text files and plain prefab files).
+// Stand-in for Unity's Resources: loads from the Resources folder beside the program (text files, plain prefab files, blank art placeholders).
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -10,27 +12,55 @@ namespace UnityEngine
         public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         /// <summary>
-        /// A GameObject (or a component on it) is built from the prefab file "&lt;path&gt;.prefab.txt", as a template outside the scene.
-        /// A TextAsset is the text of "&lt;path&gt;.txt". Null when no file answers for these.
+        /// A GameObject (or a component on it) is built from the prefab file "&lt;path&gt;.prefab.txt" (a ".prefab" ending of the
+        /// path is dropped first), as a template outside the scene; asked as Object, the prefab file wins when it exists.
+        /// A TextAsset (or an Object) is the text of "&lt;path&gt;.txt". Null when no file answers for these.
+        /// Any other asset type (Texture2D, Sprite, AudioClip, Material, Font, ...) is a blank placeholder named after the path.
         /// </summary>
         public static Object Load(string path, Type type)
         {
             if (path == null) return null;
-            string prefabFile = Path.Combine(root, path + ".prefab.txt");
+            if (type == null) type = typeof(Object);
+            string prefabPath = path.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) ? path.Substring(0, path.Length - ".prefab".Length) : path;
+            string prefabFile = Path.Combine(root, prefabPath + ".prefab.txt");
             bool component = typeof(Component).IsAssignableFrom(type);
-            if (type == typeof(GameObject) || component)
+            if (type == typeof(GameObject) || component || (type == typeof(Object) && File.Exists(prefabFile)))
             {
                 if (!File.Exists(prefabFile)) return null;
                 GameObject prefab = PrefabReader.Read(File.ReadAllText(prefabFile), prefabFile);
                 return component ? prefab.GetComponent(type) : prefab;
             }
-            if (type == typeof(TextAsset))
+            if (type == typeof(Object) || type == typeof(TextAsset))
             {
                 string file = Path.Combine(root, path + ".txt");
                 if (!File.Exists(file)) return null;
                 return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
             }
+            if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                Object placeholder = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? (Object)Activator.CreateInstance(type, true)
+                    : (Object)RuntimeHelpers.GetUninitializedObject(type);
+                placeholder.name = Path.GetFileName(path);
+                return placeholder;
+            }
             return null;
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        /// <summary>Nothing to unload here.</summary>
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation();
         }
     }
 }

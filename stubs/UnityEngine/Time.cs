@@ -3,23 +3,53 @@ namespace UnityEngine
 {
     public static class Time
     {
+        internal static double _time;
+        internal static double _unscaledTime;
         static float _deltaTime;
+        static float _unscaledDeltaTime;
+        static float _timeScale = 1f;
         static int _frameCount;
 
+        /// <summary>Scaled game time at the start of this frame.</summary>
+        public static float time { get { return (float)_time; } }
+
         public static float deltaTime { get { return _deltaTime; } }
+
+        public static float unscaledTime { get { return (float)_unscaledTime; } }
+
+        public static float unscaledDeltaTime { get { return _unscaledDeltaTime; } }
+
+        /// <summary>The engine's unscaled clock: frames stepped times the frame time (not the wall clock).</summary>
+        public static float realtimeSinceStartup { get { return (float)_unscaledTime; } }
+
+        public static float timeScale
+        {
+            get { return _timeScale; }
+            set { _timeScale = value < 0f ? 0f : value; }
+        }
+
+        public static float fixedDeltaTime { get; set; } = 0.02f;
 
         public static int frameCount { get { return _frameCount; } }
 
         internal static void Advance(float frameTime)
         {
             _frameCount++;
-            _deltaTime = frameTime;
+            _unscaledDeltaTime = frameTime;
+            _unscaledTime += frameTime;
+            _deltaTime = frameTime * _timeScale;
+            _time += (double)frameTime * _timeScale;
         }
 
         internal static void Reset()
         {
+            _time = 0;
+            _unscaledTime = 0;
             _deltaTime = 0f;
+            _unscaledDeltaTime = 0f;
+            _timeScale = 1f;
             _frameCount = 0;
+            fixedDeltaTime = 0.02f;
         }
     }
 }

@@ -21,8 +21,13 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        /// <summary>Moves under the parent (null: to the scene root). The local position, rotation and scale are kept.</summary>
         public void SetParent(Transform parent)
+        {
+            SetParent(parent, true);
+        }
+
+        /// <summary>Moves under the parent (null: to the scene root). The local position, rotation and scale are kept either way.</summary>
+        public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (ReferenceEquals(parent, _parent)) return;
             for (Transform t = parent; t != null; t = t._parent)
@@ -79,14 +84,55 @@ namespace UnityEngine
             return null;
         }
 
+        public void DetachChildren()
+        {
+            foreach (Transform child in _children.ToArray()) child.SetParent(null);
+        }
+
         public IEnumerator GetEnumerator()
         {
             return _children.ToArray().GetEnumerator();
+        }
+
+        public int GetSiblingIndex()
+        {
+            if (_parent != null) return _parent._children.IndexOf(this);
+            int index = 0;
+            foreach (GameObject go in Engine.SceneObjects())
+            {
+                if (go.transform._parent != null) continue;
+                if (ReferenceEquals(go, gameObject)) return index;
+                index++;
+            }
+            return 0;
+        }
+
+        public void SetAsLastSibling()
+        {
+            if (_parent != null)
+            {
+                _parent._children.Remove(this);
+                _parent._children.Add(this);
+            }
+            else
+            {
+                Engine.MoveToEnd(gameObject);
+            }
         }
         #endregion
 
         #region Position, rotation, scale
         public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
+
+        public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
+
+        public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
+
+        public Vector3 localEulerAngles
+        {
+            get { return _localRotation.eulerAngles; }
+            set { _localRotation = Quaternion.Euler(value); }
+        }
 
         /// <summary>The parent's position, plus the parent's rotation of the parent's lossy scale times the local position.</summary>
         public Vector3 position
@@ -112,6 +158,13 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return _parent == null ? _localRotation : _parent.rotation * _localRotation; }
+            set { _localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
+        }
+
+        public Vector3 eulerAngles
+        {
+            get { return rotation.eulerAngles; }
+            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 lossyScale

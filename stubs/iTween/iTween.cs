@@ -1,40 +1,112 @@
-// Stand-in for iTween: tweens driven by the engine's Update on game time, sending their onupdate callback by name with SendMessage (ValueTo only).
+// Stand-in for iTween: tweens driven by the engine's Update on game time, calling their callbacks by name with SendMessage (ValueTo and Stop only).
 using System;
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
+    public enum EaseType
+    {
+        easeInQuad,
+        easeOutQuad,
+        easeInOutQuad,
+        easeInQuart,
+        easeOutQuart,
+        easeOutExpo,
+        easeOutBack,
+        linear,
+    }
+
+    /// <summary>Only none is carried out: a tween runs once.</summary>
+    public enum LoopType
+    {
+        none,
+        loop,
+        pingPong,
+    }
+
     #region One tween
-    /// <summary>The arguments.</summary>
+    /// <summary>The kind of tween ("value") and what it tweens ("float"); Stop(target, type) matches the start of the two joined.</summary>
+    string _type;
+    string _method;
+    /// <summary>The arguments, keys lower-cased.</summary>
     Hashtable _args;
-    /// <summary>Applies an eased percentage (0 at the start, 1 at the end); the flag is true at the end.</summary>
+    /// <summary>Applies an eased percentage (0 at the start, 1 at the end; easeOutBack passes 1 on the way); the flag is true at the end.</summary>
     Action<float, bool> _apply;
+    Func<float, float> _ease;
     float _time;
+    float _delayLeft;
     float _elapsed;
+    bool _ignoreTimeScale;
+    bool _finished;
 
     void Update()
     {
-        _elapsed += Time.deltaTime;
+        if (_finished) return;
+        if (_apply == null)
+        {
+            // A copy made by Instantiate carries no tween.
+            Dispose();
+            return;
+        }
+        float dt = _ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+        if (_delayLeft > 0f)
+        {
+            _delayLeft -= dt;
+            if (_delayLeft > 0f) return;
+            dt = -_delayLeft;
+            _delayLeft = 0f;
+        }
+        _elapsed += dt;
         float t = _time > 0f ? _elapsed / _time : 1f;
         if (t < 1f - 1e-4f)     // the slack absorbs the rounding of summed frame times
         {
-            _apply(EaseOutExpo(t), false);
+            _apply(_ease(t), false);
             return;
         }
         _apply(1f, true);
+        _finished = true;
+        Dispose();
+        CallBack("oncomplete");
+    }
+
+    void Dispose()
+    {
+        _finished = true;
         Destroy(this);
+    }
+
+    /// <summary>Sends the named callback (with its "...params" value when given) to its "...target" object, the tween's own by default.</summary>
+    void CallBack(string callback)
+    {
+        string method = _args[callback] as string;
+        if (string.IsNullOrEmpty(method)) return;
+        GameObject target = CallbackTarget(callback + "target");
+        if (target == null) return;
+        if (_args.ContainsKey(callback + "params"))
+            target.SendMessage(method, _args[callback + "params"], SendMessageOptions.DontRequireReceiver);
+        else
+            target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
+    }
+
+    GameObject CallbackTarget(string key)
+    {
+        object target = _args[key];
+        if (target is GameObject) return (GameObject)target;
+        if (target is Component) return ((Component)target).gameObject;
+        return gameObject;
     }
 
     void SendValue(float value)
     {
         string method = _args["onupdate"] as string;
         if (string.IsNullOrEmpty(method)) return;
-        gameObject.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+        GameObject target = CallbackTarget("onupdatetarget");
+        if (target != null) target.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
     }
     #endregion
 
-    #region Starting
+    #region Starting and stopping
     /// <summary>A Hashtable of the arguments taken as key, value pairs; null (with an error) for an odd count.</summary>
     public static Hashtable Hash(params object[] args)
     {
@@ -49,9 +121,11 @@ public class iTween : MonoBehaviour
     }
 
     /// <summary>
-    /// Tweens a float from "from" to "to" over "time" seconds (default 1) of game time, eased by iTween's default
-    /// easeOutExpo. Each frame sends "onupdate" with the value to the target; at the end (after a last "onupdate" with
-    /// exactly "to") the iTween component goes. Value tweens do not stop other tweens on the object.
+    /// Tweens a float from "from" to "to" over "time" seconds (default 1) of game time ("ignoretimescale" true: unscaled
+    /// time), after "delay" seconds, eased by "easetype". Each frame sends "onupdate" with the value to "onupdatetarget";
+    /// at the end (after a last "onupdate" with exactly "to") sends "oncomplete" with "oncompleteparams", if given, to
+    /// "oncompletetarget", and the iTween component goes. Keys are matched whatever their case. Value tweens do not
+    /// stop other tweens on the object.
     /// </summary>
     public static void ValueTo(GameObject target, Hashtable args)
     {
@@ -60,22 +134,59 @@ public class iTween : MonoBehaviour
             Debug.LogError("iTween.ValueTo needs a target and arguments.");
             return;
         }
+        args = CleanArgs(args);
         if (!args.ContainsKey("from") || !args.ContainsKey("to"))
         {
             Debug.LogError("iTween.ValueTo needs \"from\" and \"to\" values.");
             return;
         }
         float from = ToFloat(args["from"]), to = ToFloat(args["to"]);
-        iTween tween = Launch(target, args);
+        iTween tween = Launch(target, args, "value", "float");
         tween._apply = (percentage, end) => tween.SendValue(end ? to : from + (to - from) * percentage);
     }
 
-    static iTween Launch(GameObject target, Hashtable args)
+    /// <summary>Stops and removes every tween on the target.</summary>
+    public static void Stop(GameObject target)
+    {
+        Stop(target, "");
+    }
+
+    /// <summary>Stops and removes the tweens on the target whose type (and what they tween) starts with <paramref name="type"/>, whatever its case: "value" stops ValueTo tweens.</summary>
+    public static void Stop(GameObject target, string type)
+    {
+        if (target == null) return;
+        type = type ?? "";
+        foreach (iTween tween in target.GetComponents<iTween>())
+        {
+            if (tween._finished) continue;
+            string kind = (tween._type ?? "") + (tween._method ?? "");
+            if (kind.StartsWith(type, StringComparison.OrdinalIgnoreCase)) tween.Dispose();
+        }
+    }
+
+    static iTween Launch(GameObject target, Hashtable args, string type, string method)
     {
         iTween tween = target.AddComponent<iTween>();
+        tween._type = type;
+        tween._method = method;
         tween._args = args;
         tween._time = args.ContainsKey("time") ? ToFloat(args["time"]) : 1f;
+        tween._delayLeft = args.ContainsKey("delay") ? ToFloat(args["delay"]) : 0f;
+        tween._ignoreTimeScale = args["ignoretimescale"] is bool && (bool)args["ignoretimescale"];
+        tween._ease = Easing(args["easetype"]);
         return tween;
+    }
+
+    /// <summary>The arguments with their string keys lower-cased.</summary>
+    static Hashtable CleanArgs(Hashtable args)
+    {
+        Hashtable clean = new Hashtable(args.Count);
+        foreach (DictionaryEntry e in args)
+        {
+            string key = e.Key as string;
+            clean[key != null ? key.ToLowerInvariant() : e.Key] = e.Value;
+        }
+        return clean;
     }
 
     static float ToFloat(object value)
@@ -85,10 +196,32 @@ public class iTween : MonoBehaviour
     #endregion
 
     #region Easing
-    /// <summary>easeOutExpo, iTween's default: fast, then slowing hard towards the end (the real curve, not an approximation).</summary>
-    static float EaseOutExpo(float t)
+    /// <summary>The easing function of an EaseType or its name (any case); easeOutExpo, iTween's default, when none is given.</summary>
+    static Func<float, float> Easing(object easeType)
     {
-        return 1f - (float)Math.Pow(2.0, -10.0 * t);
+        EaseType ease = EaseType.easeOutExpo;
+        if (easeType is EaseType) ease = (EaseType)easeType;
+        else if (easeType is string && !Enum.TryParse((string)easeType, true, out ease))
+        {
+            Debug.LogWarning("iTween: ease type '" + easeType + "' is not carried out here; easeOutExpo is used.");
+            ease = EaseType.easeOutExpo;
+        }
+        switch (ease)
+        {
+            case EaseType.linear: return t => t;
+            case EaseType.easeInQuad: return t => t * t;
+            case EaseType.easeOutQuad: return t => t * (2f - t);
+            case EaseType.easeInOutQuad: return t => t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
+            case EaseType.easeInQuart: return t => t * t * t * t;
+            case EaseType.easeOutQuart: return t => 1f - (1f - t) * (1f - t) * (1f - t) * (1f - t);
+            case EaseType.easeOutBack:
+                // Overshoots the end a little (by about 10%) before settling on it.
+                const float s = 1.70158f;
+                return t => 1f + (s + 1f) * (t - 1f) * (t - 1f) * (t - 1f) + s * (t - 1f) * (t - 1f);
+            default:
+                // easeOutExpo: fast, then slowing hard towards the end (the real curve, not an approximation).
+                return t => 1f - (float)Math.Pow(2.0, -10.0 * t);
+        }
     }
     #endregion
 }

@@ -15,31 +15,11 @@ public class LoadingTests
         "GET_UPGRADE_PLUS_EVENT_LIST", "GET_NEW_MARK_LIST", "GET_MAIN_QUEST_PROGRESS", "GET_DAILY_RETENTION_REWARD_INFO", "GET_CONTENTS_CONTROL",
         "GET_CREATURE_BOOK", "GET_ITEM_BOOK", "GET_ACHIEVE_PACKAGE", "GET_RUBY_KING_EVENT_REWARD_INFO", "GET_MY_GUILD_INFO" };
 
-    /// <summary>
-    /// The sample reply file, pointed at the in-process server.
-    /// </summary>
-    static string Replies(Func<string, string> change = null)
-    {
-        string replies = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/GameServer/replies.json")).Replace("40571", "\"{port}\"");
-        return change == null ? replies : change(replies);
-    }
-
-    static void SignInAndLoad(string replies, bool isNewDay = true)
-    {
-        SignIn.StartServer(replies);
-        GSingleton<AccountInfo>.instance.SetUserAccount("null", "device-9", Request.SnsType.GUEST);
-        GSingleton<AccountInfo>.instance.WriteUserAccount();
-        GSingleton<UserSaveGameData>.instance.lastLoginDate = isNewDay ? DateTime.MinValue : DateTime.Today;
-        if (GSingleton<NewMarkInfo>.instance != null)
-            GAMEDATA_FILE.GetInstance(GameDataType.NewMarkInfo)._fileFullPath = string.Empty;
-        SignIn.StartTitle();
-    }
-
     [Fact]
     public void AfterSignInTheStartUpRequestsLoadTheGameOneAtATime()
     {
         string folder = SignIn.NewDataFolder();
-        SignInAndLoad(Replies());
+        SignIn.SignInAndLoad(SignIn.Replies());
 
         Assert.True(SignIn.RunUntil(() => GameObject.Find("Loading(Clone)/LoadingContents") != null));
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
@@ -74,7 +54,7 @@ public class LoadingTests
         SignIn.NewDataFolder();
         new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess).SaveFile();
         new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature).SaveFile();
-        SignInAndLoad(Replies());
+        SignIn.SignInAndLoad(SignIn.Replies());
         Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
         SignIn.Click("GlobalSystemPopup/Button_Confirm");
 
@@ -86,7 +66,7 @@ public class LoadingTests
     [Fact]
     public void AnEmptyProfilePicksTheSceneFromTheTutorialAndSkipsTheRest()
     {
-        string noProfile = Replies(r => r.Replace("\"my_info\"", "\"no_info\""));
+        string noProfile = SignIn.Replies(r => r.Replace("\"my_info\"", "\"no_info\""));
         string[] tutorials = { null, "CombatBigboss", "CreatureCreate" };
         string[] scenes = { "Dungeon", "Create", "Contents" };
         for (int i = 0; i < 3; i++)
@@ -95,7 +75,7 @@ public class LoadingTests
             PlayerPrefs.DeleteKey(StorageScenario.TUTORIAL_KEY + TutorialNo.CombatBigboss);
             PlayerPrefs.DeleteKey(StorageScenario.TUTORIAL_KEY + TutorialNo.CreatureCreate);
             if (tutorials[i] != null) PlayerPrefs.SetInt(StorageScenario.TUTORIAL_KEY + tutorials[i], 1);
-            SignInAndLoad(noProfile);
+            SignIn.SignInAndLoad(noProfile);
 
             Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == scenes[i]));
             List<string> commands = SignIn.server.receivedCommands;
@@ -105,7 +85,7 @@ public class LoadingTests
         StorageDungeon dungeon = GSingleton<StorageDungeon>.instance;
         PlayerPrefs.DeleteKey(StorageScenario.TUTORIAL_KEY + TutorialNo.CreatureCreate);
         SignIn.NewDataFolder();
-        SignInAndLoad(noProfile);
+        SignIn.SignInAndLoad(noProfile);
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Dungeon"));
         Assert.Equal((DungeonProcessorType.TutorialDungeon, 101, 3), (dungeon.dungeonProcessorType, dungeon.currentDungeonNo, dungeon.currentAreaList.Count));
     }
@@ -114,7 +94,7 @@ public class LoadingTests
     public void AnArenaInProgressStopsTheLoadingAfterTheProfile()
     {
         SignIn.NewDataFolder();
-        SignInAndLoad(Replies(r => r.Replace("\"my_info\"", "\"duel_snapshot\":{\"state\":1,\"random_count\":9},\"my_info\"")));
+        SignIn.SignInAndLoad(SignIn.Replies(r => r.Replace("\"my_info\"", "\"duel_snapshot\":{\"state\":1,\"random_count\":9},\"my_info\"")));
 
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
         Assert.Equal(new[] { "LOGIN", "GAME_LOGIN", "GET_MY_INFO" }, SignIn.server.receivedCommands);
@@ -182,7 +162,7 @@ public class LoadingTests
     public void NewMarksAreSavedPerUserAndLoadedOnALaterLoginTheSameDay()
     {
         string folder = SignIn.NewDataFolder();
-        SignInAndLoad(Replies());
+        SignIn.SignInAndLoad(SignIn.Replies());
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
         NewMarkInfo newMarkInfo = GSingleton<NewMarkInfo>.instance;
         newMarkInfo.SetActiveNewMark(NM_CATEGORY.FRIENDSHIP_POINT, true);
@@ -193,7 +173,7 @@ public class LoadingTests
         Assert.True(File.Exists(folder + "/newmarkinfo_1001.data"));
 
         newMarkInfo.SetActiveNewMark(NM_CATEGORY.FRIENDSHIP_POINT, false);
-        SignInAndLoad(Replies(r => r.Replace("\"category\": 31", "\"category\": 0")), false);
+        SignIn.SignInAndLoad(SignIn.Replies(r => r.Replace("\"category\": 31", "\"category\": 0")), false);
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
         Assert.False(GSingleton<StorageUser>.instance.isTodayFirstLogin);
         Assert.True(newMarkInfo.IsShowNewMark(NM_CATEGORY.FRIENDSHIP_POINT));
@@ -203,23 +183,24 @@ public class LoadingTests
         byte[] file = File.ReadAllBytes(folder + "/newmarkinfo_1001.data");
         file[4] = 2;
         File.WriteAllBytes(folder + "/newmarkinfo_1001.data", file);
-        SignInAndLoad(Replies(r => r.Replace("\"category\": 31", "\"category\": 0")), false);
+        SignIn.SignInAndLoad(SignIn.Replies(r => r.Replace("\"category\": 31", "\"category\": 0")), false);
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
         Assert.False(newMarkInfo.IsShowNewMark(NM_CATEGORY.FRIENDSHIP_POINT));
     }
 
     [Fact]
-    public void TheWelcomePopupIsFlaggedOnlyOnTheDaysFirstLoginWithARewardLeft()
+    public void TheWelcomePopupShowsOnlyOnTheDaysFirstLoginWithARewardLeft()
     {
-        string allReceived = Replies(r => Regex.Replace(r, "\"received_welcome_rewards\": \\[[^\\]]*\\]", "\"received_welcome_rewards\": [true]"));
-        Assert.NotEqual(Replies(), allReceived);
-        foreach ((string replies, bool isNewDay, bool isPopup) in new[] { (Replies(), true, true), (Replies(), false, false), (allReceived, true, false) })
+        string allReceived = SignIn.Replies(r => Regex.Replace(r, "\"received_welcome_rewards\": \\[[^\\]]*\\]", "\"received_welcome_rewards\": [true]"));
+        Assert.NotEqual(SignIn.Replies(), allReceived);
+        foreach ((string replies, bool isNewDay, bool isPopup) in new[] { (SignIn.Replies(), true, true), (SignIn.Replies(), false, false), (allReceived, true, false) })
         {
             SignIn.NewDataFolder();
-            GSingleton<DirectionFlags>.instance.isNewUserWelcomePopup = !isPopup;
-            SignInAndLoad(replies, isNewDay);
-            Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
-            Assert.Equal(isPopup, GSingleton<DirectionFlags>.instance.isNewUserWelcomePopup);
+            SignIn.SignInAndLoad(replies, isNewDay);
+            Assert.True(SignIn.RunUntil(() => ContentsViewBase.openView != null));
+            Engine.Step();
+            Assert.Equal(isPopup, GameObject.Find("UI Root/NewUserWelcomePopup") != null);
+            Assert.False(GSingleton<DirectionFlags>.instance.isNewUserWelcomePopup);
         }
     }
 
@@ -227,7 +208,7 @@ public class LoadingTests
     public void AnErrorReplyStillLetsTheLoadingGoOn()
     {
         SignIn.NewDataFolder();
-        SignInAndLoad(Replies(r => r.Replace("\"contents_control\"", "\"error_code\": 9, \"no_contents_control\"")));
+        SignIn.SignInAndLoad(SignIn.Replies(r => r.Replace("\"contents_control\"", "\"error_code\": 9, \"no_contents_control\"")));
 
         Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == "Contents"));
         Assert.Equal(17, SignIn.server.receivedCommands.Count);

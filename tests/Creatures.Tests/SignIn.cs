@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Creatures;
+using creatures;
 using GameServer;
 using UnityEngine;
 
@@ -36,6 +37,41 @@ static class SignIn
         return folder;
     }
 
+    /// <summary>
+    /// The sample reply file, pointed at the in-process server.
+    /// </summary>
+    public static string Replies(Func<string, string> change = null)
+    {
+        string replies = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/GameServer/replies.json")).Replace("40571", "\"{port}\"");
+        return change == null ? replies : change(replies);
+    }
+
+    /// <summary>
+    /// A saved guest account signs in with the replies; the day's first login unless isNewDay is false.
+    /// </summary>
+    public static void SignInAndLoad(string replies, bool isNewDay = true)
+    {
+        StartServer(replies);
+        GSingleton<AccountInfo>.instance.SetUserAccount("null", "device-9", Request.SnsType.GUEST);
+        GSingleton<AccountInfo>.instance.WriteUserAccount();
+        GSingleton<UserSaveGameData>.instance.lastLoginDate = isNewDay ? DateTime.MinValue : DateTime.Today;
+        if (GSingleton<NewMarkInfo>.instance != null)
+            GAMEDATA_FILE.GetInstance(GameDataType.NewMarkInfo)._fileFullPath = string.Empty;
+        StartTitle();
+    }
+
+    /// <summary>
+    /// Signs in with the sample replies on a later login of the day and waits for the main view.
+    /// </summary>
+    public static void EnterContents(Func<string, string> change = null)
+    {
+        NewDataFolder();
+        SignInAndLoad(Replies(change), false);
+        if (!RunUntil(() => ContentsViewBase.GetView(ViewNo.MainUIView) != null && ContentsViewBase.openView == ContentsViewBase.GetView(ViewNo.MainUIView)))
+            throw new TimeoutException("the main view did not open");
+        Engine.Step();
+    }
+
     public static void StartTitle(string marketPlatform = null)
     {
         Engine.Reset();
@@ -49,13 +85,14 @@ static class SignIn
     }
 
     /// <summary>
-    /// The host's starts of the loading and dungeon scenes.
+    /// The host's starts of the loading, contents and dungeon scenes.
     /// </summary>
     public static void MapScenes()
     {
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
         {
             if (scene.name == "Loading") new GameObject("SceneLoader").AddComponent<SceneLoader>();
+            if (scene.name == "Contents") new GameObject("ContentsManager").AddComponent<ContentsManager>();
             if (scene.name == "Dungeon") new GameObject("GameHandler").AddComponent<GameHandler>();
         };
     }
@@ -63,6 +100,15 @@ static class SignIn
     public static void Click(string path)
     {
         GameObject.Find(path).SendMessage("OnClick");
+    }
+
+    /// <summary>
+    /// The key goes down and up in the next frame, as the host's key command does.
+    /// </summary>
+    public static void Key(KeyCode key)
+    {
+        Engine.PressKey(key);
+        Engine.Step();
     }
 
     /// <summary>

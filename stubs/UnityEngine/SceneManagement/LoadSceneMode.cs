@@ -1,8 +1,9 @@
-// Stand-in for Unity's SceneManagement.LoadSceneMode: how a scene is loaded; only Single (replacing the scene) here.
+// Stand-in for Unity's SceneManagement.LoadSceneMode: whether a load replaces the scene or adds to it.
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0
+        Single = 0,
+        Additive = 1
     }
 }

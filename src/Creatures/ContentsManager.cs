@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// The contents scene's start: puts up the UI root with its cameras and back key, makes each
+    /// view under it, opens the main view and shows the presentations loading flagged.
+    /// </summary>
+    public class ContentsManager : MonoBehaviour
+    {
+        public const string CONTENTS_VIEW_PATH = "UI/Contents";
+        public const string VIEW_PATH = "UI/View/";
+
+        void Start()
+        {
+            GameObject root = ResourceLoader.CreatePrefab(CONTENTS_VIEW_PATH);
+            root.name = "UI Root";
+
+            foreach (ViewNo viewNo in Enum.GetValues(typeof(ViewNo)))
+            {
+                GameObject view = ResourceLoader.CreatePrefab(VIEW_PATH, viewNo.ToString(), root.transform);
+                view.name = viewNo.ToString();
+                view.SetActive(false);
+            }
+            ContentsViewBase.GetView(ViewNo.MainUIView).OpenView();
+
+            MonoSingleton<UIPopupDirectionHandler>.instance.CheckWithDirection();
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Creatures
+{
+    /// <summary>
+    /// The shop window: the store items of one category, each with its buy button.
+    /// </summary>
+    public class ShopPopup : PopupBase
+    {
+        private GameObject _list;
+        private GameObject _itemTemplate;
+        private ShopCategory _category;
+
+        public enum Parts
+        {
+            List = 0,
+            ItemTemplate = 1,
+        }
+
+        public ShopCategory category { get { return _category; } }
+
+        public override void OnInitialize()
+        {
+            _list = GetPart<GameObject>(Parts.List);
+            _itemTemplate = GetPart<GameObject>(Parts.ItemTemplate);
+        }
+
+        /// <summary>
+        /// Lists the store items whose store type is the category, in table order.
+        /// </summary>
+        public void OpenPopup(ShopCategory category, bool isIndependent)
+        {
+            base.OpenPopup(isIndependent);
+            _category = category;
+
+            foreach (Transform item in _list.transform)
+                Destroy(item.gameObject);
+
+            foreach (KeyValuePair<int, TableStoreInfoData> storeItem in TableStoreInfo.GetSheet())
+            {
+                if (storeItem.Value.storeType != category)
+                    continue;
+                GameObject item = (GameObject)Instantiate(_itemTemplate, _list.transform);
+                item.name = "Item_" + storeItem.Key;
+                item.SetActive(true);
+                item.transform.Find("Label_Name").GetComponent<UILabel>().text = TableStoreInfo.GetName(storeItem.Key);
+                item.transform.Find("Label_Description").GetComponent<UILabel>().text = TableStoreInfo.GetDescription(storeItem.Key);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Creatures
+{
+    /// <summary>
+    /// The side of the point a tooltip opens on.
+    /// </summary>
+    public enum ToolTipAlign
+    {
+        Left,
+        Right,
+    }
+}

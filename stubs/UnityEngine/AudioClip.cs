@@ -1,0 +1,10 @@
+// Stand-in for Unity's AudioClip: a named sound with no samples.
+namespace UnityEngine
+{
+    public sealed class AudioClip : Object
+    {
+        internal AudioClip() { }
+
+        public float length { get; internal set; }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for Unity's AudioSource: keeps its settings and whether it was told to play; no sound.
+namespace UnityEngine
+{
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+
+        public float volume { get; set; } = 1f;
+
+        public bool loop { get; set; }
+
+        public bool mute { get; set; }
+
+        /// <summary>True after Play or PlayOneShot, until Stop.</summary>
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = true; }
+
+        public void Stop() { isPlaying = false; }
+
+        public void PlayOneShot(AudioClip clip) { isPlaying = true; }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale) { isPlaying = true; }
+    }
+}
