@@ -5,6 +5,7 @@
 //   type <object path>=<text>  sets the text of the object's UIInput
 //   press <object path>        sends OnPress (down, then up) to the object, as NGUI's camera does
 //   key <key name>             the key goes down and up (key Escape is Android's back key)
+//   touch                      one touch on the screen
 //   wait <seconds>             lets the game run
 //   screen                     prints the active objects with their label texts and sprites
 //   quit
@@ -41,6 +42,7 @@ static class Program
         {
             case "Title": new GameObject("TitleManager").AddComponent<TitleManager>(); break;
             case "Loading": new GameObject("SceneLoader").AddComponent<SceneLoader>(); break;
+            case "Prologue": new GameObject("PrologueManager").AddComponent<PrologueManager>(); break;
             case "Contents": new GameObject("ContentsManager").AddComponent<ContentsManager>(); break;
             case "Dungeon": new GameObject("GameHandler").AddComponent<GameHandler>(); break;
         }
@@ -73,6 +75,10 @@ static class Program
                 Engine.PressKey(key);
                 Run(1f);
                 break;
+            case "touch":
+                Engine.Touch();
+                Run(1f);
+                break;
             case "type":
                 string[] pathAndText = words[1].Split('=', 2);
                 GameObject input = GameObject.Find(pathAndText[0]);
@@ -95,7 +101,7 @@ static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("(commands: click <path>, press <path>, key <name>, type <path>=<text>, wait <seconds>, screen, quit)");
+                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, type <path>=<text>, wait <seconds>, screen, quit)");
                 break;
         }
     }

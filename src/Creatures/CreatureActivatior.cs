@@ -11,6 +11,9 @@ namespace Creatures
         private CreatureSkill _creatureSkill = new CreatureSkill();
         private bool _isKnockback;
         private Situation _situation = Situation.None;
+        private AttackArrow _attackArrow = new AttackArrow();
+        private bool _isActiveHPGauge = true;
+        private bool _isOpenTalkBox;
 
         /// <summary>
         /// True while it is being pushed to another tile; it can be neither targeted nor moved.
@@ -27,6 +30,8 @@ namespace Creatures
             set { _situation = value; }
         }
 
+        public bool isActiveHPGauge { get { return _isActiveHPGauge; } }
+
         public CreatureGameData GetCreatureGameData()
         {
             return _creatureGameData;
@@ -35,6 +40,68 @@ namespace Creatures
         public CreatureSkill GetCreatureskill()
         {
             return _creatureSkill;
+        }
+
+        public AttackArrow GetAttackArrow()
+        {
+            return _attackArrow;
+        }
+
+        public void SetActiveHPGauge(bool isActive)
+        {
+            _isActiveHPGauge = isActive;
+        }
+
+        public void CloseAllTalkBox()
+        {
+            _isOpenTalkBox = false;
+        }
+
+        /// <summary>
+        /// Puts it on the tile, keeping its footprint: a big boss takes the 2x2 block whose
+        /// top-left tile it is.
+        /// </summary>
+        public void SetTileIndex(int tileId)
+        {
+            if (IsBigBoss())
+            {
+                int xCount = GameHandler.data.tileXCount;
+                _creatureGameData.tileIndexArray = new int[] { tileId, tileId + 1, tileId + xCount, tileId + xCount + 1 };
+            }
+            else
+            {
+                _creatureGameData.tileIndexArray = new int[] { tileId };
+            }
+        }
+
+        /// <summary>
+        /// Draws it on the sorting layer, over the board, until UpdateSortingLayer.
+        /// </summary>
+        public void ForceSetSortingLayer(string sortingLayerName)
+        {
+            foreach (Renderer childRenderer in GetComponentsInChildren<Renderer>(true))
+            {
+                childRenderer.sortingLayerName = sortingLayerName;
+            }
+        }
+
+        /// <summary>
+        /// Draws it on the board's layer again.
+        /// </summary>
+        public void UpdateSortingLayer()
+        {
+            ForceSetSortingLayer("Default");
+        }
+
+        /// <summary>
+        /// Particles keep their size when an object is scaled, so its effects are scaled with it.
+        /// </summary>
+        public void UpdateChildParticleScale()
+        {
+            foreach (ParticleSystem particle in GetComponentsInChildren<ParticleSystem>(true))
+            {
+                particle.transform.localScale = transform.localScale;
+            }
         }
 
         public int GetCreatureHp()

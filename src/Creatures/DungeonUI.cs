@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Creatures
 {
     /// <summary>
-    /// The dungeon's screen: gold, bought buff icons, the arena turn count and the give-up
-    /// button.
+    /// The dungeon's screen (UI/Dungeon, the UI root with its cameras): gold, bought buff icons,
+    /// the arena turn count, the chat button and the give-up button.
     /// </summary>
     public class DungeonUI : MonoBehaviour
     {
@@ -14,6 +14,13 @@ namespace Creatures
         private List<int> _disabledUserBuffIconList = new List<int>();
         private int _carenaTurnCount;
         private bool _isSendGiveUp;
+        private bool _isOpenDungeonChatView;
+        private bool _isPause;
+
+        public GameObject _chatButton;
+
+        public bool isOpenDungeonChatView { get { return _isOpenDungeonChatView; } }
+        public bool isPause { get { return _isPause; } }
 
         public List<int> userBuffIconList { get { return _userBuffIconList; } }
         public int carenaTurnCount { get { return _carenaTurnCount; } }
@@ -25,6 +32,11 @@ namespace Creatures
         {
             get { return _isSendGiveUp; }
             set { _isSendGiveUp = value; }
+        }
+
+        public void EnableChatButton(bool isEnable)
+        {
+            _chatButton.SetActive(isEnable);
         }
 
         public void AcquireGold(int gold)

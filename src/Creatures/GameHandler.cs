@@ -4,10 +4,12 @@ namespace Creatures
 {
     /// <summary>
     /// The dungeon scene's start. It makes the battle's parts, which the game reaches through
-    /// these statics, and sets the battle up.
+    /// these statics, and sets the battle up, with its tutorial if it has one.
     /// </summary>
     public class GameHandler : MonoBehaviour
     {
+        public const string DUNGEON_UI_PATH = "UI/Dungeon";
+
         public static DungeonData data;
         public static DungeonRule rule;
         public static DungeonHandler dungeon;
@@ -20,6 +22,11 @@ namespace Creatures
 
         void Awake()
         {
+            // The UI root with the cameras comes first: the direction handler reads the main
+            // camera's size.
+            GameObject uiRoot = ResourceLoader.CreatePrefab(DUNGEON_UI_PATH);
+            uiRoot.name = "UI Root";
+            dungeonUI = uiRoot.GetComponent<DungeonUI>();
             data = gameObject.AddComponent<DungeonData>();
             rule = gameObject.AddComponent<DungeonRule>();
             dungeon = new GameObject("Dungeon").AddComponent<DungeonHandler>();
@@ -28,14 +35,16 @@ namespace Creatures
             direction = gameObject.AddComponent<DirectionHandler>();
             damage = gameObject.AddComponent<DamageHandler>();
             replay = gameObject.AddComponent<ReplayHandler>();
-            dungeonUI = new GameObject("DungeonUI").AddComponent<DungeonUI>();
         }
 
         void Start()
         {
             rule.Initialize();
             if (data.InitDungeonData())
+            {
                 dungeon.CreateDungeonBackground();
+                TutorialHandler.RunDungeonTutorial(data._currentDungeonNo);
+            }
         }
     }
 }

@@ -14,5 +14,10 @@ namespace Creatures
         {
             return PlayerPrefs.GetInt(TUTORIAL_KEY + tutorialNo, 0) == 1;
         }
+
+        public void SetCompletedTutorial(TutorialNo tutorialNo)
+        {
+            PlayerPrefs.SetInt(TUTORIAL_KEY + tutorialNo, 1);
+        }
     }
 }

@@ -76,6 +76,11 @@ namespace Creatures
         public bool isTodayFirstLogin { get; set; }
 
         /// <summary>
+        /// Set by the tutorial's pass cheat (develop servers only).
+        /// </summary>
+        public bool isPassTutorial { get; set; }
+
+        /// <summary>
         /// The creature and item books: the table numbers the user has had.
         /// </summary>
         public List<int> creatureBookList { get; set; }

@@ -36,5 +36,12 @@ namespace Creatures
 		public static TableCreatureData GetData(int tableNo) { return instance._sheet[tableNo]; }
 		public static int GetCost(int tableNo) { return instance._sheet[tableNo].cost; }
 		public static ElementalType GetElemental(int tableNo) { return instance._sheet[tableNo].elemental; }
+		public static string GetAppearImgName(int tableNo) { return instance._sheet[tableNo].appearImgName; }
+		public static string GetIllustAtlasName(int tableNo) { return instance._sheet[tableNo].illustAtlasName; }
+		public static string GetIllustName(int tableNo) { return "ui_illust_" + instance._sheet[tableNo].creatureResourceNo; }
+		public static string GetDialogIllustAtlasName(int tableNo) { return instance._sheet[tableNo].dialogIllustAtlasName; }
+		public static string GetDialogIllustName(int tableNo) { return instance._sheet[tableNo].dialogIllustName; }
+		public static string GetIngamePotraitAtlasName(int tableNo) { return instance._sheet[tableNo].ingamePortraitAtlasName; }
+		public static string GetInGamePortraitName(int tableNo) { return instance._sheet[tableNo].ingamePortraitName; }
 	}
 }

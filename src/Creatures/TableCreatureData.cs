@@ -5,7 +5,8 @@ namespace Creatures
 {
 	/// <summary>
 	/// One creature row: rarity, element, race, class, base stats, deck cost, skill and ability numbers
-	/// (abilityNo -1 for none) and art names. The row needs at least 15 columns.
+	/// (abilityNo -1 for none) and art names (dialogIllustAtlasName "None" for no dialogue art). The row
+	/// needs at least 19 columns.
 	/// </summary>
 	public class TableCreatureData
 	{
@@ -24,6 +25,10 @@ namespace Creatures
 		protected string _illustAtlasName;
 		protected string _creatureResourceNo;
 		protected string _appearImgName;
+		protected string _dialogIllustAtlasName;
+		protected string _dialogIllustName;
+		protected string _ingamePortraitAtlasName;
+		protected string _ingamePortraitName;
 
 		public TableCreatureData(string[] splitData)
 		{
@@ -42,6 +47,10 @@ namespace Creatures
 			_illustAtlasName = splitData[12];
 			_creatureResourceNo = splitData[13];
 			_appearImgName = splitData[14];
+			_dialogIllustAtlasName = splitData[15];
+			_dialogIllustName = splitData[16];
+			_ingamePortraitAtlasName = splitData[17];
+			_ingamePortraitName = splitData[18];
 		}
 
 		public int no { get { return _no; } }
@@ -59,5 +68,9 @@ namespace Creatures
 		public string illustAtlasName { get { return _illustAtlasName; } }
 		public string creatureResourceNo { get { return _creatureResourceNo; } }
 		public string appearImgName { get { return _appearImgName; } }
+		public string dialogIllustAtlasName { get { return _dialogIllustAtlasName; } }
+		public string dialogIllustName { get { return _dialogIllustName; } }
+		public string ingamePortraitAtlasName { get { return _ingamePortraitAtlasName; } }
+		public string ingamePortraitName { get { return _ingamePortraitName; } }
 	}
 }

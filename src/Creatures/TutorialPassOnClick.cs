@@ -9,7 +9,7 @@ namespace Creatures
         void OnClick()
         {
             // Works only in the editor or against the local server target.
-            if (!Application.isEditor && CreaturesConfig._connectTarget != CreaturesConfig.EConnectTarget.LOCAL)
+            if (!Application.isEditor && CreaturesConfig._connectTarget != ConnectTarget.develop)
             {
                 return;
             }

@@ -9,18 +9,23 @@ namespace Util
     {
         public const string ATLAS_PATH = "UIAtlas/";
 
-        public static void ChangeAtlasWithSprite(UISprite sprite, string atlasName, string spriteName)
+        public static bool ChangeAtlasWithSprite(UISprite sprite, string atlasName, string spriteName)
         {
-            ChangeAtlasWithSprite(sprite, ATLAS_PATH, atlasName, spriteName);
+            return ChangeAtlasWithSprite(sprite, ATLAS_PATH, atlasName, spriteName);
         }
 
         /// <summary>
-        /// The atlas is the prefab at path + atlasName.
+        /// The atlas is the prefab at path + atlasName. False, with the sprite left as it was,
+        /// when there is no such atlas.
         /// </summary>
-        public static void ChangeAtlasWithSprite(UISprite sprite, string path, string atlasName, string spriteName)
+        public static bool ChangeAtlasWithSprite(UISprite sprite, string path, string atlasName, string spriteName)
         {
-            sprite.atlas = (UIAtlas)Resources.Load(path + atlasName, typeof(UIAtlas));
+            UIAtlas atlas = (UIAtlas)Resources.Load(path + atlasName, typeof(UIAtlas));
+            if (atlas == null)
+                return false;
+            sprite.atlas = atlas;
             sprite.spriteName = spriteName;
+            return true;
         }
     }
 }

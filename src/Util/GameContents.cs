@@ -25,6 +25,11 @@ namespace Util
             return "[" + GetGradeColorCode((CreatureItemGrade)Mathf.Clamp(creatureData.rarity - 1, 1, 4)) + "]" + creatureData.name + "[-]";
         }
 
+        public static string GetOneStarImgName(Transform star)
+        {
+            return GetOneStarImgName(star, 0);
+        }
+
         /// <summary>
         /// Puts the star for the transcendence level on the star's sprite: icon_star, or
         /// icon_star_transcend_N.

@@ -7,6 +7,11 @@ namespace Util
     /// </summary>
     public class LOG
     {
+        public static void DebugLog(string message)
+        {
+            Debug.Log(message);
+        }
+
         public static void DebugUI(string message)
         {
             Debug.Log(message);

@@ -1,7 +1,7 @@
 // Stand-in for NGUI's UISprite: keeps its sprite name and atlas; nothing is drawn.
 using UnityEngine;
 
-public class UISprite : UIWidget
+public class UISprite : UIBasicSprite
 {
     [SerializeField] protected string _spriteName;
     [SerializeField] protected UIAtlas _atlas;

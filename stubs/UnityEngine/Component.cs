@@ -17,6 +17,9 @@ namespace UnityEngine
             set { if ((object)_gameObject == null) base.name = value; else _gameObject.name = value; }
         }
 
+        /// <summary>The object's Renderer (Unity 4's shortcut).</summary>
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
         public string tag
         {
             get { return _gameObject.tag; }

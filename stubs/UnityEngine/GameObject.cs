@@ -36,6 +36,9 @@ namespace UnityEngine
 
         public Transform transform { get { return _transform; } }
 
+        /// <summary>The object itself, as Unity gives it.</summary>
+        public GameObject gameObject { get { return this; } }
+
         public string tag { get { return _tag; } set { _tag = value; } }
 
         public int layer { get; set; }

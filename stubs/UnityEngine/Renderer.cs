@@ -7,6 +7,8 @@ namespace UnityEngine
 
         public Material material { get; set; }
 
+        public Material sharedMaterial { get; set; }
+
         public string sortingLayerName { get; set; } = "Default";
 
         public int sortingOrder { get; set; }

@@ -172,6 +172,29 @@ namespace UnityEngine
             get { return _parent == null ? _localScale : Vector3.Scale(_parent.lossyScale, _localScale); }
         }
 
+        /// <summary>Local space to world space: the parent's matrix times this one's position, rotation and scale.</summary>
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 local = Matrix4x4.TRS(_localPosition, _localRotation, _localScale);
+                return _parent == null ? local : _parent.localToWorldMatrix * local;
+            }
+        }
+
+        /// <summary>World space to local space: the inverse of localToWorldMatrix.</summary>
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get
+            {
+                Vector3 s = _localScale;
+                Matrix4x4 local = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Divide(1f, s.x), Divide(1f, s.y), Divide(1f, s.z)))
+                    * Matrix4x4.TRS(Vector3.zero, Quaternion.Inverse(_localRotation), Vector3.one)
+                    * Matrix4x4.TRS(-_localPosition, Quaternion.identity, Vector3.one);
+                return _parent == null ? local : local * _parent.worldToLocalMatrix;
+            }
+        }
+
         static float Divide(float a, float b) { return b == 0f ? 0f : a / b; }
         #endregion
     }

@@ -1,4 +1,4 @@
-// Stand-in for iTween: tweens driven by the engine's Update on game time, calling their callbacks by name with SendMessage (ValueTo and Stop only).
+// Stand-in for iTween: tweens driven by the engine's Update on game time, calling their callbacks by name with SendMessage (ValueTo, MoveTo, ScaleTo, ShakePosition and Stop).
 using System;
 using System.Collections;
 using UnityEngine;
@@ -14,6 +14,7 @@ public class iTween : MonoBehaviour
         easeOutQuart,
         easeOutExpo,
         easeOutBack,
+        easeInOutBounce,
         linear,
     }
 
@@ -33,6 +34,8 @@ public class iTween : MonoBehaviour
     Hashtable _args;
     /// <summary>Applies an eased percentage (0 at the start, 1 at the end; easeOutBack passes 1 on the way); the flag is true at the end.</summary>
     Action<float, bool> _apply;
+    /// <summary>Reads where the tween starts from, once its delay is over.</summary>
+    Action _begin;
     Func<float, float> _ease;
     float _time;
     float _delayLeft;
@@ -56,6 +59,11 @@ public class iTween : MonoBehaviour
             if (_delayLeft > 0f) return;
             dt = -_delayLeft;
             _delayLeft = 0f;
+        }
+        if (_begin != null)
+        {
+            _begin();
+            _begin = null;
         }
         _elapsed += dt;
         float t = _time > 0f ? _elapsed / _time : 1f;
@@ -145,6 +153,72 @@ public class iTween : MonoBehaviour
         tween._apply = (percentage, end) => tween.SendValue(end ? to : from + (to - from) * percentage);
     }
 
+    /// <summary>
+    /// Moves the object to "position" (or to "x", "y", "z", the other axes staying) from where it is once the "delay" is
+    /// over, over "time" seconds eased by "easetype"; "islocal" true moves its local position. Callbacks as ValueTo's.
+    /// </summary>
+    public static void MoveTo(GameObject target, Hashtable args)
+    {
+        args = CleanArgs(args);
+        Transform t = target.transform;
+        bool isLocal = IsLocal(args);
+        Vector3 from = Vector3.zero, to = Vector3.zero;
+        iTween tween = Launch(target, args, "move", "to");
+        tween._begin = () =>
+        {
+            from = isLocal ? t.localPosition : t.position;
+            to = Target(args, "position", from);
+        };
+        tween._apply = (percentage, end) =>
+        {
+            Vector3 position = end ? to : from + (to - from) * percentage;
+            if (isLocal) t.localPosition = position;
+            else t.position = position;
+        };
+    }
+
+    /// <summary>Scales the object to "scale" (or to "x", "y", "z", the other axes staying), as MoveTo moves it.</summary>
+    public static void ScaleTo(GameObject target, Hashtable args)
+    {
+        args = CleanArgs(args);
+        Transform t = target.transform;
+        Vector3 from = Vector3.zero, to = Vector3.zero;
+        iTween tween = Launch(target, args, "scale", "to");
+        tween._begin = () =>
+        {
+            from = t.localScale;
+            to = Target(args, "scale", from);
+        };
+        tween._apply = (percentage, end) => t.localScale = end ? to : from + (to - from) * percentage;
+    }
+
+    /// <summary>
+    /// Shakes the object about where it is, by up to "amount" (or "x", "y", "z") each way, less and less over "time"
+    /// seconds, then puts it back; "islocal" true shakes its local position. Shakes run once ("looptype" is not carried out).
+    /// </summary>
+    public static void ShakePosition(GameObject target, Hashtable args)
+    {
+        args = CleanArgs(args);
+        Transform t = target.transform;
+        bool isLocal = IsLocal(args);
+        Vector3 amount = Target(args, "amount", Vector3.zero);
+        Vector3 start = Vector3.zero;
+        iTween tween = Launch(target, args, "shake", "position");
+        tween._ease = percentage => percentage;
+        tween._begin = () => start = isLocal ? t.localPosition : t.position;
+        tween._apply = (percentage, end) =>
+        {
+            Vector3 position = start;
+            if (!end)
+            {
+                Vector3 shake = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
+                position += Vector3.Scale(amount, shake) * (1f - percentage);
+            }
+            if (isLocal) t.localPosition = position;
+            else t.position = position;
+        };
+    }
+
     /// <summary>Stops and removes every tween on the target.</summary>
     public static void Stop(GameObject target)
     {
@@ -175,6 +249,21 @@ public class iTween : MonoBehaviour
         tween._ignoreTimeScale = args["ignoretimescale"] is bool && (bool)args["ignoretimescale"];
         tween._ease = Easing(args["easetype"]);
         return tween;
+    }
+
+    static bool IsLocal(Hashtable args)
+    {
+        return args["islocal"] is bool && (bool)args["islocal"];
+    }
+
+    /// <summary>The Vector3 under the key, else "x", "y" and "z" in place of the current vector's.</summary>
+    static Vector3 Target(Hashtable args, string key, Vector3 current)
+    {
+        if (args[key] is Vector3) return (Vector3)args[key];
+        if (args.ContainsKey("x")) current.x = ToFloat(args["x"]);
+        if (args.ContainsKey("y")) current.y = ToFloat(args["y"]);
+        if (args.ContainsKey("z")) current.z = ToFloat(args["z"]);
+        return current;
     }
 
     /// <summary>The arguments with their string keys lower-cased.</summary>
@@ -218,10 +307,22 @@ public class iTween : MonoBehaviour
                 // Overshoots the end a little (by about 10%) before settling on it.
                 const float s = 1.70158f;
                 return t => 1f + (s + 1f) * (t - 1f) * (t - 1f) * (t - 1f) + s * (t - 1f) * (t - 1f);
+            case EaseType.easeInOutBounce:
+                return t => t < 0.5f ? (1f - BounceOut(1f - 2f * t)) * 0.5f : (1f + BounceOut(2f * t - 1f)) * 0.5f;
             default:
                 // easeOutExpo: fast, then slowing hard towards the end (the real curve, not an approximation).
                 return t => 1f - (float)Math.Pow(2.0, -10.0 * t);
         }
+    }
+
+    /// <summary>A ball dropped on the floor: bounces lower and lower, ending at 1.</summary>
+    static float BounceOut(float t)
+    {
+        if (t < 1f / 2.75f) return 7.5625f * t * t;
+        if (t < 2f / 2.75f) { t -= 1.5f / 2.75f; return 7.5625f * t * t + 0.75f; }
+        if (t < 2.5f / 2.75f) { t -= 2.25f / 2.75f; return 7.5625f * t * t + 0.9375f; }
+        t -= 2.625f / 2.75f;
+        return 7.5625f * t * t + 0.984375f;
     }
     #endregion
 }

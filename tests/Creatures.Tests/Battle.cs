@@ -13,6 +13,9 @@ static class Battle
     {
         Engine.Reset();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "creatures-test-" + Guid.NewGuid().ToString("N"));
+        // These battles are past the big boss tutorial that dungeon 101 runs.
+        Directory.CreateDirectory(Application.persistentDataPath);
+        GSingleton<StorageScenario>.instance.SetCompletedTutorial(TutorialNo.CombatBigboss);
         StorageDungeon storage = GSingleton<StorageDungeon>.instance;
         storage.dungeonProcessorType = type;
         storage.currentWorldNo = 1;

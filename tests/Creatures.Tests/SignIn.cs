@@ -85,13 +85,14 @@ static class SignIn
     }
 
     /// <summary>
-    /// The host's starts of the loading, contents and dungeon scenes.
+    /// The host's starts of the loading, prologue, contents and dungeon scenes.
     /// </summary>
     public static void MapScenes()
     {
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
         {
             if (scene.name == "Loading") new GameObject("SceneLoader").AddComponent<SceneLoader>();
+            if (scene.name == "Prologue") new GameObject("PrologueManager").AddComponent<PrologueManager>();
             if (scene.name == "Contents") new GameObject("ContentsManager").AddComponent<ContentsManager>();
             if (scene.name == "Dungeon") new GameObject("GameHandler").AddComponent<GameHandler>();
         };
