@@ -126,7 +126,7 @@ static class Program
         UILabel label = transform.GetComponent<UILabel>();
         if (label != null) line += " \"" + label.text + "\"";
         UISprite sprite = transform.GetComponent<UISprite>();
-        if (sprite != null) line += " [" + sprite.spriteName + "]";
+        if (sprite != null && sprite.enabled) line += " [" + sprite.spriteName + "]";
         Console.WriteLine(line);
         foreach (Transform child in transform)
             Print(child, indent + "  ");
