@@ -7,8 +7,6 @@ namespace Creatures
     {
         private bool _isActive = true;
 
-        public bool isActive { get { return _isActive; } }
-
         public void SetActiveAttackArrow(bool isActive)
         {
             _isActive = isActive;

@@ -30,8 +30,6 @@ namespace Creatures
             set { _situation = value; }
         }
 
-        public bool isActiveHPGauge { get { return _isActiveHPGauge; } }
-
         public CreatureGameData GetCreatureGameData()
         {
             return _creatureGameData;
