@@ -153,7 +153,7 @@ public class TutorialTests
         Engine.RunFrames(2);
 
         SkinnedMeshRenderer merged = model.GetComponent<SkinnedMeshRenderer>();
-        Assert.Equal(1, model.GetComponentsInChildren<SkinnedMeshRenderer>().Length);
+        Assert.Single(model.GetComponentsInChildren<SkinnedMeshRenderer>());
         Assert.Equal(bones, merged.bones);
         Assert.Equal(new[] { 1, 1, 2, 2 }, merged.sharedMesh.boneWeights.Select(weight => weight.boneIndex0));
         Assert.Equal(new[] { new Vector3(1f, 0f, 0f), new Vector3(2f, 1f, 0f), new Vector3(0f, 5f, 0f), new Vector3(1f, 6f, 0f) }, merged.sharedMesh.vertices);
