@@ -8,7 +8,7 @@ namespace Creatures
 
         void OnClick()
         {
-            // Works only in the editor or against the local server target.
+            // Works only in the editor or against the develop server target.
             if (!Application.isEditor && CreaturesConfig._connectTarget != ConnectTarget.develop)
             {
                 return;
