@@ -80,6 +80,7 @@ public class OnePurchase : IPurchase
 	//==========================================================================================
 	private void CompleteFunction( Onestore_PurchaseResponse _strParam )
 	{
+		IGAWorks.AdBrix_Purchasing(PurchaseManager.lastPurchaseItemNo);
 
 	    PurchaseData data = JsonMapper.ToObject<PurchaseData>(_strParam.purchaseData);
 		string strTX_ID = data.orderId; 

@@ -75,6 +75,7 @@ public class UMGooglePurchase : IPurchase
 
 		if (result.IsSuccess) 
         {
+			IGAWorks.AdBrix_Purchasing(PurchaseManager.lastPurchaseItemNo);
 			string url = string.Empty;
 			
 			string market = "kor_payment";

@@ -231,6 +231,7 @@ public class UMIosPurchase : UMGooglePurchase
 		case InAppPurchaseState.Purchased:
 		case InAppPurchaseState.Restored:
 
+			IGAWorks.AdBrix_Purchasing(PurchaseManager.lastPurchaseItemNo);
 			if( null != corotine ) {
 				StaticCoroutine.DoStopCoroutine( corotine );
 			}

@@ -19,6 +19,8 @@ namespace Creatures
         {
         }
 
+        public static AccountInfo instance { get { return GSingleton<AccountInfo>.instance; } }
+
         public override string GetFileFullPath()
         {
             return Application.persistentDataPath + "/account.data";

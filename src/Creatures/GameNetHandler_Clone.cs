@@ -14,6 +14,8 @@ namespace Creatures
         /// </summary>
         public bool _isInitialize;
 
+        public static GameNetHandler_Clone instance { get { return NetSingleton<GameNetHandler_Clone>.instance; } }
+
         public void SetServerInfo(Response.ServerInfo serverInfo)
         {
             _serverInfo = serverInfo;
@@ -31,4 +33,10 @@ namespace Creatures
             Send(C2S_Command.GAME_LOGIN, new Request { user_id = _serverInfo.user_id }, callbackFunc);
         }
     }
+}
+
+// The purchase modules that reach the handler as GameNetHandler_Clone.instance import this namespace too; nothing of it is
+// used here.
+namespace Creatures.Net
+{
 }

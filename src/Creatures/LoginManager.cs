@@ -233,6 +233,7 @@ namespace Creatures
             Util.LOG.DebugUI("LoginManager.cs > ResponseLoginServerLogin() : USER ID = " + msg.server_info.user_id);
             Util.LOG.DebugUI("LoginManager.cs > ResponseLoginServerLogin() : LOGIN SERVER IP = " + msg.server_info.server_ip);
             GSingleton<StorageUser>.instance.userId = msg.server_info.user_id;
+            IGAWorks.AdBrix_SetUserId(msg.server_info.user_id.ToString());
             // The game server info must be set before ConnectGameServer runs further down.
             NetSingleton<GameNetHandler_Clone>.instance.SetServerInfo(msg.server_info);
             NetSingleton<ChatNetHandler_Clone>.instance.SetChatServerInfo(msg.chatting_server_info);

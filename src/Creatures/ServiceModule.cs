@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using creatures;
+using UnityEngine;
 
 namespace Creatures
 {
@@ -64,6 +65,16 @@ namespace Creatures
         public static void AddLocalPushRetention7day()
         {
             GSingleton<UserSaveGameData>.instance.localPushId7Day = ReserveNotification(LOCAL_PUSH_ID_RETENTION_7DAY, TimeSpan.FromDays(7));
+        }
+
+        /// <summary>
+        /// The store item's product id in the store of this device: the App Store's on iOS, Google Play's otherwise.
+        /// </summary>
+        public static string GetProductID(int storeTableId)
+        {
+            if (Application.platform == RuntimePlatform.IPhonePlayer)
+                return TableStoreInfo.GetProductIdForIOS(storeTableId);
+            return TableStoreInfo.GetProductIdForAndroid(storeTableId);
         }
 
         public static void CancelReservedNotification(int notificationId)

@@ -4,7 +4,8 @@ using UnityEngine;
 namespace Creatures
 {
     /// <summary>
-    /// The shop window: the store items of one category, each with its buy button.
+    /// The shop window: the store items of one category, each with its buy button, which buys the
+    /// shop item that sells it through PurchaseManager.
     /// </summary>
     public class ShopPopup : PopupBase
     {
@@ -46,6 +47,8 @@ namespace Creatures
                 item.SetActive(true);
                 item.transform.Find("Label_Name").GetComponent<UILabel>().text = TableStoreInfo.GetName(storeItem.Key);
                 item.transform.Find("Label_Description").GetComponent<UILabel>().text = TableStoreInfo.GetDescription(storeItem.Key);
+                int shopTableId = TableShop.GetShopTableId(storeItem.Key);
+                EventDelegate.Add(item.transform.Find("Button_Buy").GetComponent<UIButton>().onClick, () => GSingleton<PurchaseManager>.instance.PurchaseGood(shopTableId, 0, 0));
             }
         }
     }

@@ -32,6 +32,8 @@ namespace Creatures
             deck.ChangeDefaultDeck();
         }
 
+        public static StorageUser instance { get { return GSingleton<StorageUser>.instance; } }
+
         public long userId { get; set; }
         public string nickName { get; set; }
         public int rank { get; set; }
@@ -111,6 +113,11 @@ namespace Creatures
         /// The main quests by quest number, which the guide mission shows.
         /// </summary>
         public Dictionary<int, Response.MainQuest> guideMissionStateList { get { return _guideMissionStateList; } }
+
+        /// <summary>
+        /// The substance package event on sale, -1 when none is.
+        /// </summary>
+        public int substacnePackageEventId { get; set; } = -1;
 
         /// <summary>
         /// Null when the user is in no guild.

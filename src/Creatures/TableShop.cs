@@ -35,5 +35,20 @@ namespace Creatures
 
 		public static int GetItemIndex(int tableNo) { return instance._sheet[tableNo].itemIndex; }
 		public static int GetBuyCostAmount(int tableNo) { return instance._sheet[tableNo].buyCostAmount; }
+		public static ItemType GetItem(int tableNo) { return instance._sheet[tableNo].itemType; }
+		public static int GetStoreTableId(int tableNo) { return instance._sheet[tableNo].storeTableId; }
+		public static string GetProductName(int tableNo) { return TableStoreInfo.GetName(GetStoreTableId(tableNo)); }
+
+		/// <summary>
+		/// The shop item that sells the store item, 0 when none does.
+		/// </summary>
+		public static int GetShopTableId(int storeTableId)
+		{
+			foreach(TableShopData data in instance._sheet.Values)
+			{
+				if(data.storeTableId == storeTableId) return data.no;
+			}
+			return 0;
+		}
 	}
 }

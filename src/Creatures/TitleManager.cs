@@ -5,24 +5,29 @@ using UnityEngine;
 namespace Creatures
 {
     /// <summary>
-    /// The title scene's start: sets the build's service, points the login server at the address
-    /// of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the title and signs in with the
-    /// saved account's SNS type, guest by default.
+    /// The title scene's start: sets the build's service (its market and nation from the settings,
+    /// Google Play and Korea by default) and its store module, starts the analytics, points the
+    /// login server at the address of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the
+    /// title and signs in with the saved account's SNS type, guest by default.
     /// </summary>
     public class TitleManager : MonoBehaviour
     {
         public const string LOGIN_SERVER_SETTING = "CREATURES_LOGIN_SERVER";
         public const string MARKET_PLATFORM_SETTING = "CREATURES_MARKET_PLATFORM";
+        public const string SERVICE_NATION_SETTING = "CREATURES_SERVICE_NATION";
         public const string TITLE_VIEW_PATH = "UI/Title";
 
         private GameObject _loginBox;
 
         void Start()
         {
-            CreaturesConfig.serviceNation = ServiceNations.KOR;
+            string serviceNation = Environment.GetEnvironmentVariable(SERVICE_NATION_SETTING);
+            CreaturesConfig.serviceNation = string.IsNullOrEmpty(serviceNation) ? ServiceNations.KOR : (ServiceNations)Enum.Parse(typeof(ServiceNations), serviceNation);
             CreaturesConfig._connectTarget = ConnectTarget.live;
             string marketPlatform = Environment.GetEnvironmentVariable(MARKET_PLATFORM_SETTING);
             CreaturesConfig.MarketPlatform = string.IsNullOrEmpty(marketPlatform) ? MarketPlatform.GOOGLE : (MarketPlatform)Enum.Parse(typeof(MarketPlatform), marketPlatform);
+            GSingleton<PurchaseManager>.instance.CreatePurchaseModule();
+            IGAWorks.InitIGAWorksPlugin();
 
             string loginServer = Environment.GetEnvironmentVariable(LOGIN_SERVER_SETTING);
             if (string.IsNullOrEmpty(loginServer))

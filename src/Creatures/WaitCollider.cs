@@ -25,6 +25,19 @@ namespace Creatures
             Refresh();
         }
 
+        /// <summary>
+        /// A number key is the same key as its text.
+        /// </summary>
+        public static void Open(int key)
+        {
+            Open(key.ToString());
+        }
+
+        public static void Close(int key)
+        {
+            Close(key.ToString());
+        }
+
         static void Refresh()
         {
             if (_instance == null)

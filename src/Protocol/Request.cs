@@ -22,11 +22,23 @@ namespace creatures
 			PG,
 		}
 
+		/// <summary>
+		/// The shop item to buy, for the server's check before the store is asked.
+		/// </summary>
+		public class BuyItemInfo
+		{
+			public int shop_data_id;
+			public int popup_seq;
+			public StoreCode store_code;
+			public int event_id;
+		}
+
 		public string sns_id;
 		public SnsType sns_type;
 		public string email;
 		public string protocol_version;
 		public long user_id;
 		public int serial;
+		public BuyItemInfo buy_item_info;
 	}
 }

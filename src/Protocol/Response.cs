@@ -221,5 +221,7 @@ namespace creatures
 		public long ruby_king_event_end_time;
 		public GuildInfo my_guild_info;
 		public GachaPaybackEventInfo gacha_payback_event_info;
+		public string purchase_txn_id;
+		public long zalo_purchase_txn_id;
 	}
 }

@@ -12,6 +12,11 @@ namespace Util
             Debug.Log(message);
         }
 
+        public static void DebugLog(string message)
+        {
+            Debug.Log(message);
+        }
+
         public static void DebugNetwork(string message)
         {
             Debug.Log(message);

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers, console start: parses --port, --replies and --until-stdin-closes, then runs a ReplyServer on 127.0.0.1.
+// Stand-in for the game's servers, and the http proxy that takes the game's payment-verification posts, console start: parses --port, --replies and --until-stdin-closes, then runs a ReplyServer on 127.0.0.1.
 using System;
 using System.IO;
 using System.Threading;

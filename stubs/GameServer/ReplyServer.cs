@@ -1,4 +1,4 @@
-// Stand-in for the game's login, game and chat servers: answers each framed JSON command with the reply a replies file holds for it.
+// Stand-in for the game's login, game and chat servers, and for the web servers behind the http proxy setting: answers each framed JSON command, and each form post, with the reply a replies file holds for it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +14,8 @@ namespace GameServer
     /// A TCP server on 127.0.0.1 that reads frames (4-byte little-endian int32 length, then UTF-8 JSON
     /// <c>{"command":"NAME","request":{...}}</c>) and answers each with one frame: the reply held for
     /// that command, or <c>{"error_code":0}</c>. A reply held as an array of objects is handed out one
-    /// element per request, the last element repeating. It knows nothing of the game's classes.
+    /// element per request, the last element repeating. A connection that starts with an HTTP POST
+    /// instead is a form post sent through it as a proxy. It knows nothing of the game's classes.
     /// </summary>
     public class ReplyServer
     {
@@ -216,6 +217,11 @@ namespace GameServer
                             reason = " (cut off in a frame header)";
                         break;
                     }
+                    if (Encoding.ASCII.GetString(header) == "POST")
+                    {
+                        AnswerPost(id, stream);
+                        break;
+                    }
                     int length = header[0] | (header[1] << 8) | (header[2] << 16) | (header[3] << 24);
                     if (length < 0 || length > MaxFrameLength)
                     {
@@ -273,6 +279,48 @@ namespace GameServer
                 client.Close();
                 Log("client " + id + " disconnected" + reason);
             }
+        }
+
+        /// <summary>
+        /// An HTTP form post, such as a payment verification, that came through this server as the
+        /// game's http proxy: it is logged and kept as the command "POST url" with the form as its
+        /// request, and answered with the reply held for that command, on a connection of its own.
+        /// </summary>
+        void AnswerPost(int id, NetworkStream stream)
+        {
+            StringBuilder head = new StringBuilder("POST");
+            while (!head.ToString().EndsWith("\r\n\r\n"))
+            {
+                int b = stream.ReadByte();
+                if (b < 0)
+                    return;
+                head.Append((char)b);
+            }
+            string[] lines = head.ToString().Split("\r\n");
+            int length = 0;
+            foreach (string line in lines)
+                if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                    length = int.Parse(line.Substring(15).Trim());
+            byte[] body = new byte[length];
+            if (!ReadExactly(stream, body, length, out bool cleanEnd))
+                return;
+
+            string command = "POST " + lines[0].Split(' ')[1];
+            string form = Encoding.UTF8.GetString(body);
+            string reply;
+            lock (_lock)
+            {
+                _receivedCommands.Add(command);
+                _receivedRequests.Add(form);
+                reply = NextReply(command);
+            }
+            Log(command + " " + form + " (client " + id + ")");
+
+            byte[] replyBytes = Encoding.UTF8.GetBytes(reply);
+            byte[] answerHead = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + replyBytes.Length + "\r\nConnection: close\r\n\r\n");
+            stream.Write(answerHead, 0, answerHead.Length);
+            stream.Write(replyBytes, 0, replyBytes.Length);
+            stream.Flush();
         }
 
         // Must be called under _lock.

@@ -13,6 +13,9 @@ namespace UnityEngine
 
         public virtual string name { get { return _name; } set { _name = value; } }
 
+        /// <summary>Kept as set; there is no editor to hide the object from.</summary>
+        public HideFlags hideFlags { get; set; }
+
         public override string ToString() { return name; }
 
         #region Unity's "fake null"

@@ -1,0 +1,9 @@
+// Stand-in for Unity's HideFlags: how an object shows in the editor.
+namespace UnityEngine
+{
+    public enum HideFlags
+    {
+        None = 0,
+        HideInHierarchy = 1
+    }
+}
