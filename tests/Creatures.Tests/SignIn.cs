@@ -49,7 +49,7 @@ static class SignIn
     /// <summary>
     /// A saved guest account signs in with the replies; the day's first login unless isNewDay is false.
     /// </summary>
-    public static void SignInAndLoad(string replies, bool isNewDay = true)
+    public static void SignInAndLoad(string replies, bool isNewDay = true, string marketPlatform = null)
     {
         StartServer(replies);
         GSingleton<AccountInfo>.instance.SetUserAccount("null", "device-9", Request.SnsType.GUEST);
@@ -57,16 +57,16 @@ static class SignIn
         GSingleton<UserSaveGameData>.instance.lastLoginDate = isNewDay ? DateTime.MinValue : DateTime.Today;
         if (GSingleton<NewMarkInfo>.instance != null)
             GAMEDATA_FILE.GetInstance(GameDataType.NewMarkInfo)._fileFullPath = string.Empty;
-        StartTitle();
+        StartTitle(marketPlatform);
     }
 
     /// <summary>
     /// Signs in with the sample replies on a later login of the day and waits for the main view.
     /// </summary>
-    public static void EnterContents(Func<string, string> change = null)
+    public static void EnterContents(Func<string, string> change = null, string marketPlatform = null)
     {
         NewDataFolder();
-        SignInAndLoad(Replies(change), false);
+        SignInAndLoad(Replies(change), false, marketPlatform);
         if (!RunUntil(() => ContentsViewBase.GetView(ViewNo.MainUIView) != null && ContentsViewBase.openView == ContentsViewBase.GetView(ViewNo.MainUIView)))
             throw new TimeoutException("the main view did not open");
         Engine.Step();
