@@ -32,7 +32,7 @@ static class Program
             Console.WriteLine("> " + line);
             Execute(line.Trim());
         }
-        Application.Quit();
+        if (Engine.isRunning) Application.Quit();
         return 0;
     }
 
