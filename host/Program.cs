@@ -7,7 +7,8 @@
 //   key <key name>             the key goes down and up (key Escape is Android's back key)
 //   touch                      one touch on the screen
 //   wait <seconds>             lets the game run
-//   screen                     prints the active objects with their label texts and sprites
+//   screen                     prints the active objects with their label texts, sprites and
+//                              sprite renderers' colours
 //   quit
 using System;
 using System.Globalization;
@@ -127,6 +128,8 @@ static class Program
         if (label != null) line += " \"" + label.text + "\"";
         UISprite sprite = transform.GetComponent<UISprite>();
         if (sprite != null && sprite.enabled) line += " [" + sprite.spriteName + "]";
+        SpriteRenderer renderer = transform.GetComponent<SpriteRenderer>();
+        if (renderer != null && renderer.material != null) line += " " + renderer.material.color;
         Console.WriteLine(line);
         foreach (Transform child in transform)
             Print(child, indent + "  ");

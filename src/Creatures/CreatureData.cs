@@ -8,12 +8,14 @@ namespace Creatures
         private int _creatureId = -1;
         private int _tableIndex = -1;
         private int _level = 1;
+        private int _transcendenceLevel;
         private CreatureType _creatureType = CreatureType.None;
         private AbilityData _ability;
 
         public CreatureData(creatures.Creature data)
             : this(data.creature_id, data.creature_data_id, data.level, CreatureType.None)
         {
+            _transcendenceLevel = data.transcendence_level;
         }
 
         /// <summary>
@@ -32,6 +34,7 @@ namespace Creatures
         public int creatureId { get { return _creatureId; } }
         public int tableIndex { get { return _tableIndex; } }
         public int level { get { return _level; } }
+        public int transcendenceLevel { get { return _transcendenceLevel; } }
         public CreatureType creatureType { get { return _creatureType; } }
         public AbilityData ability { get { return _ability; } }
     }

@@ -1,9 +1,11 @@
+using creatures;
 using UnityEngine;
 
 namespace Creatures
 {
     /// <summary>
-    /// A creature's name, level, star and skill; pressing the skill shows its description.
+    /// A creature's name, level, star and skill; pressing the skill shows its description, and the
+    /// evolve button evolves the creature.
     /// </summary>
     public class CreaturePopup : PopupBase
     {
@@ -16,6 +18,7 @@ namespace Creatures
         private UILabel _level;
         private GameObject _rarityStarList;
         private UILabel _skillName;
+        private UIButton _evolution;
         private CreatureData _creature;
 
         public enum Parts
@@ -24,6 +27,7 @@ namespace Creatures
             Level = 1,
             RarityStarList = 2,
             Skill = 3,
+            Evolution = 4,
         }
 
         public override void OnInitialize()
@@ -33,6 +37,8 @@ namespace Creatures
             _rarityStarList = GetPart<GameObject>(Parts.RarityStarList);
             _skillName = GetPart<UILabel>(Parts.Skill);
             UIEventListener.Get(_skillName.gameObject).onPress = OnPressSkill;
+            _evolution = GetPart<UIButton>(Parts.Evolution);
+            EventDelegate.Add(_evolution.onClick, OnClickEvolution);
         }
 
         public void OpenPopup(CreatureData creature)
@@ -60,6 +66,33 @@ namespace Creatures
                 return;
             string description = TableCreatureSkill.GetDescription(TableCreature.GetData(_creature.tableIndex).skillNo);
             MonoSingleton<GlobalTooltip>.instance.OpenSkillTooltip(description, TOOLTIP_LENGTH);
+        }
+
+        void OnClickEvolution()
+        {
+            NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.CREATURE_EVOLUTION, new Request { creature_id = _creature.creatureId }, ResponseEvolution);
+        }
+
+        /// <summary>
+        /// The evolved creature takes the old one's place and its evolution plays; an error is
+        /// only shown.
+        /// </summary>
+        void ResponseEvolution(Response msg)
+        {
+            if (msg.error_code != 0)
+            {
+                GlobalSystemPopup.OpenPopup(true);
+                GlobalSystemPopup.SetPopup("!", "Error : " + msg.error_code, false);
+                return;
+            }
+
+            CreatureData evolved = new CreatureData(msg.creature);
+            StorageUser storageUser = GSingleton<StorageUser>.instance;
+            storageUser.invenCreatures.Remove(_creature.creatureId);
+            storageUser.invenCreatures[evolved.creatureId] = evolved;
+
+            ClosePopup();
+            ((EvolutionDirectionPopup)PopupBase.GetPopup(PopupUINo.EvolutionDirectionPopup)).OpenDirection(_creature.tableIndex, evolved);
         }
     }
 }

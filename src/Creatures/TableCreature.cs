@@ -36,6 +36,8 @@ namespace Creatures
 		public static TableCreatureData GetData(int tableNo) { return instance._sheet[tableNo]; }
 		public static int GetCost(int tableNo) { return instance._sheet[tableNo].cost; }
 		public static ElementalType GetElemental(int tableNo) { return instance._sheet[tableNo].elemental; }
+		public static int GetRarity(int tableNo) { return instance._sheet[tableNo].rarity; }
+		public static RaceType GetRace(int tableNo) { return instance._sheet[tableNo].race; }
 		public static string GetAppearImgName(int tableNo) { return instance._sheet[tableNo].appearImgName; }
 		public static string GetIllustAtlasName(int tableNo) { return instance._sheet[tableNo].illustAtlasName; }
 		public static string GetIllustName(int tableNo) { return "ui_illust_" + instance._sheet[tableNo].creatureResourceNo; }

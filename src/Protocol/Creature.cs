@@ -8,5 +8,6 @@ namespace creatures
 		public int creature_id;
 		public int creature_data_id;
 		public int level;
+		public int transcendence_level;
 	}
 }

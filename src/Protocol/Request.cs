@@ -28,5 +28,6 @@ namespace creatures
 		public string protocol_version;
 		public long user_id;
 		public int serial;
+		public int creature_id;
 	}
 }

@@ -201,6 +201,7 @@ namespace creatures
 		public MyInfo my_info;
 		public DuelSnapshot duel_snapshot;
 		public List<Creature> creature_list = new List<Creature>();
+		public Creature creature;
 		public List<Item> item_list = new List<Item>();
 		public List<EventRegionInfo> hottime_event_list = new List<EventRegionInfo>();
 		public List<EventRegionInfo> active_event_regions = new List<EventRegionInfo>();

@@ -15,6 +15,9 @@ namespace UnityEngine
 
         public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0f);
 
+        /// <summary>Null for a camera that draws to the screen.</summary>
+        public RenderTexture targetTexture { get; set; }
+
         /// <summary>The first enabled camera on an active object tagged "MainCamera" (or named "Main Camera").</summary>
         public static Camera main
         {

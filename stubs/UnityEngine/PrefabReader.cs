@@ -18,7 +18,8 @@ namespace UnityEngine
     /// Components are types deriving from Component, by simple name (UnityEngine's first, then any loaded assembly's) or full name.
     /// "Transform" and "GameObject" name the object's own transform and the object itself (activeSelf, tag, layer).
     /// A value: a path from the root ("Panel/Label"; "." is the root) for a field of type GameObject, Transform or another
-    /// component (the component of that type on that object), several separated by '|' for an array or List;
+    /// component (the component of that type on that object), else another prefab's Resources path, several separated
+    /// by '|' for an array or List;
     /// a Resources path for an asset field (Sprite, AudioClip, ...); otherwise a literal: number, true/false, "quoted string"
     /// (a plain word is taken as a string too), enum member, Color "r,g,b[,a]", Vector2/Vector3 "x,y[,z]", null.
     /// Blank lines and lines starting with '#' are skipped.
@@ -274,7 +275,13 @@ namespace UnityEngine
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 Transform t = ResolvePath(root, Unquote(text));
-                if (t == null) throw new FormatException("no object at the path " + text);
+                if (t == null)
+                {
+                    // Not in this tree: another prefab by its Resources path.
+                    Object other = Resources.Load(Unquote(text), type);
+                    if (other != null) return other;
+                    throw new FormatException("no object at the path " + text);
+                }
                 if (type == typeof(GameObject)) return t.gameObject;
                 Component c = t.gameObject.GetComponent(type);
                 if (c == null) throw new FormatException(text + " has no " + type.Name);

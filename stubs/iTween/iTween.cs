@@ -1,4 +1,4 @@
-// Stand-in for iTween: tweens driven by the engine's Update on game time, calling their callbacks by name with SendMessage (ValueTo, MoveTo, ScaleTo, ShakePosition and Stop).
+// Stand-in for iTween: tweens driven by the engine's Update on game time, calling their callbacks by name with SendMessage (ValueTo, MoveTo, ScaleTo, ShakePosition, ColorTo, FadeTo and Stop).
 using System;
 using System.Collections;
 using UnityEngine;
@@ -217,6 +217,33 @@ public class iTween : MonoBehaviour
             if (isLocal) t.localPosition = position;
             else t.position = position;
         };
+    }
+
+    /// <summary>Turns the colour of the object's renderer's material to the colour over the time, eased as iTween's default.</summary>
+    public static void ColorTo(GameObject target, Color color, float time)
+    {
+        TweenColor(target, Hash("time", time), "to", from => color);
+    }
+
+    /// <summary>Turns the alpha of the object's renderer's material to "alpha", the colour staying, as ColorTo does.</summary>
+    public static void FadeTo(GameObject target, Hashtable args)
+    {
+        args = CleanArgs(args);
+        float alpha = ToFloat(args["alpha"]);
+        TweenColor(target, args, "fade", from => new Color(from.r, from.g, from.b, alpha));
+    }
+
+    static void TweenColor(GameObject target, Hashtable args, string method, Func<Color, Color> toOf)
+    {
+        Material material = target.GetComponent<Renderer>().material;
+        Color from = Color.clear, to = Color.clear;
+        iTween tween = Launch(target, args, "color", method);
+        tween._begin = () =>
+        {
+            from = material.color;
+            to = toOf(from);
+        };
+        tween._apply = (percentage, end) => material.color = end ? to : Color.Lerp(from, to, percentage);
     }
 
     /// <summary>Stops and removes every tween on the target.</summary>
