@@ -40,5 +40,6 @@ namespace creatures
 		public long user_id;
 		public int serial;
 		public BuyItemInfo buy_item_info;
+		public int creature_id;
 	}
 }
