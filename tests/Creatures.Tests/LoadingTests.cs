@@ -77,7 +77,8 @@ public class LoadingTests
             if (tutorials[i] != null) PlayerPrefs.SetInt(StorageScenario.TUTORIAL_KEY + tutorials[i], 1);
             SignIn.SignInAndLoad(noProfile);
 
-            Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == scenes[i]));
+            // The chat server's login is sent on the way into Contents; the server thread records it a moment later.
+            Assert.True(SignIn.RunUntil(() => SceneManager.GetActiveScene().name == scenes[i] && (i != 2 || SignIn.server.receivedCommands.Count > 3)));
             List<string> commands = SignIn.server.receivedCommands;
             Assert.Equal(new[] { "LOGIN", "GAME_LOGIN", "GET_MY_INFO" }, commands.Take(3));
             Assert.Equal(i == 2 ? new[] { "CHAT_LOGIN" } : new string[0], commands.Skip(3));
