@@ -1,11 +1,14 @@
-// The start: does Unity's part and no more. It sets the data folder, loads the title scene,
-// creates each scene's start component when the scene loads, runs frames at 30 a second and
-// carries out the commands typed in:
+// The start: does Unity's part and no more. It sets the data folder and the device's screen size
+// (the CREATURES_SCREEN_SIZE setting, "1080x1920" by default), loads the title scene, creates each
+// scene's start component when the scene loads, runs frames at the game's target frame rate (30 a
+// second while it sets none) and carries out the commands typed in:
 //   click <object path>        sends OnClick to the object, as NGUI's camera does
 //   type <object path>=<text>  sets the text of the object's UIInput
 //   press <object path>        sends OnPress (down, then up) to the object, as NGUI's camera does
 //   key <key name>             the key goes down and up (key Escape is Android's back key)
 //   touch                      one touch on the screen
+//   open <url>                 opens the game with a link, as the device does: keeps the link and
+//                              tells the game's SchemeController
 //   wait <seconds>             lets the game run
 //   screen                     prints the active objects with their label texts, sprites and
 //                              sprite renderers' colours
@@ -20,9 +23,17 @@ using UnityEngine.SceneManagement;
 
 static class Program
 {
+    public const string SCREEN_SIZE_SETTING = "CREATURES_SCREEN_SIZE";
+
     static int Main(string[] args)
     {
         Application.persistentDataPath = Path.GetFullPath(args.Length > 0 ? args[0] : "persistentData");
+        string screenSize = Environment.GetEnvironmentVariable(SCREEN_SIZE_SETTING);
+        if (!string.IsNullOrEmpty(screenSize))
+        {
+            string[] size = screenSize.Split('x');
+            Screen.SetResolution(int.Parse(size[0]), int.Parse(size[1]), true, 0);
+        }
         SceneManager.sceneLoaded += OnSceneLoaded;
         SceneManager.LoadScene(SceneList.Title.ToString());
         Run(2f);
@@ -76,6 +87,12 @@ static class Program
                 Engine.PressKey(key);
                 Run(1f);
                 break;
+            case "open":
+                PlayerPrefs.SetString("scheme_creatures_link", words.Length > 1 ? words[1] : string.Empty);
+                GameObject schemeController = GameObject.Find("SchemeController");
+                if (schemeController != null) schemeController.SendMessage("OnOpenWithUrl", SendMessageOptions.DontRequireReceiver);
+                Run(1f);
+                break;
             case "touch":
                 Engine.Touch();
                 Run(1f);
@@ -102,7 +119,7 @@ static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, type <path>=<text>, wait <seconds>, screen, quit)");
+                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, open <url>, type <path>=<text>, wait <seconds>, screen, quit)");
                 break;
         }
     }

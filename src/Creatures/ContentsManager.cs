@@ -5,7 +5,8 @@ namespace Creatures
 {
     /// <summary>
     /// The contents scene's start: puts up the UI root with its cameras and back key, makes each
-    /// view under it, opens the main view and shows the presentations loading flagged.
+    /// view under it, opens the main view, shows the presentations loading flagged and redeems a
+    /// link kept from before the game server was connected.
     /// </summary>
     public class ContentsManager : MonoBehaviour
     {
@@ -26,6 +27,11 @@ namespace Creatures
             ContentsViewBase.GetView(ViewNo.MainUIView).OpenView();
 
             MonoSingleton<UIPopupDirectionHandler>.instance.CheckWithDirection();
+
+            // A link that opened the game before the game server was connected is redeemed now.
+            SchemeController schemeController = FindObjectOfType<SchemeController>();
+            if (schemeController != null)
+                schemeController.OnOpenWithUrl();
         }
     }
 }

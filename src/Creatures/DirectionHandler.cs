@@ -23,7 +23,10 @@ namespace Creatures
         /// </summary>
         public float mainCameraOrthoSize { get { return _mainCameraOrthoSize; } }
 
-        void Awake()
+        /// <summary>
+        /// After the main camera's FullScreen has fitted it to the screen.
+        /// </summary>
+        void Start()
         {
             if (Camera.main != null)
             {

@@ -19,6 +19,14 @@ namespace Creatures
             return resource;
         }
 
+        /// <summary>
+        /// The asset in the folder, which may end in "/" or not.
+        /// </summary>
+        public static UnityEngine.Object LoadResource(string folder, string name)
+        {
+            return LoadResource(JoinPath(folder, name), typeof(UnityEngine.Object));
+        }
+
         #region CreatePrefab
         /// <summary>
         /// A copy of the prefab at the path (which may end in ".prefab"), in the scene. Null, with

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TORVEDOR.Deploy;
 
 namespace Creatures
 {

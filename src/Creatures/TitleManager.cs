@@ -1,14 +1,17 @@
 using System;
+using System.Collections;
 using creatures;
 using UnityEngine;
 
 namespace Creatures
 {
     /// <summary>
-    /// The title scene's start: sets the build's service (its market and nation from the settings,
+    /// The title scene's start: on the game's first start, the kept link handler and play-time cap
+    /// and the saved language; sets the build's service (its market and nation from the settings,
     /// Google Play and Korea by default) and its store module, starts the analytics, points the
     /// login server at the address of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the
-    /// title and signs in with the saved account's SNS type, guest by default.
+    /// title and, unless the day's play time is over, signs in with the saved account's SNS type,
+    /// guest by default.
     /// </summary>
     public class TitleManager : MonoBehaviour
     {
@@ -19,8 +22,17 @@ namespace Creatures
 
         private GameObject _loginBox;
 
-        void Start()
+        IEnumerator Start()
         {
+            if (PlayLimitedTimer.instance == null)
+            {
+                GameObject kept = new GameObject("SchemeController");
+                DontDestroyOnLoad(kept);
+                kept.AddComponent<SchemeController>();
+                new GameObject("PlayLimitedTimer").AddComponent<PlayLimitedTimer>();
+                FontManager.ChangeLanguage(FontManager.GetLanguage());
+            }
+
             string serviceNation = Environment.GetEnvironmentVariable(SERVICE_NATION_SETTING);
             CreaturesConfig.serviceNation = string.IsNullOrEmpty(serviceNation) ? ServiceNations.KOR : (ServiceNations)Enum.Parse(typeof(ServiceNations), serviceNation);
             CreaturesConfig._connectTarget = ConnectTarget.live;
@@ -33,7 +45,7 @@ namespace Creatures
             if (string.IsNullOrEmpty(loginServer))
             {
                 Util.LOG.DebugError("TitleManager.cs> " + LOGIN_SERVER_SETTING + " is not set");
-                return;
+                yield break;
             }
             CreaturesConfig.InitializeLoginServerInfo();
             string[] address = loginServer.Split(':');
@@ -47,6 +59,11 @@ namespace Creatures
             _loginBox = title.transform.Find("Popup_LoginBox").gameObject;
             EventDelegate.Add(_loginBox.transform.Find("Button_Guest").GetComponent<UIButton>().onClick, OnClickGuestLogin);
             _loginBox.SetActive(false);
+
+            // The play-time cap's Start has run by the next frame.
+            yield return null;
+            if (PlayLimitedTimer.instance.CheckOverTime())
+                yield break;
 
             AccountInfo accountInfo = GSingleton<AccountInfo>.instance;
             AccountManager.AccountLogIn(accountInfo.LoadUserAccount() ? accountInfo.snsType : Request.SnsType.GUEST);

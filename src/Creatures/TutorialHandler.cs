@@ -42,6 +42,8 @@ namespace Creatures
         {
             isRunTutorial = true;
             isBigBossAppearComplete = false;
+            // The scene's cameras are fitted to the screen in their Start first.
+            yield return null;
 
             // Line 0 is the header: bossCreatureNo, bossTileIndex, fingerTileIndex.
             TextAsset textAsset = (TextAsset)ResourceLoader.LoadResource(TUTORIAL_DATA_PATH + tutorialFile, typeof(TextAsset));

@@ -39,6 +39,7 @@ namespace creatures
 		public string protocol_version;
 		public long user_id;
 		public int serial;
+		public string coupon_code;
 		public BuyItemInfo buy_item_info;
 		public int creature_id;
 	}

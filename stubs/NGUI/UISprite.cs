@@ -18,4 +18,9 @@ public class UISprite : UIBasicSprite
         get { return _atlas; }
         set { _atlas = value; }
     }
+
+    /// <summary>The atlas holds no sprites to take a size from, so the size stays.</summary>
+    public void MakePixelPerfect()
+    {
+    }
 }

@@ -36,6 +36,25 @@ public class UIWidget : UIRect
     }
     public int height { get { return _height; } }
 
+    /// <summary>The panel that draws the widget: the nearest one above it, once made.</summary>
+    public UIPanel panel { get; private set; }
+
+    public void RemoveFromPanel()
+    {
+        panel = null;
+    }
+
+    public UIPanel CreatePanel()
+    {
+        if (panel == null) panel = GetComponentInParent<UIPanel>();
+        return panel;
+    }
+
+    /// <summary>Nothing is drawn, so there is no geometry to mark for a rebuild.</summary>
+    public void Invalidate(bool includeChildren)
+    {
+    }
+
     /// <summary>Sets the size; a width or height of 0 keeps the old one. The position is the transform's.</summary>
     public void SetRect(float x, float y, float width, float height)
     {

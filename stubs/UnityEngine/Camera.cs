@@ -9,6 +9,12 @@ namespace UnityEngine
 
         public bool orthographic { get; set; }
 
+        /// <summary>The perspective view's vertical angle, in degrees.</summary>
+        public float fieldOfView { get; set; } = 60f;
+
+        /// <summary>The part of the screen drawn to, in viewport units: all of it by default.</summary>
+        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+
         public float depth { get; set; }
 
         public int cullingMask { get; set; } = -1;

@@ -7,8 +7,14 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        /// <summary>The real time one frame takes; game time advances by this times Time.timeScale.</summary>
-        public const float frameTime = 1f / 30f;
+        /// <summary>The engine's own frame rate, kept while Application.targetFrameRate is 0 or less.</summary>
+        public const int defaultFrameRate = 30;
+
+        /// <summary>The real time one frame takes, at Application.targetFrameRate; game time advances by this times Time.timeScale.</summary>
+        public static float frameTime
+        {
+            get { return 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : defaultFrameRate); }
+        }
 
         /// <summary>Scene names by build index, for SceneManager.LoadScene(int). May stay empty.</summary>
         public static readonly List<string> buildScenes = new List<string>();
@@ -97,6 +103,7 @@ namespace UnityEngine
             SceneManager.ClearHandlers();
             Time.Reset();
             Input.Reset();
+            Application.targetFrameRate = -1;
             _isRunning = true;
         }
 

@@ -1,13 +1,11 @@
-// Stand-in for Unity's Screen: a 1280x720 landscape screen that keeps the settings made on it.
+// Stand-in for Unity's Screen: a phone's 1080x1920 portrait screen until the host sets the device's size; it keeps the size set on it.
 namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get; private set; } = 1280;
+        public static int width { get; private set; } = 1080;
 
-        public static int height { get; private set; } = 720;
-
-        public static int sleepTimeout { get; set; } = -2;
+        public static int height { get; private set; } = 1920;
 
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
         {

@@ -81,6 +81,8 @@ static class SignIn
         SceneChanger.nextScene = SceneList.None;
         MapScenes();
         new GameObject("TitleManager").AddComponent<TitleManager>();
+        // The title signs in on its second frame, once the play-time cap has started.
+        Engine.Step();
         Engine.Step();
     }
 

@@ -22,6 +22,8 @@ public class TutorialTests
         Battle.Setup(DungeonProcessorType.TutorialDungeon, 1, 1011, 1012, 1019);
         PlayerPrefs.DeleteKey(StorageScenario.TUTORIAL_KEY + TutorialNo.CombatBigboss);
         Battle.Start();
+        // The tutorial begins the frame after the dungeon's start.
+        Engine.Step();
     }
 
     [Fact]
@@ -64,7 +66,10 @@ public class TutorialTests
             Assert.Null(GameObject.Find("UI Root/Button_Chat"));
 
             Assert.True(SignIn.RunUntil(() => GameObject.Find("eff_boss_dark_01(Clone)") != null));
-            Assert.Equal((240f, new Vector3(180f, -40f, 0f), 1f), (mainCamera.orthographicSize, mainCamera.transform.parent.localPosition, Part<SpriteRenderer>("UI Root/CameraRoot/Main Camera/FadeBackground").color.a));
+            // The dungeon's size of 440, fitted to the phone's narrower screen (1920 / 5 against 1080 / 3), zooms to 240 of it.
+            float fittedSize = 384f / 360f * 440f;
+            Assert.Equal(fittedSize, GameHandler.direction.mainCameraOrthoSize, 3);
+            Assert.Equal((240f * fittedSize / 440f, new Vector3(180f, -40f, 0f), 1f), (mainCamera.orthographicSize, mainCamera.transform.parent.localPosition, Part<SpriteRenderer>("UI Root/CameraRoot/Main Camera/FadeBackground").color.a));
             if (isSkip)
             {
                 Engine.Touch();
@@ -78,7 +83,7 @@ public class TutorialTests
             Assert.True(SignIn.RunUntil(() => MonoSingleton<TutorialHandler>.instance.isBigBossAppearComplete));
             Engine.RunFrames(2);
 
-            Assert.Equal((440f, 440f), (mainCamera.orthographicSize, Part<Camera>("UI Root/UICamera").orthographicSize));
+            Assert.Equal((fittedSize, fittedSize), (mainCamera.orthographicSize, Part<Camera>("UI Root/UICamera").orthographicSize));
             Assert.Equal((Vector3.zero, Vector3.zero, Vector3.zero), (mainCamera.transform.parent.localPosition, mainCamera.transform.localPosition, GameObject.Find("UI Root/UICamera").transform.localPosition));
             Assert.Equal(0f, Part<SpriteRenderer>("UI Root/CameraRoot/Main Camera/FadeBackground").color.a);
             Assert.Equal((new Vector3(180f, -60f, 0f), new Vector3(2f, 2f, 1f)), (boss.transform.position, boss.transform.localScale));
