@@ -1,11 +1,12 @@
 // The start: does Unity's part and no more. It sets the data folder, loads the title scene,
-// creates each scene's start component when the scene loads, runs frames at 30 a second and
-// carries out the commands typed in:
+// creates each scene's start component when the scene loads, runs frames at 30 a second (on the
+// MJ market, its SDK signs in by itself once the title is up) and carries out the commands typed in:
 //   click <object path>        sends OnClick to the object, as NGUI's camera does
 //   type <object path>=<text>  sets the text of the object's UIInput
 //   press <object path>        sends OnPress (down, then up) to the object, as NGUI's camera does
 //   key <key name>             the key goes down and up (key Escape is Android's back key)
 //   touch                      one touch on the screen
+//   focus <off|on>             the game loses or gets back the focus, as when it leaves and comes back
 //   wait <seconds>             lets the game run
 //   screen                     prints the active objects with their label texts and sprites
 //   quit
@@ -25,6 +26,11 @@ static class Program
         SceneManager.sceneLoaded += OnSceneLoaded;
         SceneManager.LoadScene(SceneList.Title.ToString());
         Run(2f);
+        if (CreaturesConfig.MarketPlatform == MarketPlatform.MJ)
+        {
+            MJNativeSDK.SignIn();
+            Run(1f);
+        }
 
         string line;
         while (Engine.isRunning && (line = Console.ReadLine()) != null)
@@ -79,6 +85,10 @@ static class Program
                 Engine.Touch();
                 Run(1f);
                 break;
+            case "focus":
+                Engine.SendApplicationFocus(words[1] == "on");
+                Run(1f);
+                break;
             case "type":
                 string[] pathAndText = words[1].Split('=', 2);
                 GameObject input = GameObject.Find(pathAndText[0]);
@@ -101,7 +111,7 @@ static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, type <path>=<text>, wait <seconds>, screen, quit)");
+                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, focus <off|on>, type <path>=<text>, wait <seconds>, screen, quit)");
                 break;
         }
     }

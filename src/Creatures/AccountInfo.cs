@@ -14,6 +14,18 @@ namespace Creatures
         public Request.SnsType snsType = Request.SnsType.GUEST;
         public int _serverIndex;
 
+        /// <summary>
+        /// The MJ publisher's token of the signed-in user.
+        /// </summary>
+        public string userToken = string.Empty;
+
+        /// <summary>
+        /// The Facebook id the friend list is kept under, once signed in to Facebook for it.
+        /// </summary>
+        public string facebookIdForFriendList = string.Empty;
+
+        public bool isNeedSaveAccountInfo;
+
         public AccountInfo()
             : base(GameDataType.Account)
         {
@@ -47,6 +59,15 @@ namespace Creatures
         }
 
         /// <summary>
+        /// The MJ publisher's user, who has no email here.
+        /// </summary>
+        public void SetMJUserAccount(string snsId, string token, Request.SnsType snsType)
+        {
+            SetUserAccount(string.Empty, snsId, snsType);
+            userToken = token;
+        }
+
+        /// <summary>
         /// True when a saved account was read.
         /// </summary>
         public bool LoadUserAccount()
@@ -57,6 +78,15 @@ namespace Creatures
         public void WriteUserAccount()
         {
             SaveFile();
+        }
+
+        /// <summary>
+        /// Keeps this account for the next start.
+        /// </summary>
+        public void WriteUserAccount(string email, string snsId, Request.SnsType snsType)
+        {
+            SetUserAccount(email, snsId, snsType);
+            WriteUserAccount();
         }
 
         public void DeleteAccountInfo()

@@ -14,6 +14,11 @@ namespace Creatures
         /// </summary>
         public static UtilAndroidBackKey _backController;
 
+        /// <summary>
+        /// The main view's top bar of the user's gold and gem.
+        /// </summary>
+        public static TopUserInfo _topUserInfo;
+
         private static Dictionary<ViewNo, ContentsViewBase> _views = new Dictionary<ViewNo, ContentsViewBase>();
         private static ContentsViewBase _openView;
 

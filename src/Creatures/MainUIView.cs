@@ -4,7 +4,8 @@ namespace Creatures
 {
     /// <summary>
     /// The contents scene's main view: the menu of views, the special box (the event icons, opened
-    /// from the left button) and the menu box, each icon with its new-mark badge.
+    /// from the left button) and the menu box, each icon with its new-mark badge, and the icon of
+    /// the friend invitation while the server has it on.
     /// </summary>
     public class MainUIView : ContentsViewBase
     {
@@ -18,6 +19,7 @@ namespace Creatures
         public GameObject _menuBox;
         public GameObject[] _menuIcons;
         public NM_CATEGORY[] _menuIconCategories;
+        public GameObject _iconInvite;
 
         protected override void Awake()
         {
@@ -26,6 +28,7 @@ namespace Creatures
             EventDelegate.Add(_menuButton.GetComponent<UIButton>().onClick, OpenMenuBox);
             EventDelegate.Add(_iconFirstPurchase.GetComponent<UIButton>().onClick, OpenFirstPurchaseEventPopup);
             EventDelegate.Add(_iconGachaPayBack.GetComponent<UIButton>().onClick, OpenGachaPayBackEventPopup);
+            EventDelegate.Add(_iconInvite.GetComponent<UIButton>().onClick, OpenFacebookFriendListPopup);
         }
 
         public override void OpenView()
@@ -34,6 +37,7 @@ namespace Creatures
             RefreshLeftButton();
             RefreshSpecialBox();
             RefreshMenuBox();
+            _iconInvite.SetActive(GSingleton<StorageGameOption>.instance.isOnOffSNSInvite);
         }
 
         /// <summary>
@@ -100,6 +104,11 @@ namespace Creatures
         void OpenFirstPurchaseEventPopup()
         {
             PopupBase.GetPopup(PopupUINo.FirstPurchaseEventPopup).OpenPopup(false);
+        }
+
+        void OpenFacebookFriendListPopup()
+        {
+            PopupBase.GetPopup(PopupUINo.FacebookFriendListPopup).OpenPopup(false);
         }
 
         void OpenGachaPayBackEventPopup()

@@ -9,5 +9,6 @@ namespace Creatures
         CreaturePopup,
         FirstPurchaseEventPopup,
         GachaPayBackEventPopup,
+        FacebookFriendListPopup,
     }
 }

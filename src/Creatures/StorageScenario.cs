@@ -19,5 +19,22 @@ namespace Creatures
         {
             PlayerPrefs.SetInt(TUTORIAL_KEY + tutorialNo, 1);
         }
+
+        /// <summary>
+        /// The app review's tutorial is over, whether the player went to review (isReviewed) or not.
+        /// </summary>
+        public void CompleteAppRateTutorial(bool isReviewed)
+        {
+            SetCompletedTutorial(TutorialNo.AppRate);
+        }
+
+        /// <summary>
+        /// Forgets the progress of every tutorial, as for a new account.
+        /// </summary>
+        public static void DeleteTutorialInfo()
+        {
+            foreach (TutorialNo tutorialNo in System.Enum.GetValues(typeof(TutorialNo)))
+                PlayerPrefs.DeleteKey(TUTORIAL_KEY + tutorialNo);
+        }
     }
 }

@@ -130,6 +130,17 @@ namespace Creatures
         public Response.GuildInfo guildData { get; set; }
 
         /// <summary>
+        /// 0 when the user is in no guild.
+        /// </summary>
+        public long guildId { get { return guildData != null ? guildData.guild_id : 0; } }
+
+        /// <summary>
+        /// Whether a dungeon is being played again and again by itself, and how many times so far.
+        /// </summary>
+        public bool IsRepetitionBattle { get; set; }
+        public int repetitionCount { get; set; }
+
+        /// <summary>
         /// Takes the profile; null leaves it as it was.
         /// </summary>
         public void SetMyInfo(Response.MyInfo myInfo)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using creatures;
 using UnityEngine;
 
@@ -6,9 +7,11 @@ namespace Creatures
 {
     /// <summary>
     /// The title scene's start: sets the build's service (its market and nation from the settings,
-    /// Google Play and Korea by default) and its store module, starts the analytics, points the
-    /// login server at the address of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the
-    /// title and signs in with the saved account's SNS type, guest by default.
+    /// Google Play and Korea by default) and its store module, starts the analytics and the kept
+    /// objects on the game's first start, points the login server at the address of the
+    /// CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the title, whose login box offers the
+    /// build's sign-ins, and signs in with the saved account's SNS type, guest by default; a restart
+    /// of a signed-in game goes straight on to the login server.
     /// </summary>
     public class TitleManager : MonoBehaviour
     {
@@ -16,6 +19,16 @@ namespace Creatures
         public const string MARKET_PLATFORM_SETTING = "CREATURES_MARKET_PLATFORM";
         public const string SERVICE_NATION_SETTING = "CREATURES_SERVICE_NATION";
         public const string TITLE_VIEW_PATH = "UI/Title";
+
+        private static readonly Dictionary<string, Request.SnsType> LOGIN_BUTTONS = new Dictionary<string, Request.SnsType>
+        {
+            { "Button_Guest", Request.SnsType.GUEST },
+            { "Button_Facebook", Request.SnsType.FACEBOOK },
+            { "Button_Google", Request.SnsType.GOOGLE },
+            { "Button_GameCenter", Request.SnsType.IOS },
+            { "Button_Naver", Request.SnsType.NAVER },
+            { "Button_Godlike", Request.SnsType.GOD },
+        };
 
         private GameObject _loginBox;
 
@@ -27,7 +40,13 @@ namespace Creatures
             string marketPlatform = Environment.GetEnvironmentVariable(MARKET_PLATFORM_SETTING);
             CreaturesConfig.MarketPlatform = string.IsNullOrEmpty(marketPlatform) ? MarketPlatform.GOOGLE : (MarketPlatform)Enum.Parse(typeof(MarketPlatform), marketPlatform);
             GSingleton<PurchaseManager>.instance.CreatePurchaseModule();
-            IGAWorks.InitIGAWorksPlugin();
+            // A restart comes back here with the kept objects of the first start.
+            if (FindObjectOfType<ApplicationFocus>() == null)
+            {
+                IGAWorks.InitIGAWorksPlugin();
+                new GameObject("ApplicationFocus").AddComponent<ApplicationFocus>();
+                new GameObject(typeof(NativeMessageReceiver).Name).AddComponent<NativeMessageReceiver>();
+            }
 
             string loginServer = Environment.GetEnvironmentVariable(LOGIN_SERVER_SETTING);
             if (string.IsNullOrEmpty(loginServer))
@@ -45,11 +64,23 @@ namespace Creatures
             GameObject title = (GameObject)Instantiate(Resources.Load(TITLE_VIEW_PATH, typeof(GameObject)));
             title.name = "UI Root";
             _loginBox = title.transform.Find("Popup_LoginBox").gameObject;
-            EventDelegate.Add(_loginBox.transform.Find("Button_Guest").GetComponent<UIButton>().onClick, OnClickGuestLogin);
+            foreach (KeyValuePair<string, Request.SnsType> login in LOGIN_BUTTONS)
+            {
+                GameObject button = _loginBox.transform.Find(login.Key).gameObject;
+                button.SetActive(AccountManager.IsServiceSnsType(login.Value));
+                Request.SnsType snsType = login.Value;
+                EventDelegate.Add(button.GetComponent<UIButton>().onClick, () => OnClickLogin(snsType));
+            }
             _loginBox.SetActive(false);
 
+            AccountManager.ClearLoginCallbacks();
             AccountInfo accountInfo = GSingleton<AccountInfo>.instance;
-            AccountManager.AccountLogIn(accountInfo.LoadUserAccount() ? accountInfo.snsType : Request.SnsType.GUEST);
+            if (!accountInfo.LoadUserAccount())
+                AccountManager.AccountLogIn(Request.SnsType.GUEST);
+            else if (LoginManager.isAccountLogined)
+                AccountManager.LoginSucceed();
+            else
+                AccountManager.AccountLogIn(accountInfo.snsType);
         }
 
         static void GoToContentsScene()
@@ -57,10 +88,10 @@ namespace Creatures
             SceneChanger.ChangeScene(SceneList.Contents);
         }
 
-        void OnClickGuestLogin()
+        void OnClickLogin(Request.SnsType snsType)
         {
             _loginBox.SetActive(false);
-            AccountManager.AccountLogIn(Request.SnsType.GUEST);
+            AccountManager.AccountLogIn(snsType);
         }
     }
 }

@@ -8,5 +8,6 @@ namespace Creatures
 		None,
 		CreatureCreate,
 		CombatBigboss,
+		AppRate,
 	}
 }

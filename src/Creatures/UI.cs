@@ -33,5 +33,24 @@ namespace Creatures
         {
             return Convert.ToInt32(value);
         }
+
+        /// <summary>
+        /// The text's number, 0 when it is none.
+        /// </summary>
+        public static int ToInt(string value)
+        {
+            int number;
+            int.TryParse(value, out number);
+            return number;
+        }
+
+        /// <summary>
+        /// Destroys the parent's children.
+        /// </summary>
+        public static void RemoveAllChildObject(GameObject parent)
+        {
+            foreach (Transform child in parent.transform)
+                UnityEngine.Object.Destroy(child.gameObject);
+        }
     }
 }

@@ -11,6 +11,11 @@ namespace Creatures
         public const string NEW_USER_WELCOME_POPUP_PATH = "UI/Popup/NewUserWelcomePopup";
 
         /// <summary>
+        /// While the app review's tutorial is open.
+        /// </summary>
+        public static bool _staticIsOpenAppReview;
+
+        /// <summary>
         /// Shows the next flagged presentation, if any, and clears its flag.
         /// </summary>
         public void CheckWithDirection()

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace creatures
 {
 	/// <summary>
@@ -40,5 +42,8 @@ namespace creatures
 		public long user_id;
 		public int serial;
 		public BuyItemInfo buy_item_info;
+		public ulong facebook_id;
+		public List<ulong> facebook_ids;
+		public List<string> invite_ids;
 	}
 }

@@ -223,5 +223,9 @@ namespace creatures
 		public GachaPaybackEventInfo gacha_payback_event_info;
 		public string purchase_txn_id;
 		public long zalo_purchase_txn_id;
+		public long remain_time;
+		public int invited_count;
+		public int server_gold;
+		public int server_gem;
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace Util
@@ -7,6 +9,8 @@ namespace Util
     /// </summary>
     public class LOG
     {
+        private static List<string> _saveLogList = new List<string>();
+
         public static void DebugLog(string message)
         {
             Debug.Log(message);
@@ -22,9 +26,22 @@ namespace Util
             Debug.Log(message);
         }
 
+        /// <summary>
+        /// Also kept for the log file.
+        /// </summary>
         public static void DebugSaveLog(string message)
         {
             Debug.Log(message);
+            _saveLogList.Add(message);
+        }
+
+        /// <summary>
+        /// Adds the kept lines to the log file in the data folder.
+        /// </summary>
+        public static void SaveLogFile()
+        {
+            File.AppendAllLines(Application.persistentDataPath + "/log.txt", _saveLogList);
+            _saveLogList.Clear();
         }
 
         public static void DebugError(string message)

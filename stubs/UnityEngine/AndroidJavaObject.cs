@@ -1,6 +1,6 @@
 // Stand-in for Unity's AndroidJavaObject, AndroidJavaClass and AndroidJavaRunnable: Java objects with no Java behind them; each
 // records the calls made on it, and a static field read through one is an object of its own, kept for the next read
-// (UnityPlayer.currentActivity is the game's activity, the publisher's in a PG build).
+// (UnityPlayer.currentActivity is the game's activity, the publisher's in a PG build, whose sign-in calls stubs/PG answers).
 using System;
 using System.Collections.Generic;
 
@@ -23,6 +23,8 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             Record(methodName, args);
+            if (_className == "com.unity3d.player.UnityPlayer.currentActivity")
+                YcActivity.Answer(methodName);
         }
 
         /// <summary>Java answers nothing here: the default of T.</summary>

@@ -143,9 +143,9 @@ public class PurchaseTests : IDisposable
     {
         EnterShop(null, "VNM");
         Buy(1, "GET_ZALO_PURCHASE_INFO");
-        Assert.Equal("ShowWallet(device-9, 22000, android.gem.100, 900001, {\"test\":\"false\",\"shop_data_id\":\"1001\",\"popup_seq\":\"0\"})", OblerexNativeProxy.wallets.Last());
+        Assert.Equal("ShowWallet(50001, 22000, android.gem.100, 900001, {\"test\":\"false\",\"shop_data_id\":\"1001\",\"popup_seq\":\"0\"})", OblerexNativeProxy.wallets.Last());
         Buy(2, "GET_ZALO_PURCHASE_INFO");
-        Assert.Equal("ShowWalletDirectSMS(device-9, 110000, android.gem.550, 900001, {\"test\":\"false\",\"shop_data_id\":\"7001\",\"popup_seq\":\"0\"})", OblerexNativeProxy.wallets.Last());
+        Assert.Equal("ShowWalletDirectSMS(50001, 110000, android.gem.550, 900001, {\"test\":\"false\",\"shop_data_id\":\"7001\",\"popup_seq\":\"0\"})", OblerexNativeProxy.wallets.Last());
     }
 
     [Fact]

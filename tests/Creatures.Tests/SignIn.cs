@@ -72,25 +72,33 @@ static class SignIn
         Engine.Step();
     }
 
+    /// <summary>
+    /// A new start of the game (the last one's kept objects go without saving), as the host's; on
+    /// the MJ market its SDK then signs in by itself.
+    /// </summary>
     public static void StartTitle(string marketPlatform = null)
     {
+        SceneChanger.curScene = SceneList.Title;
         Engine.Reset();
         Environment.SetEnvironmentVariable(TitleManager.MARKET_PLATFORM_SETTING, marketPlatform);
         SceneChanger.preScene = SceneList.None;
-        SceneChanger.curScene = SceneList.Title;
         SceneChanger.nextScene = SceneList.None;
+        LoginManager.isAccountLogined = false;
         MapScenes();
         new GameObject("TitleManager").AddComponent<TitleManager>();
         Engine.Step();
+        if (marketPlatform == "MJ")
+            MJNativeSDK.SignIn();
     }
 
     /// <summary>
-    /// The host's starts of the loading, prologue, contents and dungeon scenes.
+    /// The host's starts of the title (on a restart), loading, prologue, contents and dungeon scenes.
     /// </summary>
     public static void MapScenes()
     {
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
         {
+            if (scene.name == "Title") new GameObject("TitleManager").AddComponent<TitleManager>();
             if (scene.name == "Loading") new GameObject("SceneLoader").AddComponent<SceneLoader>();
             if (scene.name == "Prologue") new GameObject("PrologueManager").AddComponent<PrologueManager>();
             if (scene.name == "Contents") new GameObject("ContentsManager").AddComponent<ContentsManager>();
