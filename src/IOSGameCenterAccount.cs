@@ -16,6 +16,7 @@ public class IOSGameCenterAccount : AccountPlatform
     {
         if (GameCenterManager.IsInitialized)
         {
+            GSingleton<AccountInfo>.instance.SetUserAccount(GameCenterManager.Player.Alias, GameCenterManager.Player.Id, creatures.Request.SnsType.IOS);
             AccountManager.LoginSucceed();
         }
         else
