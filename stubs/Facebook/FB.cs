@@ -87,7 +87,7 @@ public static class FB
         int offset = args.TryGetValue("offset", out text) ? int.Parse(text) : 0;
         JsonObject paging = new JsonObject();
         if (offset + limit < list.Count)
-            paging["next"] = "https://graph.facebook.com/" + path + "?limit=" + limit + "&offset=" + (offset + limit);
+            paging["next"] = "/" + path + "?limit=" + limit + "&offset=" + (offset + limit);
         return new JsonObject
         {
             { "data", new JsonArray(list.Skip(offset).Take(limit).Select(friend => friend.DeepClone()).ToArray()) },
