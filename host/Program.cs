@@ -1,7 +1,8 @@
 // The start: does Unity's part and no more. It sets the data folder and the device's screen size
 // (the CREATURES_SCREEN_SIZE setting, "1080x1920" by default), loads the title scene, creates each
 // scene's start component when the scene loads, runs frames at the game's target frame rate (30 a
-// second while it sets none) and carries out the commands typed in:
+// second while it sets none; on the MJ market, its SDK signs in by itself once the title is up) and
+// carries out the commands typed in:
 //   click <object path>        sends OnClick to the object, as NGUI's camera does
 //   type <object path>=<text>  sets the text of the object's UIInput
 //   press <object path>        sends OnPress (down, then up) to the object, as NGUI's camera does
@@ -9,6 +10,7 @@
 //   touch                      one touch on the screen
 //   open <url>                 opens the game with a link, as the device does: keeps the link and
 //                              tells the game's SchemeController
+//   focus <off|on>             the game loses or gets back the focus, as when it leaves and comes back
 //   wait <seconds>             lets the game run
 //   screen                     prints the active objects with their label texts, sprites and
 //                              sprite renderers' colours
@@ -37,6 +39,11 @@ static class Program
         SceneManager.sceneLoaded += OnSceneLoaded;
         SceneManager.LoadScene(SceneList.Title.ToString());
         Run(2f);
+        if (CreaturesConfig.MarketPlatform == MarketPlatform.MJ)
+        {
+            MJNativeSDK.SignIn();
+            Run(1f);
+        }
 
         string line;
         while (Engine.isRunning && (line = Console.ReadLine()) != null)
@@ -97,6 +104,10 @@ static class Program
                 Engine.Touch();
                 Run(1f);
                 break;
+            case "focus":
+                Engine.SendApplicationFocus(words[1] == "on");
+                Run(1f);
+                break;
             case "type":
                 string[] pathAndText = words[1].Split('=', 2);
                 GameObject input = GameObject.Find(pathAndText[0]);
@@ -119,7 +130,7 @@ static class Program
             case "":
                 break;
             default:
-                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, open <url>, type <path>=<text>, wait <seconds>, screen, quit)");
+                Console.WriteLine("(commands: click <path>, press <path>, key <name>, touch, open <url>, focus <off|on>, type <path>=<text>, wait <seconds>, screen, quit)");
                 break;
         }
     }

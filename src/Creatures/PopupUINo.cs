@@ -10,5 +10,6 @@ namespace Creatures
         FirstPurchaseEventPopup,
         GachaPayBackEventPopup,
         EvolutionDirectionPopup,
+        FacebookFriendListPopup,
     }
 }

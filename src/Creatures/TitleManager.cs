@@ -1,17 +1,19 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using creatures;
 using UnityEngine;
 
 namespace Creatures
 {
     /// <summary>
-    /// The title scene's start: on the game's first start, the kept link handler and play-time cap
-    /// and the saved language; sets the build's service (its market and nation from the settings,
-    /// Google Play and Korea by default) and its store module, starts the analytics, points the
-    /// login server at the address of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the
-    /// title and, unless the day's play time is over, signs in with the saved account's SNS type,
-    /// guest by default.
+    /// The title scene's start: sets the build's service (its market and nation from the settings,
+    /// Google Play and Korea by default) and its store module; on the game's first start, the
+    /// analytics, the kept objects and the saved language; points the login server at the address
+    /// of the CREATURES_LOGIN_SERVER setting ("ip:port"), puts up the title, whose login box offers
+    /// the build's sign-ins, and, unless the day's play time is over, signs in with the saved
+    /// account's SNS type, guest by default; a restart of a signed-in game goes straight on to the
+    /// login server.
     /// </summary>
     public class TitleManager : MonoBehaviour
     {
@@ -20,26 +22,38 @@ namespace Creatures
         public const string SERVICE_NATION_SETTING = "CREATURES_SERVICE_NATION";
         public const string TITLE_VIEW_PATH = "UI/Title";
 
+        private static readonly Dictionary<string, Request.SnsType> LOGIN_BUTTONS = new Dictionary<string, Request.SnsType>
+        {
+            { "Button_Guest", Request.SnsType.GUEST },
+            { "Button_Facebook", Request.SnsType.FACEBOOK },
+            { "Button_Google", Request.SnsType.GOOGLE },
+            { "Button_GameCenter", Request.SnsType.IOS },
+            { "Button_Naver", Request.SnsType.NAVER },
+            { "Button_Godlike", Request.SnsType.GOD },
+        };
+
         private GameObject _loginBox;
 
         IEnumerator Start()
         {
-            if (PlayLimitedTimer.instance == null)
-            {
-                GameObject kept = new GameObject("SchemeController");
-                DontDestroyOnLoad(kept);
-                kept.AddComponent<SchemeController>();
-                new GameObject("PlayLimitedTimer").AddComponent<PlayLimitedTimer>();
-                FontManager.ChangeLanguage(FontManager.GetLanguage());
-            }
-
             string serviceNation = Environment.GetEnvironmentVariable(SERVICE_NATION_SETTING);
             CreaturesConfig.serviceNation = string.IsNullOrEmpty(serviceNation) ? ServiceNations.KOR : (ServiceNations)Enum.Parse(typeof(ServiceNations), serviceNation);
             CreaturesConfig._connectTarget = ConnectTarget.live;
             string marketPlatform = Environment.GetEnvironmentVariable(MARKET_PLATFORM_SETTING);
             CreaturesConfig.MarketPlatform = string.IsNullOrEmpty(marketPlatform) ? MarketPlatform.GOOGLE : (MarketPlatform)Enum.Parse(typeof(MarketPlatform), marketPlatform);
             GSingleton<PurchaseManager>.instance.CreatePurchaseModule();
-            IGAWorks.InitIGAWorksPlugin();
+            // A restart comes back here with the kept objects of the first start.
+            if (FindObjectOfType<ApplicationFocus>() == null)
+            {
+                IGAWorks.InitIGAWorksPlugin();
+                new GameObject("ApplicationFocus").AddComponent<ApplicationFocus>();
+                new GameObject(typeof(NativeMessageReceiver).Name).AddComponent<NativeMessageReceiver>();
+                GameObject schemeController = new GameObject("SchemeController");
+                DontDestroyOnLoad(schemeController);
+                schemeController.AddComponent<SchemeController>();
+                new GameObject("PlayLimitedTimer").AddComponent<PlayLimitedTimer>();
+                FontManager.ChangeLanguage(FontManager.GetLanguage());
+            }
 
             string loginServer = Environment.GetEnvironmentVariable(LOGIN_SERVER_SETTING);
             if (string.IsNullOrEmpty(loginServer))
@@ -57,16 +71,28 @@ namespace Creatures
             GameObject title = (GameObject)Instantiate(Resources.Load(TITLE_VIEW_PATH, typeof(GameObject)));
             title.name = "UI Root";
             _loginBox = title.transform.Find("Popup_LoginBox").gameObject;
-            EventDelegate.Add(_loginBox.transform.Find("Button_Guest").GetComponent<UIButton>().onClick, OnClickGuestLogin);
+            foreach (KeyValuePair<string, Request.SnsType> login in LOGIN_BUTTONS)
+            {
+                GameObject button = _loginBox.transform.Find(login.Key).gameObject;
+                button.SetActive(AccountManager.IsServiceSnsType(login.Value));
+                Request.SnsType snsType = login.Value;
+                EventDelegate.Add(button.GetComponent<UIButton>().onClick, () => OnClickLogin(snsType));
+            }
             _loginBox.SetActive(false);
 
+            AccountManager.ClearLoginCallbacks();
             // The play-time cap's Start has run by the next frame.
             yield return null;
             if (PlayLimitedTimer.instance.CheckOverTime())
                 yield break;
 
             AccountInfo accountInfo = GSingleton<AccountInfo>.instance;
-            AccountManager.AccountLogIn(accountInfo.LoadUserAccount() ? accountInfo.snsType : Request.SnsType.GUEST);
+            if (!accountInfo.LoadUserAccount())
+                AccountManager.AccountLogIn(Request.SnsType.GUEST);
+            else if (LoginManager.isAccountLogined)
+                AccountManager.LoginSucceed();
+            else
+                AccountManager.AccountLogIn(accountInfo.snsType);
         }
 
         static void GoToContentsScene()
@@ -74,10 +100,10 @@ namespace Creatures
             SceneChanger.ChangeScene(SceneList.Contents);
         }
 
-        void OnClickGuestLogin()
+        void OnClickLogin(Request.SnsType snsType)
         {
             _loginBox.SetActive(false);
-            AccountManager.AccountLogIn(Request.SnsType.GUEST);
+            AccountManager.AccountLogIn(snsType);
         }
     }
 }

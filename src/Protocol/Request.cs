@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace creatures
 {
 	/// <summary>
@@ -42,5 +44,8 @@ namespace creatures
 		public string coupon_code;
 		public BuyItemInfo buy_item_info;
 		public int creature_id;
+		public ulong facebook_id;
+		public List<ulong> facebook_ids;
+		public List<string> invite_ids;
 	}
 }

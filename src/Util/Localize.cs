@@ -4,10 +4,18 @@ using Creatures;
 namespace Util
 {
     /// <summary>
-    /// The game's languages by name.
+    /// Localized texts, and the game's languages by name.
     /// </summary>
     public class Localize
     {
+        /// <summary>
+        /// The key's text with the values in its places ({0}, {1}, ...).
+        /// </summary>
+        public static string GetLocalizeText(string key, params object[] values)
+        {
+            return string.Format(Localization.Get(key), values);
+        }
+
         /// <summary>
         /// The language of that name; Korean, the game's first language, for an empty or unknown
         /// one.
