@@ -12,8 +12,8 @@
 //                              tells the game's SchemeController
 //   focus <off|on>             the game loses or gets back the focus, as when it leaves and comes back
 //   wait <seconds>             lets the game run
-//   screen                     prints the active objects with their label texts, sprites and
-//                              sprite renderers' colours
+//   screen                     prints the active objects with their label texts, sprites, textures
+//                              and sprite renderers' colours
 //   quit
 using System;
 using System.Globalization;
@@ -156,6 +156,8 @@ static class Program
         if (label != null) line += " \"" + label.text + "\"";
         UISprite sprite = transform.GetComponent<UISprite>();
         if (sprite != null && sprite.enabled) line += " [" + sprite.spriteName + "]";
+        UITexture texture = transform.GetComponent<UITexture>();
+        if (texture != null && texture.mainTexture != null) line += " <" + texture.mainTexture.name + ">";
         SpriteRenderer renderer = transform.GetComponent<SpriteRenderer>();
         if (renderer != null && renderer.material != null) line += " " + renderer.material.color;
         Console.WriteLine(line);

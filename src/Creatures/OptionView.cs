@@ -7,7 +7,8 @@ namespace Creatures
     /// <summary>
     /// The option view's account menu, while the server has it on: a guest account links to the
     /// build's platforms that link (Facebook, Game Center, Naver, WeChat through MJ), and any
-    /// account logs out through its platform.
+    /// account logs out through its platform. Its display menu switches the frame rate and the
+    /// language.
     /// </summary>
     public class OptionView : ContentsViewBase
     {
@@ -20,6 +21,7 @@ namespace Creatures
         };
 
         public GameObject _account;
+        public GameObject _display;
 
         protected override void Awake()
         {
@@ -30,6 +32,13 @@ namespace Creatures
                 EventDelegate.Add(_account.transform.Find(link.Key).GetComponent<UIButton>().onClick, () => AccountManager.GetAccountPlatform(snsType).PlatformConnect());
             }
             EventDelegate.Add(_account.transform.Find("Button_LogOut").GetComponent<UIButton>().onClick, OnClickLogOut);
+
+            EventDelegate.Add(_display.transform.Find("Button_Quality").GetComponent<UIButton>().onClick, GSingleton<FpsManager>.instance.SetFPSAndRefreshGame);
+            foreach (Language language in new[] { Language.Korean, Language.English })
+            {
+                Language chosen = language;
+                EventDelegate.Add(_display.transform.Find("Button_" + language).GetComponent<UIButton>().onClick, () => FontManager.ChangeLanguage(chosen));
+            }
         }
 
         public override void OpenView()

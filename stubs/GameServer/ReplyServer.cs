@@ -15,7 +15,7 @@ namespace GameServer
     /// <c>{"command":"NAME","request":{...}}</c>) and answers each with one frame: the reply held for
     /// that command, or <c>{"error_code":0}</c>. A reply held as an array of objects is handed out one
     /// element per request, the last element repeating. A connection that starts with an HTTP POST
-    /// instead is a form post sent through it as a proxy. It knows nothing of the game's classes.
+    /// or GET instead is a form post or a picture asked for through it as a proxy. It knows nothing of the game's classes.
     /// </summary>
     public class ReplyServer
     {
@@ -222,6 +222,11 @@ namespace GameServer
                         AnswerPost(id, stream);
                         break;
                     }
+                    if (Encoding.ASCII.GetString(header) == "GET ")
+                    {
+                        AnswerGet(id, stream);
+                        break;
+                    }
                     int length = header[0] | (header[1] << 8) | (header[2] << 16) | (header[3] << 24);
                     if (length < 0 || length > MaxFrameLength)
                     {
@@ -322,6 +327,38 @@ namespace GameServer
             stream.Write(replyBytes, 0, replyBytes.Length);
             stream.Flush();
         }
+
+        /// <summary>
+        /// A picture asked for through this server as the game's http proxy (a friend's, by the
+        /// address the Facebook stand-in names): it is logged and kept as the command "GET url", and
+        /// answered with a blank picture.
+        /// </summary>
+        void AnswerGet(int id, NetworkStream stream)
+        {
+            StringBuilder head = new StringBuilder("GET ");
+            while (!head.ToString().EndsWith("\r\n\r\n"))
+            {
+                int b = stream.ReadByte();
+                if (b < 0)
+                    return;
+                head.Append((char)b);
+            }
+            string command = "GET " + head.ToString().Split(' ')[1];
+            lock (_lock)
+            {
+                _receivedCommands.Add(command);
+                _receivedRequests.Add("null");
+            }
+            Log(command + " (client " + id + ")");
+
+            byte[] answerHead = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: image/png\r\nContent-Length: " + BlankPicture.Length + "\r\nConnection: close\r\n\r\n");
+            stream.Write(answerHead, 0, answerHead.Length);
+            stream.Write(BlankPicture, 0, BlankPicture.Length);
+            stream.Flush();
+        }
+
+        /// <summary>A picture of one transparent pixel, in PNG.</summary>
+        static readonly byte[] BlankPicture = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 
         // Must be called under _lock.
         string NextReply(string command)
