@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading;
 using Creatures;
+using creatures;
 using UnityEngine;
 using Xunit;
 
@@ -122,7 +125,8 @@ public class DeviceTests
     public void TheScreenFitComparesTheWholeWidthAndHeightUnits()
     {
         // 1081 / 3 and 1804 / 5 are both 360 in whole units: as wide as 3:5, so nothing is scaled
-        // (in fractions it would be narrower); 1081x1810 gives 360 against 362, narrower.
+        // (in fractions it would be narrower); 1081x1810 gives 360 against 362, narrower, where a
+        // camera that draws to a texture keeps its size.
         try
         {
             foreach ((int height, float scale) in new[] { (1804, 1f), (1810, 362f / 360f) })
@@ -132,8 +136,12 @@ public class DeviceTests
                 Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
                 camera.orthographicSize = 440f;
                 camera.gameObject.AddComponent<FullScreen>();
+                Camera textureCamera = new GameObject("Texture Camera").AddComponent<Camera>();
+                textureCamera.targetTexture = new RenderTexture(256, 256, 0);
+                textureCamera.gameObject.AddComponent<FullScreen>();
                 Engine.Step();
                 Assert.Equal(scale * 440f, camera.orthographicSize, 3);
+                Assert.Equal(5f, textureCamera.orthographicSize);
                 Assert.Equal((1081, height), (Screen.width, Screen.height));
             }
         }
@@ -141,5 +149,108 @@ public class DeviceTests
         {
             Screen.SetResolution(1080, 1920, true, 0);
         }
+    }
+
+    static void Click(string path)
+    {
+        SignIn.Click("UI Root/" + path);
+        Engine.Step();
+    }
+
+    static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static bool IsMainViewOpen()
+    {
+        return SceneChanger.curScene == SceneList.Contents && ContentsViewBase.GetView(ViewNo.MainUIView) != null && ContentsViewBase.openView == ContentsViewBase.GetView(ViewNo.MainUIView);
+    }
+
+    [Fact]
+    public void TheQualitySwitchAsksThenTogglesThirtyAndSixtyFramesAndReloadsContents()
+    {
+        FpsManager fps = GSingleton<FpsManager>.instance;
+        try
+        {
+            fps.gameFPS = 0;
+            SignIn.EnterContents();
+            Assert.Equal(1f / 30f, Engine.frameTime);
+            foreach (int frameRate in new[] { 30, 60 })
+            {
+                Click("MainUIView/MenuList/Button_Option");
+                Click("Option/Display/Button_Quality");
+                Assert.Equal(Localization.Get("Cont_QualitySwitch"), Text("GlobalSystemPopup/Label_Content"));
+                SignIn.Click("GlobalSystemPopup/Button_Confirm");
+                Assert.True(SignIn.RunUntil(() => SceneChanger.preScene == SceneList.Contents && IsMainViewOpen()));
+                Engine.Step();
+                Assert.Equal((frameRate, frameRate, 1f / frameRate), (fps.gameFPS, Application.targetFrameRate, Engine.frameTime));
+            }
+        }
+        finally
+        {
+            fps.gameFPS = 0;
+        }
+    }
+
+    [Fact]
+    public void TheLanguageChosenInTheOptionViewChangesTablesLabelsAndFontAndIsKeptForTheNextStart()
+    {
+        try
+        {
+            SignIn.EnterContents();
+            Click("MainUIView/MenuList/Button_Option");
+            Assert.Equal("옵션", Text("UI Root/Option/Label_Title"));
+            Click("Option/Display/Button_English");
+            Assert.Equal(("Options", "Quality"), (Text("UI Root/Option/Label_Title"), Text("UI Root/Option/Display/Button_Quality/Label")));
+            Assert.Equal("Deals fire damage to one enemy", TableCreatureSkill.GetDescription(1001));
+            Assert.True(FontManager.IsNoChangeUIFont(Language.English));
+
+            SignIn.SignInAndLoad(SignIn.Replies(), false);
+            Assert.True(SignIn.RunUntil(IsMainViewOpen));
+            Engine.Step();
+            Assert.Equal(("English", "Creatures"), (Localization.language, Text("UI Root/MainUIView/MenuList/Button_Creature/Label")));
+            Assert.True(FontManager.IsNoChangeUIFont(Language.English));
+        }
+        finally
+        {
+            FontManager.ChangeLanguage(Language.Korean);
+        }
+    }
+
+    [Fact]
+    public void AFriendsPictureDownloadsOnceAndComesFromTheCacheTheNextTime()
+    {
+        SignIn.NewDataFolder();
+        SignIn.StartServer(SignIn.Replies());
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + SignIn.server.port);
+        GSingleton<AccountInfo>.instance.WriteUserAccount("null", "saved-1", Request.SnsType.FACEBOOK);
+        try
+        {
+            SignIn.StartTitle();
+            Assert.True(SignIn.RunUntil(IsMainViewOpen));
+            Engine.Step();
+            string[] pictures = Enumerable.Range(0, 3).Select(i => "UI Root/FacebookFriendListPopup/ScrollView/Grid/Item_" + i + "/Picture").ToArray();
+            foreach (string scheme in new[] { "http://picture.example/", "file:///" })
+            {
+                Click("MainUIView/Icon_Invite");
+                Assert.True(SignIn.RunUntil(() => pictures.All(p => GameObject.Find(p) != null && GameObject.Find(p).GetComponent<UITexture>().mainTexture != null)));
+                Assert.All(pictures, p => Assert.StartsWith(scheme, GameObject.Find(p).GetComponent<UITexture>().mainTexture.name));
+                Assert.Equal(3, SignIn.server.receivedCommands.Count(c => c.StartsWith("GET http://picture.example/")));
+                SignIn.Key(KeyCode.Escape);
+            }
+        }
+        finally
+        {
+            FB.Logout();
+        }
+    }
+
+    [Fact]
+    public void ThePicturesCacheKeyReadsBackToTheAddress()
+    {
+        string url = "http://picture.example/1.jpg?size=large";
+        Assert.Equal(url, UrlDownloader.GetStringFromBase64(UrlDownloader.GetBase64String(url)));
+        Assert.Null(UrlDownloader.GetBase64String(""));
     }
 }
