@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using System.Threading;
 using Creatures;
 using creatures;
@@ -223,7 +221,6 @@ public class DeviceTests
     {
         SignIn.NewDataFolder();
         SignIn.StartServer(SignIn.Replies());
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + SignIn.server.port);
         GSingleton<AccountInfo>.instance.WriteUserAccount("null", "saved-1", Request.SnsType.FACEBOOK);
         try
         {
@@ -234,8 +231,8 @@ public class DeviceTests
             foreach (string scheme in new[] { "http://picture.example/", "file:///" })
             {
                 Click("MainUIView/Icon_Invite");
-                Assert.True(SignIn.RunUntil(() => pictures.All(p => GameObject.Find(p) != null && GameObject.Find(p).GetComponent<UITexture>().mainTexture != null)));
-                Assert.All(pictures, p => Assert.StartsWith(scheme, GameObject.Find(p).GetComponent<UITexture>().mainTexture.name));
+                Assert.True(SignIn.RunUntil(() => pictures.All(p => GameObject.Find(p) != null && GameObject.Find(p).GetComponent<UITexture>().mainTexture != null
+                    && GameObject.Find(p).GetComponent<UITexture>().mainTexture.name.StartsWith(scheme))));
                 Assert.Equal(3, SignIn.server.receivedCommands.Count(c => c.StartsWith("GET http://picture.example/")));
                 SignIn.Key(KeyCode.Escape);
             }

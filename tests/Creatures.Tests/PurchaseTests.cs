@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -18,14 +16,12 @@ public class PurchaseTests : IDisposable
     const string ActivityClass = "com.unity3d.player.UnityPlayer";
 
     /// <summary>
-    /// Signs in with the market and nation settings, sends the game's posts through the stand-in
-    /// server as its proxy, and opens the shop on its Charge items.
+    /// Signs in with the market and nation settings and opens the shop on its Charge items.
     /// </summary>
     static void EnterShop(string market = null, string nation = null)
     {
         Environment.SetEnvironmentVariable(TitleManager.SERVICE_NATION_SETTING, nation);
         SignIn.EnterContents(null, market);
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + SignIn.server.port);
         ((ShopPopup)PopupBase.GetPopup(PopupUINo.ShopPopup)).OpenPopup(ShopCategory.Charge, false);
     }
 
@@ -223,7 +219,6 @@ public class PurchaseTests : IDisposable
     {
         SignIn.NewDataFolder();
         SignIn.StartServer("{}");
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + SignIn.server.port);
         CreaturesConfig.serviceNation = ServiceNations.KOR;
         CreaturesConfig.MarketPlatform = MarketPlatform.GOOGLE;
         GSingleton<PurchaseManager>.instance.CreatePurchaseModule();

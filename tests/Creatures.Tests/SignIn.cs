@@ -16,7 +16,8 @@ static class SignIn
     public static ReplyServer server;
 
     /// <summary>
-    /// "{port}" in the replies becomes the server's port.
+    /// "{port}" in the replies becomes the server's port. The game's web posts and downloads go
+    /// through it, as start.sh's http_proxy has them do.
     /// </summary>
     public static void StartServer(string replies)
     {
@@ -26,6 +27,7 @@ static class SignIn
         foreach (var reply in System.Text.Json.JsonDocument.Parse(replies).RootElement.EnumerateObject())
             server.SetReply(reply.Name, reply.Value.GetRawText().Replace("\"{port}\"", port.ToString()));
         Environment.SetEnvironmentVariable(TitleManager.LOGIN_SERVER_SETTING, "127.0.0.1:" + port);
+        System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
     }
 
     public static string NewDataFolder()
