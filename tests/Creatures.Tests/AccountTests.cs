@@ -274,7 +274,8 @@ public class AccountTests : IDisposable
         SignIn.Click("UI Root/FacebookFriendListPopup/ScrollView/Grid/Item_1");
         SignIn.Click("UI Root/FacebookFriendListPopup/Button_Send");
         Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
-        Assert.Contains("\"invite_ids\":[\"AVinv1\"]", SignIn.server.receivedRequests.Last());
+        // The friends' pictures come through the server too, in their own time.
+        Assert.Contains("\"invite_ids\":[\"AVinv1\"]", SignIn.server.receivedRequests[SignIn.server.receivedCommands.LastIndexOf("INVITE_SNS_USER")]);
         Assert.Equal("친구 2명을 초대해 보석 560개를 받았습니다.", Text("GlobalSystemPopup/Label_Content"));
         Assert.Equal((15100, 880), (GSingleton<StorageUser>.instance.gold, GSingleton<StorageUser>.instance.gem));
         Assert.Equal("880", Text("UI Root/MainUIView/TopUserInfo/Label_Gem"));
