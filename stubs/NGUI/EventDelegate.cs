@@ -58,12 +58,4 @@ public class EventDelegate
         list.Add(added);
         return added;
     }
-
-    /// <summary>Clears the list, then adds the callback.</summary>
-    public static void Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return;
-        list.Clear();
-        Add(list, callback);
-    }
 }

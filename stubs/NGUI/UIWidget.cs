@@ -1,10 +1,9 @@
-// Stand-in for NGUI's UIWidget: keeps its colour (alpha is the colour's a), depth and size; nothing is drawn.
+// Stand-in for NGUI's UIWidget: keeps its colour (alpha is the colour's a) and size; nothing is drawn.
 using UnityEngine;
 
 public class UIWidget : UIRect
 {
     [SerializeField] protected Color _color = Color.white;
-    [SerializeField] protected int _depth;
     [SerializeField] protected int _width = 100;
     [SerializeField] protected int _height = 100;
 
@@ -22,19 +21,11 @@ public class UIWidget : UIRect
         set { _color.a = value; }
     }
 
-    /// <summary>The drawing order among widgets.</summary>
-    public int depth
-    {
-        get { return _depth; }
-        set { _depth = value; }
-    }
-
     public int width
     {
         get { return _width; }
         set { _width = value; }
     }
-    public int height { get { return _height; } }
 
     /// <summary>The panel that draws the widget: the nearest one above it, once made.</summary>
     public UIPanel panel { get; private set; }

@@ -1,6 +1,5 @@
 // Stand-in for Unity's Application: an Android player that never runs in the editor; Quit ends the Engine's frame loop.
 using System.IO;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -33,26 +32,10 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        public static string version { get; set; } = "1.0";
-
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.Korean;
-
         /// <summary>Sends OnApplicationQuit and ends the frame loop (Engine.isRunning becomes false).</summary>
         public static void Quit()
         {
             Engine.Quit();
         }
-
-        public static void OpenURL(string url)
-        {
-            Debug.Log("OpenURL: " + url);
-        }
-
-        public static void LoadLevel(string name)
-        {
-            SceneManager.LoadScene(name);
-        }
-
-        public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
     }
 }

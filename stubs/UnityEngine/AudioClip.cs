@@ -4,7 +4,5 @@ namespace UnityEngine
     public sealed class AudioClip : Object
     {
         internal AudioClip() { }
-
-        public float length { get; internal set; }
     }
 }

@@ -7,19 +7,11 @@ namespace UnityEngine
 
         public float volume { get; set; } = 1f;
 
-        public bool loop { get; set; }
-
-        public bool mute { get; set; }
-
-        /// <summary>True after Play or PlayOneShot, until Stop.</summary>
+        /// <summary>True after Play or PlayOneShot.</summary>
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; }
 
-        public void Stop() { isPlaying = false; }
-
         public void PlayOneShot(AudioClip clip) { isPlaying = true; }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale) { isPlaying = true; }
     }
 }

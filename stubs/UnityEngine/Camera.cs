@@ -15,11 +15,7 @@ namespace UnityEngine
         /// <summary>The part of the screen drawn to, in viewport units: all of it by default.</summary>
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-        public float depth { get; set; }
-
         public int cullingMask { get; set; } = -1;
-
-        public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0f);
 
         /// <summary>Null for a camera that draws to the screen.</summary>
         public RenderTexture targetTexture { get; set; }
@@ -63,13 +59,6 @@ namespace UnityEngine
             Vector3 p = transform.position;
             float u = UnitsPerPixel;
             return new Vector3(p.x + (position.x - Screen.width / 2f) * u, p.y + (position.y - Screen.height / 2f) * u, position.z);
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 p = transform.position;
-            float u = UnitsPerPixel;
-            return new Vector3((position.x - p.x) / u + Screen.width / 2f, (position.y - p.y) / u + Screen.height / 2f, position.z - p.z);
         }
 
         /// <summary>A ray from the screen point at the camera's depth, straight ahead along z.</summary>

@@ -16,9 +16,6 @@ namespace UnityEngine
             get { return 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : defaultFrameRate); }
         }
 
-        /// <summary>Scene names by build index, for SceneManager.LoadScene(int). May stay empty.</summary>
-        public static readonly List<string> buildScenes = new List<string>();
-
         static bool _isRunning = true;
 
         static readonly List<GameObject> _objects = new List<GameObject>();
@@ -27,7 +24,7 @@ namespace UnityEngine
         static readonly List<InvokeTimer> _invokes = new List<InvokeTimer>();
         static readonly List<KeyValuePair<Object, double>> _destroys = new List<KeyValuePair<Object, double>>();
         static string _requestedScene;
-        static Scene _activeScene = new Scene("", -1);
+        static Scene _activeScene = new Scene("");
 
         /// <summary>False once Application.Quit has been called (until Reset).</summary>
         public static bool isRunning { get { return _isRunning; } }
@@ -99,7 +96,7 @@ namespace UnityEngine
             _coroutines.Clear();
             _invokes.Clear();
             _destroys.Clear();
-            _activeScene = new Scene("", -1);
+            _activeScene = new Scene("");
             SceneManager.ClearHandlers();
             Time.Reset();
             Input.Reset();
@@ -169,8 +166,7 @@ namespace UnityEngine
                     continue;
                 }
                 if (Time.frameCount <= timer._createdFrame || Time._time + 1e-6 < timer._due) continue;
-                if (timer._repeatRate > 0f) timer._due += timer._repeatRate;
-                else timer._cancelled = true;
+                timer._cancelled = true;
                 System.Reflection.MethodInfo m = Messages.FindReceiver(timer._owner.GetType(), timer._methodName, null, false);
                 if (m == null || m.GetParameters().Length != 0)
                     Debug.LogError("Trying to Invoke method: " + timer._owner.GetType().Name + "." + timer._methodName + " couldn't be called.");
@@ -204,11 +200,6 @@ namespace UnityEngine
         internal static GameObject[] SceneObjects()
         {
             return _objects.FindAll(go => !go._destroyed).ToArray();
-        }
-
-        internal static void MoveToEnd(GameObject go)
-        {
-            if (_objects.Remove(go)) _objects.Add(go);
         }
 
         /// <summary>Brings a tree built outside the scene (a copy made by Instantiate) into it, then wakes it if active.</summary>
@@ -404,13 +395,6 @@ namespace UnityEngine
             foreach (InvokeTimer t in _invokes)
                 if (ReferenceEquals(t._owner, mb) && (methodName == null || t._methodName == methodName)) t._cancelled = true;
         }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string methodName)
-        {
-            foreach (InvokeTimer t in _invokes)
-                if (!t._cancelled && ReferenceEquals(t._owner, mb) && t._methodName == methodName) return true;
-            return false;
-        }
         #endregion
 
         #region Scenes
@@ -431,7 +415,7 @@ namespace UnityEngine
                 if (go._destroyed || go.transform._parent != null || go._dontDestroyOnLoad) continue;
                 DestroyNow(go);
             }
-            _activeScene = new Scene(sceneName, buildScenes.IndexOf(sceneName));
+            _activeScene = new Scene(sceneName);
             SceneManager.RaiseSceneLoaded(_activeScene, LoadSceneMode.Single);
         }
         #endregion

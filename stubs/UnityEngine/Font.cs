@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public Font() { }
 
-        public Font(string name) { this.name = name; }
-
         /// <summary>Puts the characters into the font's texture; when any was missing, the texture is rebuilt.</summary>
         public void RequestCharactersInTexture(string characters, int size, FontStyle style)
         {

@@ -18,12 +18,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, true) { }
 
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            if (components == null) return;
-            foreach (Type t in components) AddComponent(t);
-        }
-
         /// <summary>An object outside the scene when <paramref name="inScene"/> is false (a prefab template or a copy being built).</summary>
         internal GameObject(string name, bool inScene)
         {
@@ -91,8 +85,7 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (needed != null && GetComponent(needed) == null) AddComponent(needed);
+                if (req.m_Type0 != null && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             }
             if (componentType.IsDefined(typeof(DisallowMultipleComponent), true))
             {
@@ -126,17 +119,6 @@ namespace UnityEngine
         {
             foreach (Component c in _components)
                 if (!c._destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-
-        /// <summary>By the simple or full name of the component's type.</summary>
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in _components)
-            {
-                Type t = c.GetType();
-                if (!c._destroyed && (t.Name == type || t.FullName == type)) return c;
-            }
             return null;
         }
 

@@ -37,11 +37,6 @@ namespace UnityEngine
             return StartCoroutine(methodName, null, false);
         }
 
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            return StartCoroutine(methodName, value, true);
-        }
-
         Coroutine StartCoroutine(string methodName, object value, bool hasValue)
         {
             MethodInfo method = Messages.FindReceiver(GetType(), methodName, value, hasValue);
@@ -73,13 +68,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            if (routine == null) return;
-            foreach (Coroutine c in Engine.CoroutinesOf(this))
-                if (ReferenceEquals(c._routine, routine)) c.Stop();
-        }
-
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null && ReferenceEquals(routine._owner, this)) routine.Stop();
@@ -101,32 +89,12 @@ namespace UnityEngine
         #region Invoke
         public void Invoke(string methodName, float time)
         {
-            Engine.AddInvoke(new InvokeTimer(this, methodName, time, -1f));
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            if (repeatRate <= 0.00001f)
-            {
-                Debug.LogError("Invoke repeat rate has to be larger than 0.00001F");
-                return;
-            }
-            Engine.AddInvoke(new InvokeTimer(this, methodName, time, repeatRate));
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.CancelInvokes(this, null);
+            Engine.AddInvoke(new InvokeTimer(this, methodName, time));
         }
 
         public void CancelInvoke(string methodName)
         {
             Engine.CancelInvokes(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.IsInvoking(this, methodName);
         }
         #endregion
     }

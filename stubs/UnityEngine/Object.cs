@@ -53,12 +53,6 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if ((object)obj == null) return;
-            Engine.DestroyNow(obj);
-        }
-
         /// <summary>Marks the root of the object's tree as kept across scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
@@ -75,16 +69,6 @@ namespace UnityEngine
             return Cloner.Clone(original, null, false, Vector3.zero, Quaternion.identity);
         }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Clone(original, parent, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Clone(original, null, true, position, rotation);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Cloner.Clone(original, null, false, Vector3.zero, Quaternion.identity);
@@ -93,11 +77,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Cloner.Clone(original, parent, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Cloner.Clone(original, null, true, position, rotation);
         }
 
         /// <summary>A shallow copy, for assets (materials, text, ...) that are not part of a GameObject tree.</summary>
@@ -127,11 +106,6 @@ namespace UnityEngine
             T[] result = new T[found.Length];
             for (int i = 0; i < found.Length; i++) result[i] = (T)found[i];
             return result;
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return Find(type, false);
         }
 
         /// <summary>The live objects of a type on active GameObjects of the scene, in creation order.</summary>

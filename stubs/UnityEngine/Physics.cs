@@ -8,21 +8,5 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             return false;
         }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = new RaycastHit();
-            return false;
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            hitInfo = new RaycastHit();
-            return false;
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return false; }
     }
 }

@@ -82,8 +82,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-
         public static int GetInt(string key, int defaultValue)
         {
             string s;
@@ -110,23 +108,10 @@ namespace UnityEngine
             return TryGet(key, 's', out s) ? s : defaultValue;
         }
 
-        public static bool HasKey(string key)
-        {
-            Load();
-            return key != null && _values.ContainsKey(key);
-        }
-
         public static void DeleteKey(string key)
         {
             Load();
             if (key != null && _values.Remove(key)) Write();
-        }
-
-        public static void DeleteAll()
-        {
-            Load();
-            _values.Clear();
-            Write();
         }
 
         /// <summary>Every change is written at once; this only makes sure the file is there.</summary>

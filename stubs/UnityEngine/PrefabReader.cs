@@ -20,7 +20,7 @@ namespace UnityEngine
     /// A value: a path from the root ("Panel/Label"; "." is the root) for a field of type GameObject, Transform or another
     /// component (the component of that type on that object), else another prefab's Resources path, several separated
     /// by '|' for an array or List;
-    /// a Resources path for an asset field (Sprite, AudioClip, ...); otherwise a literal: number, true/false, "quoted string"
+    /// a Resources path for an asset field (Material, AudioClip, ...); otherwise a literal: number, true/false, "quoted string"
     /// (a plain word is taken as a string too), enum member, Color "r,g,b[,a]", Vector2/Vector3 "x,y[,z]", null.
     /// Blank lines and lines starting with '#' are skipped.
     /// </summary>

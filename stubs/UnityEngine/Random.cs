@@ -6,12 +6,6 @@ namespace UnityEngine
         static int _seed = System.Environment.TickCount;
         static System.Random _random = new System.Random(_seed);
 
-        public static int seed
-        {
-            get { return _seed; }
-            set { InitState(value); }
-        }
-
         public static void InitState(int seed)
         {
             _seed = seed;

@@ -15,7 +15,7 @@ namespace UnityEngine
         /// A GameObject (or a component on it) is built from the prefab file "&lt;path&gt;.prefab.txt" (a ".prefab" ending of the
         /// path is dropped first), as a template outside the scene; asked as Object, the prefab file wins when it exists.
         /// A TextAsset (or an Object) is the text of "&lt;path&gt;.txt". Null when no file answers for these.
-        /// Any other asset type (Texture2D, Sprite, AudioClip, Material, Font, ...) is a blank placeholder named after the path.
+        /// Any other asset type (Texture2D, AudioClip, Material, Font, ...) is a blank placeholder named after the path.
         /// </summary>
         public static Object Load(string path, Type type)
         {
@@ -45,22 +45,6 @@ namespace UnityEngine
                 return placeholder;
             }
             return null;
-        }
-
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(Object));
-        }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path, typeof(T)) as T;
-        }
-
-        /// <summary>Nothing to unload here.</summary>
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            return new AsyncOperation();
         }
     }
 }

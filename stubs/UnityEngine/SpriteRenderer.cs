@@ -1,10 +1,8 @@
-// Stand-in for Unity's SpriteRenderer: keeps its sprite and colour.
+// Stand-in for Unity's SpriteRenderer: keeps its colour.
 namespace UnityEngine
 {
     public sealed class SpriteRenderer : Renderer
     {
-        public Sprite sprite { get; set; }
-
         public Color color { get; set; } = Color.white;
     }
 }

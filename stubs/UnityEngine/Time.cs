@@ -4,7 +4,6 @@ namespace UnityEngine
     public static class Time
     {
         internal static double _time;
-        internal static double _unscaledTime;
         static float _deltaTime;
         static float _unscaledDeltaTime;
         static float _timeScale = 1f;
@@ -15,12 +14,7 @@ namespace UnityEngine
 
         public static float deltaTime { get { return _deltaTime; } }
 
-        public static float unscaledTime { get { return (float)_unscaledTime; } }
-
         public static float unscaledDeltaTime { get { return _unscaledDeltaTime; } }
-
-        /// <summary>The engine's unscaled clock: frames stepped times the frame time (not the wall clock).</summary>
-        public static float realtimeSinceStartup { get { return (float)_unscaledTime; } }
 
         public static float timeScale
         {
@@ -36,7 +30,6 @@ namespace UnityEngine
         {
             _frameCount++;
             _unscaledDeltaTime = frameTime;
-            _unscaledTime += frameTime;
             _deltaTime = frameTime * _timeScale;
             _time += (double)frameTime * _timeScale;
         }
@@ -44,7 +37,6 @@ namespace UnityEngine
         internal static void Reset()
         {
             _time = 0;
-            _unscaledTime = 0;
             _deltaTime = 0f;
             _unscaledDeltaTime = 0f;
             _timeScale = 1f;

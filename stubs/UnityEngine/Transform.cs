@@ -84,11 +84,6 @@ namespace UnityEngine
             return null;
         }
 
-        public void DetachChildren()
-        {
-            foreach (Transform child in _children.ToArray()) child.SetParent(null);
-        }
-
         public IEnumerator GetEnumerator()
         {
             return _children.ToArray().GetEnumerator();
@@ -106,19 +101,6 @@ namespace UnityEngine
             }
             return 0;
         }
-
-        public void SetAsLastSibling()
-        {
-            if (_parent != null)
-            {
-                _parent._children.Remove(this);
-                _parent._children.Add(this);
-            }
-            else
-            {
-                Engine.MoveToEnd(gameObject);
-            }
-        }
         #endregion
 
         #region Position, rotation, scale
@@ -127,12 +109,6 @@ namespace UnityEngine
         public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
 
         public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
-
-        public Vector3 localEulerAngles
-        {
-            get { return _localRotation.eulerAngles; }
-            set { _localRotation = Quaternion.Euler(value); }
-        }
 
         /// <summary>The parent's position, plus the parent's rotation of the parent's lossy scale times the local position.</summary>
         public Vector3 position
@@ -159,12 +135,6 @@ namespace UnityEngine
         {
             get { return _parent == null ? _localRotation : _parent.rotation * _localRotation; }
             set { _localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
-        }
-
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 lossyScale

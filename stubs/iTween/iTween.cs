@@ -22,8 +22,6 @@ public class iTween : MonoBehaviour
     public enum LoopType
     {
         none,
-        loop,
-        pingPong,
     }
 
     #region One tween

@@ -1,9 +1,8 @@
-// Stand-in for Unity's SceneManagement.LoadSceneMode: whether a load replaces the scene or adds to it.
+// Stand-in for Unity's SceneManagement.LoadSceneMode: how a scene loads (Single: it replaces the scene).
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 }

@@ -14,17 +14,6 @@ namespace UnityEngine.SceneManagement
             Engine.RequestScene(sceneName);
         }
 
-        /// <summary>Loads the scene of that index in Engine.buildScenes.</summary>
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            if (sceneBuildIndex < 0 || sceneBuildIndex >= Engine.buildScenes.Count)
-            {
-                Debug.LogError("Cannot load scene: Invalid scene build index " + sceneBuildIndex + ".");
-                return;
-            }
-            Engine.RequestScene(Engine.buildScenes[sceneBuildIndex]);
-        }
-
         public static Scene GetActiveScene()
         {
             return Engine.activeScene;

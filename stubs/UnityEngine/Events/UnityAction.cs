@@ -1,5 +1,0 @@
-// Stand-in for Unity's Events.UnityAction: a callback with no arguments.
-namespace UnityEngine.Events
-{
-    public delegate void UnityAction();
-}
