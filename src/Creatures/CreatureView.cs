@@ -14,8 +14,7 @@ namespace Creatures
         public override void OpenView()
         {
             base.OpenView();
-            foreach (Transform item in _list.transform)
-                Destroy(item.gameObject);
+            UI.RemoveAllChildObject(_list);
 
             foreach (CreatureData creature in GSingleton<StorageUser>.instance.invenCreatures.Values.OrderBy(c => c.creatureId))
             {

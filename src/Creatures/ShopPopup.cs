@@ -11,15 +11,12 @@ namespace Creatures
     {
         private GameObject _list;
         private GameObject _itemTemplate;
-        private ShopCategory _category;
 
         public enum Parts
         {
             List = 0,
             ItemTemplate = 1,
         }
-
-        public ShopCategory category { get { return _category; } }
 
         public override void OnInitialize()
         {
@@ -33,10 +30,7 @@ namespace Creatures
         public void OpenPopup(ShopCategory category, bool isIndependent)
         {
             base.OpenPopup(isIndependent);
-            _category = category;
-
-            foreach (Transform item in _list.transform)
-                Destroy(item.gameObject);
+            UI.RemoveAllChildObject(_list);
 
             foreach (KeyValuePair<int, TableStoreInfoData> storeItem in TableStoreInfo.GetSheet())
             {

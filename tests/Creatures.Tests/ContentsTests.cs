@@ -83,8 +83,8 @@ public class ContentsTests
         Assert.False(GSingleton<NewMarkInfo>.instance.IsShowNewMark(NM_CATEGORY.EVENT_FIRST_PURCHASE));
         Assert.False(IsNewMark("SpecialBox/Icon_FirstPurchase"));
         Assert.True(IsNewMark("Button_Special"));
-        ShopPopup shop = (ShopPopup)PopupBase.GetPopup(PopupUINo.ShopPopup);
-        Assert.Equal(ShopCategory.Charge, shop.category);
+        // The shop lists the store items of the Charge category.
+        Assert.Equal(TableStoreInfo.GetSheet().Where(row => row.Value.storeType == ShopCategory.Charge).Select(row => "Item_" + row.Key), Find("ShopPopup/List").transform.Cast<Transform>().Select(t => t.name));
         Assert.Equal(new[] { "Item_1", "Item_2" }, Find("ShopPopup/List").transform.Cast<Transform>().Select(t => t.name));
         Assert.Equal("보석 550개", Text("ShopPopup/List/Item_2/Label_Name"));
     }

@@ -79,7 +79,7 @@ public class DeviceTests
         Assert.True(SignIn.RunUntil(IsCapPopupOpen));
         SignIn.Click("GlobalSystemPopup/Button_Confirm");
         Assert.False(Engine.isRunning);
-        Assert.Equal(Cap, PlayerPrefs.GetFloat(CapTimeKey));
+        Assert.Equal(Cap, PlayerPrefs.GetFloat(CapTimeKey, -1f));
     }
 
     [Fact]
@@ -106,7 +106,7 @@ public class DeviceTests
         SaveDayTotal(DateTime.Now.AddDays(1).Day, Cap);
         SignIn.SignInAndLoad(SignIn.Replies(), false);
         Assert.False(GlobalSystemPopup.isOpen);
-        Assert.Equal((DateTime.Now.Day, 0f), ((int)PlayerPrefs.GetFloat(CapDayKey), PlayerPrefs.GetFloat(CapTimeKey)));
+        Assert.Equal((DateTime.Now.Day, 0f), ((int)PlayerPrefs.GetFloat(CapDayKey, -1f), PlayerPrefs.GetFloat(CapTimeKey, -1f)));
         Assert.True(SignIn.RunUntil(() => SignIn.server.receivedCommands.Count > 0));
     }
 
