@@ -110,7 +110,7 @@ public class IOSGameCenterAccount : AccountPlatform
             GlobalSystemPopup.SetPopup("Title_LinkDuplication", "Cont_LinkDuplication", true);
             GlobalSystemPopup.SetConfirmationFunc(StartToGameCenterID);
         }
-        else
+        else if (msg.error_code == 0)
         {
             StartToGameCenterID();
         }

@@ -21,13 +21,13 @@ public class MJAccount : AccountPlatform
     private void CallbackWeChatConnectComplete(Response msg)
     {
         // These two error codes show the already-linked popup and leave local data untouched.
-        // Every other code, including success, takes the wipe-and-restart path.
+        // Only success takes the wipe-and-restart path; any other error leaves it all as it was.
         if ((msg.error_code == 0xab) || (msg.error_code == 0xa9))
         {
             GlobalSystemPopup.OpenPopup(true);
             GlobalSystemPopup.SetPopup("!", "kExistSnsAccount", false);
         }
-        else
+        else if (msg.error_code == 0)
         {
             // The email and SNS id are read before DeleteAllGameData so they can be written back
             // afterwards under the WECHAT type.

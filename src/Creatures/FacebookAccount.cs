@@ -203,7 +203,7 @@ namespace Creatures
                 GlobalSystemPopup.SetConfirmationFunc(StartToFacebookID);
                 GlobalSystemPopup.SetCancelFunc(CancelFacebookID);
             }
-            else
+            else if (msg.error_code == 0)
             {
                 string email = GSingleton<AccountInfo>.instance.email;
                 string mySnsID = GSingleton<AccountInfo>.instance.mySnsID;

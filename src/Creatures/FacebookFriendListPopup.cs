@@ -207,9 +207,12 @@ namespace Creatures
             Dictionary<string, object> responseData = new Dictionary<string, object>();
             responseData = MJson.Deserialize(result.Text) as Dictionary<string, object>;
 
+            // A failed request has no text, and a cancelled dialog has no "to": nobody was invited.
+            if (!string.IsNullOrEmpty(result.Error) || responseData == null || !responseData.ContainsKey("to"))
+                return;
+
             List<object> friendList = new List<object>();
-            // The "to" array lists the recipients actually sent to; a cancelled dialog may lack it
-            // and throw here.
+            // The "to" array lists the recipients actually sent to.
             friendList = responseData["to"] as List<object>;
 
             List<string> inviteFriendIds = new List<string>();

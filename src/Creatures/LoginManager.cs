@@ -79,7 +79,8 @@ namespace Creatures
 
         public static void OpenContinuePopup()
         {
-            // With an empty mySnsID no popup opens, and nothing here calls GoToContentsScene.
+            // With an empty mySnsID no popup opens, and the saved run is kept on the way to the
+            // contents scene.
             if (!string.IsNullOrEmpty(GSingleton<AccountInfo>.instance.mySnsID))
             {
                 GlobalSystemPopup.OpenPopup(true);
@@ -88,6 +89,10 @@ namespace Creatures
                 // scene.
                 GlobalSystemPopup.SetConfirmationFunc(new EventDelegate.Callback(LoginManager.GoToContentsScene), false);
                 GlobalSystemPopup.SetCancelFunc(new EventDelegate.Callback(LoginManager.DeleteSaveFile), false);
+            }
+            else
+            {
+                GoToContentsScene();
             }
         }
 

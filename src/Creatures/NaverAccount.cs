@@ -49,14 +49,14 @@ namespace Creatures
 
         private void CallbackNaverConnectComplete(Response msg)
         {
-            // These two codes show the already-linked popup and change nothing. Any other code
-            // wipes local data and restarts the game as a NAVER account.
+            // These two codes show the already-linked popup and change nothing. Success wipes
+            // local data and restarts the game as a NAVER account; any other error changes nothing.
             if ((msg.error_code == 0xab) || (msg.error_code == 0xa9))
             {
                 GlobalSystemPopup.OpenPopup(true);
                 GlobalSystemPopup.SetPopup("!", "kExistSnsAccount", false);
             }
-            else
+            else if (msg.error_code == 0)
             {
                 // The email and SNS id are read before DeleteAllGameData so they can be written
                 // back afterwards.

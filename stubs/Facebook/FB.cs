@@ -1,7 +1,7 @@
 // Stand-in for the Facebook SDK for Unity (FB): it shows no dialog and reaches no server. It signs in the stand-in user of
 // facebook.json (beside it) and answers the Graph paths the game asks for from that file: the user ("/me", with the
 // fields asked for) and a page of its friends or invitable friends ("/me/<edge>", limit and offset). An app request goes
-// to the friends given. A test makes the next sign-in fail (willFail) or be cancelled (willCancel).
+// to the friends given. A test makes the next sign-in or app request fail (willFail) or be cancelled (willCancel).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -59,6 +59,11 @@ public static class FB
     public static void AppRequest(string message, string[] to, List<object> filters, string[] excludeIds, int? maxRecipients, string data, string title, Action<FBResult> callback)
     {
         Debug.Log("FB> AppRequest \"" + message + "\" to " + string.Join(", ", to));
+        if (willFail || willCancel)
+        {
+            callback(willFail ? new FBResult(null, "Stand-in request failed") : new FBResult("{\"cancelled\":true}"));
+            return;
+        }
         callback(new FBResult(JsonSerializer.Serialize(new Dictionary<string, object> { { "request", (++_requestCount).ToString() }, { "to", to } })));
     }
 

@@ -201,7 +201,7 @@ public class AccountTests : IDisposable
     [Fact]
     public void ALinkToATakenAccountOffersTheSwitchAsksToConfirmOrSaysItIsTaken()
     {
-        string taken = SignIn.Replies(r => r.Replace("\"GET_INVITE_SNS_USER\"", "\"SNS_LOGIN\":[{\"error_code\":171},{\"error_code\":171},{\"error_code\":169}],\"GET_INVITE_SNS_USER\""));
+        string taken = SignIn.Replies(r => r.Replace("\"GET_INVITE_SNS_USER\"", "\"SNS_LOGIN\":[{\"error_code\":171},{\"error_code\":171},{\"error_code\":169},{\"error_code\":1}],\"GET_INVITE_SNS_USER\""));
         StartTitle(null, null, Request.SnsType.GUEST, taken);
         WaitForMainView();
         OpenOption();
@@ -222,7 +222,10 @@ public class AccountTests : IDisposable
         SignIn.Click("UI Root/Option/Account/Button_LinkNaver");
         Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
         Assert.Equal("이미 다른 게임 데이터에 연동된 계정입니다.", Text("GlobalSystemPopup/Label_Content"));
-        Assert.Equal(3, SignIn.server.receivedCommands.Count(c => c == "SNS_LOGIN"));
+        // A link the server fails otherwise changes nothing.
+        SignIn.Click("GlobalSystemPopup/Button_Confirm");
+        SignIn.Click("UI Root/Option/Account/Button_LinkFacebook");
+        Assert.True(SignIn.RunUntil(() => SignIn.server.receivedCommands.Count(c => c == "SNS_LOGIN") == 4 && !WaitCollider.isOpen));
         Assert.Equal(1, SignIn.server.receivedCommands.Count(c => c == "LOGIN"));
         Account.LoadUserAccount();
         Assert.Equal(("saved-1", Request.SnsType.GUEST), (Account.mySnsID, Account.snsType));
@@ -231,7 +234,7 @@ public class AccountTests : IDisposable
     [Fact]
     public void WeChatLinksThroughTheMjSdksSignIn()
     {
-        StartTitle("MJ", "MJ", null, SignIn.Replies(r => r.Replace("\"GET_INVITE_SNS_USER\"", "\"SNS_LOGIN\":{\"error_code\":169},\"GET_INVITE_SNS_USER\"")));
+        StartTitle("MJ", "MJ", null, SignIn.Replies(r => r.Replace("\"GET_INVITE_SNS_USER\"", "\"SNS_LOGIN\":[{\"error_code\":169},{\"error_code\":1}],\"GET_INVITE_SNS_USER\"")));
         WaitForMainView();
         // A guest of the MJ SDK.
         Account.SetUserAccount(string.Empty, "mj40001", Request.SnsType.GUEST);
@@ -242,6 +245,14 @@ public class AccountTests : IDisposable
         Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
         Assert.Contains("\"sns_type\":9", SignIn.server.receivedRequests[SignIn.server.receivedCommands.IndexOf("SNS_LOGIN")]);
         Assert.Equal("이미 다른 게임 데이터에 연동된 계정입니다.", Text("GlobalSystemPopup/Label_Content"));
+
+        // A link the server fails wipes nothing and does not restart.
+        SignIn.Click("GlobalSystemPopup/Button_Confirm");
+        SignIn.Click("UI Root/Option/Account/Button_LinkWeChat");
+        MJNativeSDK.SignIn("4");
+        Assert.True(SignIn.RunUntil(() => SignIn.server.receivedCommands.Count(c => c == "SNS_LOGIN") == 2 && !WaitCollider.isOpen));
+        Assert.True(Account.LoadUserAccount());
+        Assert.Equal(Request.SnsType.MJ, Account.snsType);
     }
 
     [Fact]
@@ -272,6 +283,21 @@ public class AccountTests : IDisposable
         SignIn.Click("UI Root/FacebookFriendListPopup/ScrollView/Grid/Item_0");
         SignIn.Click("UI Root/FacebookFriendListPopup/ScrollView/Grid/Item_1");
         SignIn.Click("UI Root/FacebookFriendListPopup/ScrollView/Grid/Item_1");
+
+        // A cancelled or failed request invites nobody, and throws nothing.
+        TextWriter error = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        FB.willCancel = true;
+        SignIn.Click("UI Root/FacebookFriendListPopup/Button_Send");
+        FB.willCancel = false;
+        FB.willFail = true;
+        SignIn.Click("UI Root/FacebookFriendListPopup/Button_Send");
+        FB.willFail = false;
+        Console.SetError(error);
+        Assert.Equal("", log.ToString());
+        Assert.DoesNotContain("INVITE_SNS_USER", SignIn.server.receivedCommands);
+
         SignIn.Click("UI Root/FacebookFriendListPopup/Button_Send");
         Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
         // The friends' pictures come through the server too, in their own time.

@@ -181,6 +181,19 @@ public class LoginTests
             Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
             Assert.Equal(confirm, process.IsExistFile() && creature.IsExistFile());
         }
+
+        // An account without an SNS id is not asked, and its saved run is kept.
+        GameSaveDataForProcess savedProcess = new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
+        GameSaveDataForCreature savedCreature = new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature);
+        savedProcess.SaveFile();
+        savedCreature.SaveFile();
+        SignIn.StartTitle();
+        GSingleton<AccountInfo>.instance.SetUserAccount("null", string.Empty, Request.SnsType.GUEST);
+        Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
+        Assert.False(GlobalSystemPopup.isOpen);
+        Assert.True(savedProcess.IsExistFile() && savedCreature.IsExistFile());
+        savedProcess.DeleteFile();
+        savedCreature.DeleteFile();
     }
 
     [Fact]
