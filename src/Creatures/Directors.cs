@@ -331,9 +331,10 @@ namespace Creatures
 
             while(true)
             {
-                // The direction test picks which overshoot ends the loop. The last frame sets the
-                // target exactly, so the size never stops short or past it.
-                if( (targetSize > originSize && addedZoomSizePerFrame > targetSize) || (targetSize <= originSize && addedZoomSizePerFrame < targetSize) )
+                // The direction test picks which overshoot ends the loop; a size already at the
+                // target ends it at once. The last frame sets the target exactly, so the size never
+                // stops short or past it.
+                if( (targetSize > originSize && addedZoomSizePerFrame > targetSize) || (targetSize <= originSize && addedZoomSizePerFrame <= targetSize) )
                 {
                     cam.orthographicSize = targetSize;
                     break;
@@ -456,10 +457,11 @@ namespace Creatures
             {
                 curDistance = Mathf.Abs(Vector3.Distance(originPos, cam.transform.localPosition));
 
-                // The loop ends when the camera passes the target distance from the origin. The
-                // position is rebuilt from originPos each frame, so any other script moving the
-                // camera during the pan is overwritten.
-                if (targetDistance < curDistance)
+                // The loop ends when the camera reaches or passes the target distance from the
+                // origin, at once when it is already at the target. The position is rebuilt from
+                // originPos each frame, so any other script moving the camera during the pan is
+                // overwritten.
+                if (targetDistance <= curDistance)
                 {
                     cam.transform.localPosition = targetPos;
                     break;
@@ -467,8 +469,7 @@ namespace Creatures
                 else
                 {
                     // The offset grows from one frame's step, so the first frame already moves one
-                    // step. If targetPos equals the origin, the distance stays 0 and the loop only
-                    // ends on a frame with positive deltaTime.
+                    // step.
                     cam.transform.localPosition = originPos + addedMoveSizePerFrame;
                     addedMoveSizePerFrame += moveSizePerSec * Time.deltaTime;
                 }
@@ -514,10 +515,8 @@ namespace Creatures
             }
 
             float addedDeltaTime = 0;       //update 가 몇 번 실행됐는지 알기 위함
-            // The count advances by the fixed step per rendered frame, not by real or scaled time.
-            // At 60 fps with a 0.02 s fixed step, time 1 ends after about 50 frames (about 0.83
-            // s), whatever slowScale is.
-            float fixedDeltaTime = Time.fixedDeltaTime;
+            // The count advances by real (unscaled) frame time, so time 1 ends after about one
+            // second at any frame rate, whatever slowScale is.
 
             // A timeScale of 0 still ends, since the counter does not depend on deltaTime. Two
             // overlapping slow motions both reset the scale to 1 when each ends.
@@ -525,7 +524,7 @@ namespace Creatures
 
             while (true)
             {
-                addedDeltaTime += fixedDeltaTime;
+                addedDeltaTime += Time.unscaledDeltaTime;
 
                 if (addedDeltaTime > time)
                 {

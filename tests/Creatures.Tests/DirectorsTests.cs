@@ -95,6 +95,20 @@ public class DirectorsTests
     }
 
     [Fact]
+    public void AZoomOrMoveToWhereTheCameraAlreadyIsEnds()
+    {
+        Directors directors = StartDirectors();
+        Camera main = NewCamera("Main Camera");
+        directors.ScreenZoomIn(1f, 0.3f);
+        directors.ScreenMove(Vector3.zero, 0.3f);
+        Engine.Run(0.4f);
+        main.orthographicSize = 4f;
+        main.transform.localPosition = new Vector3(1f, 2f, 0f);
+        Engine.Step();
+        Assert.Equal((4f, new Vector3(1f, 2f, 0f)), (main.orthographicSize, main.transform.localPosition));
+    }
+
+    [Fact]
     public void SlowMotionSlowsTimeThenSetsItToOne()
     {
         Directors directors = StartDirectors();
