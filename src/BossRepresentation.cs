@@ -52,10 +52,14 @@ public class BossRepresentation : MonoBehaviour
     private void OnDestroy()
     {
         // Stops any shake still running and puts the camera back at its local origin, so a
-        // destroyed entrance leaves no offset behind.
-        StopMainCamShakeTween("shakeposition");
+        // destroyed entrance leaves no offset behind. An entrance that a newer one replaced
+        // leaves the newer one's shake and reference alone.
+        if (_instance == this)
+        {
+            StopMainCamShakeTween("shakeposition");
+            _instance = null;
+        }
         Initialize();
-        _instance = null;
     }
 
     /// <summary>
@@ -436,15 +440,16 @@ public class BossRepresentation : MonoBehaviour
         float sY = _bossTargetPosition.y + _fallTargetHeight;
         float eY = _bossTargetPosition.y;
         Vector3 pos = new Vector3(_bossTargetPosition.x, sY, 0f);
+        // The last frame can pass a ratio above 1, so the final position is set after the loop.
         while (timeStamp < _fallingBossTime)
         {
-            // Advances by the fixed step instead of frame time, so the drop's real length depends
-            // on the frame rate.
-            timeStamp += Time.fixedDeltaTime;
+            timeStamp += Time.deltaTime;
             pos.y = easeFunc(sY, eY, timeStamp * recipDuration);
             caTrans.localPosition = pos;
             yield return null;
         }
+        pos.y = eY;
+        caTrans.localPosition = pos;
         // The landing shake is vertical only.
         _dh.ProduceShakeCamera(CameraShakeType.Managed, 0f, _appearShakeY, _appearShakeTime, iTween.LoopType.none);
 

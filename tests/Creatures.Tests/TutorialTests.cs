@@ -94,6 +94,21 @@ public class TutorialTests
     }
 
     [Fact]
+    public void ABigBossEntranceStartedOverAnEarlierOneStillEnds()
+    {
+        StartTutorialDungeon();
+        Assert.True(SignIn.RunUntil(() => GameObject.Find("BossRepresentation(Clone)") != null));
+        BossRepresentation.AppearStart(GameHandler.data.bigBoss, 1);
+        Engine.Step();
+        Engine.Touch();
+
+        Assert.True(SignIn.RunUntil(() => MonoSingleton<TutorialHandler>.instance.isBigBossAppearComplete));
+        Engine.RunFrames(2);
+        Assert.NotNull(GameObject.Find("UI Root/Button_Chat"));
+        Assert.Null(GameObject.Find("BossRepresentation(Clone)"));
+    }
+
+    [Fact]
     public void AfterTheEntranceTheHelpImageThenTheArrowAndFingerEndTheTutorialForGood()
     {
         StartTutorialDungeon();
