@@ -51,8 +51,11 @@ public class CloseWithCheckNextDirection : MonoBehaviour
 	{
 		if(_closeButton.isEnabled)
 		{
-            // Unlike OnEnable, this is not null-checked and throws if no back controller exists.
-            ContentsViewBase._backController.isNotBackKey = false;
+            // As in OnEnable, there may be no back controller to hand the back key back to.
+            if (ContentsViewBase._backController != null)
+            {
+                ContentsViewBase._backController.isNotBackKey = false;
+            }
             // The next popup direction is checked before the destroy, since Destroy only takes
             // effect at the end of the frame.
             MonoSingleton<UIPopupDirectionHandler>.instance.CheckWithDirection();

@@ -34,10 +34,12 @@ namespace Creatures
             }
 						
             // 툴팁 발생 위치 초기화 (마우스 위치)
-						Ray ray = Camera.allCameras[3].ScreenPointToRay(Input.mousePosition);
+            // The ray comes from the camera on the Dialog layer, which draws the tooltip; without
+            // one the point stays where it was.
+            Camera dialogCamera = System.Array.Find(Camera.allCameras, cam => cam.gameObject.layer == (int)ObjectLayer.Dialog);
             RaycastHit hit;
 
-            if(Physics.Raycast(ray, out hit))
+            if(dialogCamera != null && Physics.Raycast(dialogCamera.ScreenPointToRay(Input.mousePosition), out hit))
             {
                 _hitPoint = hit.point;
             }

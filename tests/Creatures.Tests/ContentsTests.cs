@@ -134,6 +134,15 @@ public class ContentsTests
         Click("NewUserWelcomePopup/Button_Achievements");
         Assert.Null(Find("NewUserWelcomePopup"));
         Assert.Equal(ContentsViewBase.GetView(ViewNo.AchievementsView), ContentsViewBase.openView);
+
+        // With no back controller to hand the key back to, the back key still closes it.
+        ContentsViewBase._backController = null;
+        GSingleton<DirectionFlags>.instance.isNewUserWelcomePopup = true;
+        MonoSingleton<UIPopupDirectionHandler>.instance.CheckWithDirection();
+        Engine.Step();
+        SignIn.Key(KeyCode.Escape);
+        Engine.Step();
+        Assert.Null(Find("NewUserWelcomePopup"));
     }
 
     [Fact]
@@ -152,6 +161,10 @@ public class ContentsTests
         Assert.Equal(LayerMask.NameToLayer("Dialog"), Find("GlobalTooltip/Tooltip(Clone)").layer);
         Find("GlobalTooltip/Tooltip(Clone)").SendMessage("OnPress", true);
         Assert.Null(Find("GlobalTooltip/Tooltip(Clone)"));
+
+        Find("Effect Camera").SetActive(false);
+        Find("CreaturePopup/Skill").SendMessage("OnPress", true);
+        Assert.NotNull(Find("GlobalTooltip/Tooltip(Clone)"));
     }
 
     [Fact]
