@@ -63,18 +63,23 @@ namespace Creatures
                 }
 
                 //모든 텍스쳐들을 textures 리스트에 넣어놓음 (Atlas 합칠 때 쓰임)
-                if (oldSMR.material.mainTexture != null)
+                // The shared material is read, so no copy of it is made for a renderer that is
+                // destroyed below.
+                if (oldSMR.sharedMaterial.mainTexture != null)
                 {
-                    // A renderer without a texture adds no atlas rect, and the UV remap then uses
-                    // the wrong rects for every later mesh. The check reads .material while the
-                    // add reads .renderer.material.
-                    textures.Add(oldSMR.renderer.material.mainTexture as Texture2D);
+                    textures.Add(oldSMR.renderer.sharedMaterial.mainTexture as Texture2D);
+                }
+                else
+                {
+                    // A renderer without a texture takes a white one, so every mesh keeps its own
+                    // atlas rect for the UV remap.
+                    textures.Add(Texture2D.whiteTexture);
                 }
 
                 CombineInstance ci = new CombineInstance();
                 ci.mesh = oldSMR.sharedMesh;                            //개별 메시의 mesh
                 lastRetVertexCountsList[i] = ci.mesh.vertexCount;       //개별 메시들의 vertex 수 저장
-                ci.transform = oldSMR.transform.localToWorldMatrix;
+                ci.transform = transform.worldToLocalMatrix * oldSMR.transform.localToWorldMatrix;
                 combine.Add(ci);
 
                 // Destroy is deferred to the end of the frame, so the bones and meshes read above
@@ -87,15 +92,16 @@ namespace Creatures
             for (int i = 0; i < transforms.Count; i++)
             {
                 // Bindposes follow the order of the bone list, so each one matches the bone at the
-                // same index in r.bones.
-                bindposes.Add(transforms[i].worldToLocalMatrix * transform.worldToLocalMatrix);
+                // same index in r.bones. Each takes the combined mesh's space (this object's) to
+                // the bone's.
+                bindposes.Add(transforms[i].worldToLocalMatrix * transform.localToWorldMatrix);
             }
 
             //2차변수 선언
             SkinnedMeshRenderer r = gameObject.AddComponent<SkinnedMeshRenderer>();     //Combine된 메시에 스킨드메시 랜더러 컴포넌트를 붙임
             r.sharedMesh = new Mesh();                                                  //Combine된 메시 
             // mergeSubMeshes true gives a single submesh for the one atlas material; useMatrices
-            // true bakes each child's world transform into the vertices.
+            // true bakes each child's transform relative to this object into the vertices.
             r.sharedMesh.CombineMeshes(combine.ToArray(), true, true);                  //개별 메시를 Combine된 메시로 옮김
 
             //AtlasMaker추가//--------------------------------------
@@ -138,8 +144,8 @@ namespace Creatures
             r.bones = transforms.ToArray();                     //Combine된 메시의 본 
             r.sharedMesh.boneWeights = weights.ToArray();       //Combine된 mesh의 boneWeights
             r.sharedMesh.bindposes = bindposes.ToArray();       //Combine된 mesh의 bindPoses
-            // Bounds are recalculated because the combined vertices are in world space around the
-            // new mesh.
+            // Bounds are recalculated because the combined vertices are in this object's space
+            // around the new mesh.
             r.sharedMesh.RecalculateBounds();
         }	
     }

@@ -3,7 +3,8 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        public Material material { get; set; }
+        /// <summary>The renderer's material, the same one that sharedMaterial gives (no copy is made).</summary>
+        public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
 
         public Material sharedMaterial { get; set; }
 

@@ -13,6 +13,9 @@ namespace UnityEngine
             this.height = height;
         }
 
+        /// <summary>A small white texture: 4 by 4.</summary>
+        public static Texture2D whiteTexture { get; } = new Texture2D(4, 4);
+
         /// <summary>
         /// This texture becomes the atlas of the textures, laid out in rows in the order given, left to right and bottom to
         /// top, with the padding between them: as wide as the power of two that holds their area (and the widest), as high

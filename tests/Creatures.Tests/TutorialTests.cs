@@ -182,6 +182,28 @@ public class TutorialTests
         Assert.Equal(3, merged.sharedMesh.bindposes.Length);
     }
 
+    [Fact]
+    public void AModelAwayFromTheOriginSkinsItsMergedPartsInPlaceAndAPartWithoutATextureKeepsItsOwnRect()
+    {
+        Engine.Reset();
+        GameObject model = new GameObject("Model");
+        model.transform.position = new Vector3(10f, 0f, 0f);
+        model.transform.localScale = new Vector3(2f, 2f, 2f);
+        Transform[] bones = { new GameObject("Bone_0").transform, new GameObject("Bone_1").transform };
+        AddPart(model, "Body", new[] { bones[0] }, new Vector3(1f, 0f, 0f), 0);
+        AddPart(model, "Wing", new[] { bones[1] }, new Vector3(0f, 5f, 0f), 0);
+        model.transform.Find("Body").GetComponent<SkinnedMeshRenderer>().material.mainTexture = null;
+        model.AddComponent<SkinnedMeshCombiner>();
+        Engine.RunFrames(2);
+
+        Mesh merged = model.GetComponent<SkinnedMeshRenderer>().sharedMesh;
+        Vector3[] skinned = merged.vertices.Select((vertex, i) => bones[merged.boneWeights[i].boneIndex0].localToWorldMatrix
+            .MultiplyPoint3x4(merged.bindposes[merged.boneWeights[i].boneIndex0].MultiplyPoint3x4(vertex))).ToArray();
+        Assert.Equal(new[] { new Vector3(12f, 0f, 0f), new Vector3(14f, 2f, 0f), new Vector3(10f, 10f, 0f), new Vector3(12f, 12f, 0f) }, skinned);
+        // The body takes a white 4 x 4 texture's rect, the wing its own 64 x 64 beside it.
+        Assert.Equal(new[] { new Vector2(0f, 0f), new Vector2(0.03125f, 0.0625f), new Vector2(0.03125f, 0f), new Vector2(0.53125f, 1f) }, merged.uv);
+    }
+
     static void AddPart(GameObject model, string name, Transform[] bones, Vector3 position, int boneIndex)
     {
         GameObject part = new GameObject(name);
