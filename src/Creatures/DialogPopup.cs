@@ -136,10 +136,13 @@ namespace Creatures
 
         /// <summary>
         /// Time.timeScale is restored only if this popup paused the game, so a pause set by other
-        /// code is left alone.
+        /// code is left alone. The pending auto-advance is cancelled, so the next line waits for
+        /// the next open.
         /// </summary>
         public void CloseDialogBox()
         {
+            CancelInvoke("GoNextText");
+
             if (_isPauseGame)
             {
                 _isPauseGame = false;
@@ -161,7 +164,8 @@ namespace Creatures
             {
                 _isPauseGame = isPause;
                 // Freezes scaled time; the line timer uses Invoke, which runs on scaled time, so
-                // lines will not auto-advance while paused.
+                // lines will not auto-advance while paused. The open and portrait tweens run on
+                // unscaled time then.
                 Time.timeScale = 0;
             }
 
@@ -391,17 +395,17 @@ namespace Creatures
             {
                 targetObj.transform.localPosition = pos1;
                 TweenAlpha.Begin(targetObj.gameObject, 0.3f, 1.0f);
-                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos3, "easeType", "easeOutQuad", "time", 0.15f, "islocal", true));
+                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos3, "easeType", "easeOutQuad", "time", 0.15f, "islocal", true, "ignoretimescale", _isPauseGame));
                 // The 0.15 s delay makes the second move start after the first one ends.
-                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos5, "delay", 0.15f, "easeType", "easeInQuad", "time", 0.1f, "islocal", true));
+                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos5, "delay", 0.15f, "easeType", "easeInQuad", "time", 0.1f, "islocal", true, "ignoretimescale", _isPauseGame));
             }
 
             else if (align == "left")
             {
                 TweenAlpha.Begin(targetObj.gameObject, 0.3f, 1.0f);
                 targetObj.transform.localPosition = pos2;
-                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos4, "easeType", "easeOutQuad", "time", 0.15f, "islocal", true));
-                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos6, "easeType", "easeInQuad", "delay", 0.15f, "time", 0.1f, "islocal", true));
+                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos4, "easeType", "easeOutQuad", "time", 0.15f, "islocal", true, "ignoretimescale", _isPauseGame));
+                iTween.MoveTo(targetObj.gameObject, iTween.Hash("position", pos6, "easeType", "easeInQuad", "delay", 0.15f, "time", 0.1f, "islocal", true, "ignoretimescale", _isPauseGame));
             }
             else
             {
@@ -410,7 +414,7 @@ namespace Creatures
                 targetObj.transform.localPosition = pos7;
                 // Scales to the current scale, so the size stays the same; this only replaces the
                 // previous tween.
-                iTween.ScaleTo(targetObj.gameObject, iTween.Hash("x", scale.x, "y", scale.y, "time", 0.1f));
+                iTween.ScaleTo(targetObj.gameObject, iTween.Hash("x", scale.x, "y", scale.y, "time", 0.1f, "ignoretimescale", _isPauseGame));
             }
         }
 
@@ -423,12 +427,14 @@ namespace Creatures
             iTween.ScaleTo(_contentsRoot,
                 iTween.Hash("scale", new Vector3(1.01f, 1.01f, 1f),
                     "time", 0.2f,
-                    "easeType", iTween.EaseType.easeInOutBounce));
+                    "easeType", iTween.EaseType.easeInOutBounce,
+                    "ignoretimescale", _isPauseGame));
 
             iTween.ScaleTo(_contentsRoot,
                 iTween.Hash("scale", new Vector3(1f, 1f, 1f),
                     "time", 0.05f,
-                    "delay", 0.2f));
+                    "delay", 0.2f,
+                    "ignoretimescale", _isPauseGame));
         }
 
         private void TutorialSkip()

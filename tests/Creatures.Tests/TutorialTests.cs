@@ -54,6 +54,22 @@ public class TutorialTests
     }
 
     [Fact]
+    public void ADialogueClosedFromOutsideKeepsItsNextLineForTheNextOpen()
+    {
+        SignIn.NewDataFolder();
+        SignIn.StartServer("{}");
+        SignIn.MapScenes();
+        GSingleton<StorageDungeon>.instance.dungeonProcessorType = DungeonProcessorType.StoryDungeon;
+        LoginManager.RunTutorial();
+        Assert.True(SignIn.RunUntil(() => GameObject.Find(Box + "Contents") != null));
+
+        MonoSingleton<DialogPopup>.instance.CloseDialogBox();
+        Engine.Run(TableInitData.GetDialogPassTimeSec(1) + 1f);
+        MonoSingleton<DialogPopup>.instance.OpenDialogBox();
+        Assert.Equal("모험가님, 드디어 오셨군요!\n저 하늘을 보세요.", Part<UILabel>(Box + "Contents/Label_Contents").text);
+    }
+
+    [Fact]
     public void TheBigBossEntranceEndsTheSameWhetherPlayedOutOrSkipped()
     {
         foreach (bool isSkip in new[] { false, true })
