@@ -39,6 +39,8 @@ namespace Creatures
             if(_sprite == null) { _sprite = GetComponent<UISprite>(); }
             if(_widget == null) { _widget = GetComponent<UIWidget>(); }
 
+            // The tweens of an earlier call stop first, so a new target replaces the running loop.
+            iTween.Stop(gameObject);
             // Both moves start at once, and the second waits 0.5 seconds, so the move down and the
             // move to the target play one after the other.
             iTween.MoveTo(gameObject, iTween.Hash("position", _downPos, "easeType", "linear", "time", 0.5f, "islocal", true));

@@ -153,6 +153,23 @@ public class TutorialTests
     }
 
     [Fact]
+    public void TheFingerStartedAgainLeavesItsOldLoopForTheNewTarget()
+    {
+        Engine.Reset();
+        GameObject finger = new GameObject("Finger");
+        finger.AddComponent<UISprite>();
+        TutorialFingerAnimation animation = finger.AddComponent<TutorialFingerAnimation>();
+        animation.StartFingerAnimation(Vector3.zero, Vector3.down, new Vector3(5f, 0f, 0f));
+        Engine.Run(0.2f);
+        animation.StartFingerAnimation(Vector3.zero, Vector3.down, new Vector3(0f, 5f, 0f));
+        Engine.Step();
+
+        Assert.Equal(3, finger.GetComponents<iTween>().Length);
+        Engine.Run(1.1f);
+        Assert.Equal(new Vector3(0f, 5f, 0f), finger.transform.localPosition);
+    }
+
+    [Fact]
     public void FiveClicksOnThePassObjectPassTheTutorialOnlyOnTheDevelopTarget()
     {
         ConnectTarget target = CreaturesConfig._connectTarget;
