@@ -25,6 +25,7 @@ namespace Creatures
         public AudioClip _gacha_result_03;
         private int _originNo = -1;
         private CreatureData _target;
+        private float _bgmVolume = 0.5f;
 
         void Update()
         {
@@ -87,8 +88,9 @@ namespace Creatures
             MonoSingleton<Directors>.instance.ScreenColorTo(colFrom, colTo, 1f, 0f);
 
             AudioSource bgm_01 = GameObject.Find("BGM").gameObject.transform.GetComponent<AudioSource>();
-            // Background music is muted for the sequence and restored to 0.5 in
-            // ResultGambleDirection, not to its earlier value.
+            // Background music is muted for the sequence and restored to its earlier volume in
+            // ResultGambleDirection.
+            _bgmVolume = bgm_01.volume;
             bgm_01.volume = 0f;
             AudioSource p_audio = (AudioSource)transform.GetComponent<AudioSource>();
 
@@ -298,7 +300,7 @@ namespace Creatures
 
             yield return new WaitForSeconds(0.5f);
 
-            bgm_01.volume = 0.5f;
+            bgm_01.volume = _bgmVolume;
 
             Object.Destroy(evolutionbg_01);
 

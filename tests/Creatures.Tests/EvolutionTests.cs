@@ -44,7 +44,8 @@ public class EvolutionTests
     static void AssertClosedOnTheCreatureView()
     {
         Assert.Null(Find(Popup));
-        Assert.Equal(0.5f, Volume());
+        // The music's volume from before the cut-scene.
+        Assert.Equal(1f, Volume());
         Assert.False(ContentsViewBase._backController.isNotBackKey);
         Assert.Equal(ContentsViewBase.GetView(ViewNo.Creature), ContentsViewBase.openView);
     }
