@@ -90,8 +90,8 @@ public class LoadingContents : MonoBehaviour
             catch (System.Collections.Generic.KeyNotFoundException )
             {
                 // An unknown creature number, including the -1 from a missing table, leaves the
-                // loading screen without an image. _uiSpriteInstance stays null, so a later FadeIn
-                // update throws.
+                // loading screen without an image. _uiSpriteInstance stays null, and FadeIn then
+                // has nothing to fade.
                 return;
             }
 			
@@ -201,6 +201,10 @@ public class LoadingContents : MonoBehaviour
 	/// </summary>
     public void FadeIn()
     {
+        if (_uiSpriteInstance == null)
+        {
+            return;
+        }
         // Tweens a value from 0 to 1 over _fadeInTime; OnUpdateAlphaControl applies each value to
         // the chosen sprite.
         iTween.ValueTo(gameObject, iTween.Hash("from", 0f, "to", 1f, "time", _fadeInTime, "onupdate", "OnUpdateAlphaControl", "OnCompleteTarget", gameObject));
