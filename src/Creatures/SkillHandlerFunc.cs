@@ -37,14 +37,14 @@ namespace Creatures
                         {
                             // Serial effects play one after another, so the first costs nothing
                             // extra and each further one adds one delay. For example, 4 targets
-                            // with a 0.2 delay add 0.6. With zero targets this goes negative.
-                            wiatTime += (((targets.Count - 1) * GameHandler.direction.skillValue._skillSerialDelay));
+                            // with a 0.2 delay add 0.6. Zero targets add nothing.
+                            wiatTime += ((Mathf.Max(0, targets.Count - 1) * GameHandler.direction.skillValue._skillSerialDelay));
                         }
                         break;
                     case EffectTargetType.Tile:
                         if (TableCreatureSkill.GetActiveEffectSpray(skillId) == EffectSprayType.Serial)
                         {
-                            wiatTime += (((tileIds.Count - 1) * GameHandler.direction.skillValue._skillSerialDelay));
+                            wiatTime += ((Mathf.Max(0, tileIds.Count - 1) * GameHandler.direction.skillValue._skillSerialDelay));
                         }
                         break;
                     case EffectTargetType.WideRandom:
@@ -52,7 +52,7 @@ namespace Creatures
                         {
                             // WideRandom counts the positions already stored on the skill effect
                             // handler, so those must be filled before this is called.
-                            wiatTime += ((GameHandler.skillEffect.posArray.Count - 1) * GameHandler.direction.skillValue._skillSerialDelay);
+                            wiatTime += (Mathf.Max(0, GameHandler.skillEffect.posArray.Count - 1) * GameHandler.direction.skillValue._skillSerialDelay);
                         }
                         break;
                     // WideOnce plays a single effect, so only the base effect time applies.

@@ -146,7 +146,7 @@ public class SkillTests
 
         List<CreatureActivatior> targets = new List<CreatureActivatior> { a, b };
         Assert.Equal(1.0f, skill.GetSkillEffectWaitTime(1002, new List<int> { 6, 7 }, targets), 3);
-        Assert.Equal(0.1f, skill.GetSkillEffectWaitTime(1002, new List<int>(), new List<CreatureActivatior>()), 3);
+        Assert.Equal(0.3f, skill.GetSkillEffectWaitTime(1002, new List<int>(), new List<CreatureActivatior>()), 3);
         Assert.Equal(0.3f, skill.GetSkillEffectWaitTime(1001, new List<int> { 6 }, targets), 3);
 
         Assert.Equal(1.5f, skill.GetApplySkillValueTime(caster, 1002, 5, null), 3);
