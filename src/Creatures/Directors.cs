@@ -517,7 +517,6 @@ namespace Creatures
             float addedDeltaTime = 0;       //update 가 몇 번 실행됐는지 알기 위함
             // The count advances by real (unscaled) frame time, so time 1 ends after about one
             // second at any frame rate, whatever slowScale is.
-
             // A timeScale of 0 still ends, since the counter does not depend on deltaTime. Two
             // overlapping slow motions both reset the scale to 1 when each ends.
             Time.timeScale = slowScale;
