@@ -54,6 +54,22 @@ public class TutorialTests
     }
 
     [Fact]
+    public void ADialogueClosedFromOutsideKeepsItsNextLineForTheNextOpen()
+    {
+        SignIn.NewDataFolder();
+        SignIn.StartServer("{}");
+        SignIn.MapScenes();
+        GSingleton<StorageDungeon>.instance.dungeonProcessorType = DungeonProcessorType.StoryDungeon;
+        LoginManager.RunTutorial();
+        Assert.True(SignIn.RunUntil(() => GameObject.Find(Box + "Contents") != null));
+
+        MonoSingleton<DialogPopup>.instance.CloseDialogBox();
+        Engine.Run(TableInitData.GetDialogPassTimeSec(1) + 1f);
+        MonoSingleton<DialogPopup>.instance.OpenDialogBox();
+        Assert.Equal("모험가님, 드디어 오셨군요!\n저 하늘을 보세요.", Part<UILabel>(Box + "Contents/Label_Contents").text);
+    }
+
+    [Fact]
     public void TheBigBossEntranceEndsTheSameWhetherPlayedOutOrSkipped()
     {
         foreach (bool isSkip in new[] { false, true })
@@ -94,6 +110,21 @@ public class TutorialTests
     }
 
     [Fact]
+    public void ABigBossEntranceStartedOverAnEarlierOneStillEnds()
+    {
+        StartTutorialDungeon();
+        Assert.True(SignIn.RunUntil(() => GameObject.Find("BossRepresentation(Clone)") != null));
+        BossRepresentation.AppearStart(GameHandler.data.bigBoss, 1);
+        Engine.Step();
+        Engine.Touch();
+
+        Assert.True(SignIn.RunUntil(() => MonoSingleton<TutorialHandler>.instance.isBigBossAppearComplete));
+        Engine.RunFrames(2);
+        Assert.NotNull(GameObject.Find("UI Root/Button_Chat"));
+        Assert.Null(GameObject.Find("BossRepresentation(Clone)"));
+    }
+
+    [Fact]
     public void AfterTheEntranceTheHelpImageThenTheArrowAndFingerEndTheTutorialForGood()
     {
         StartTutorialDungeon();
@@ -119,6 +150,23 @@ public class TutorialTests
         TutorialHandler.RunDungeonTutorial(101);
         Engine.Step();
         Assert.Null(GameObject.Find("UI Root/Tutorial"));
+    }
+
+    [Fact]
+    public void TheFingerStartedAgainLeavesItsOldLoopForTheNewTarget()
+    {
+        Engine.Reset();
+        GameObject finger = new GameObject("Finger");
+        finger.AddComponent<UISprite>();
+        TutorialFingerAnimation animation = finger.AddComponent<TutorialFingerAnimation>();
+        animation.StartFingerAnimation(Vector3.zero, Vector3.down, new Vector3(5f, 0f, 0f));
+        Engine.Run(0.2f);
+        animation.StartFingerAnimation(Vector3.zero, Vector3.down, new Vector3(0f, 5f, 0f));
+        Engine.Step();
+
+        Assert.Equal(3, finger.GetComponents<iTween>().Length);
+        Engine.Run(1.1f);
+        Assert.Equal(new Vector3(0f, 5f, 0f), finger.transform.localPosition);
     }
 
     [Fact]
@@ -165,6 +213,28 @@ public class TutorialTests
         Assert.Equal(new[] { new Vector2(0f, 0f), new Vector2(0.5f, 1f), new Vector2(0.5f, 0f), new Vector2(1f, 1f) }, merged.sharedMesh.uv);
         Assert.Equal((128, 64), (merged.sharedMaterial.mainTexture.width, merged.sharedMaterial.mainTexture.height));
         Assert.Equal(3, merged.sharedMesh.bindposes.Length);
+    }
+
+    [Fact]
+    public void AModelAwayFromTheOriginSkinsItsMergedPartsInPlaceAndAPartWithoutATextureKeepsItsOwnRect()
+    {
+        Engine.Reset();
+        GameObject model = new GameObject("Model");
+        model.transform.position = new Vector3(10f, 0f, 0f);
+        model.transform.localScale = new Vector3(2f, 2f, 2f);
+        Transform[] bones = { new GameObject("Bone_0").transform, new GameObject("Bone_1").transform };
+        AddPart(model, "Body", new[] { bones[0] }, new Vector3(1f, 0f, 0f), 0);
+        AddPart(model, "Wing", new[] { bones[1] }, new Vector3(0f, 5f, 0f), 0);
+        model.transform.Find("Body").GetComponent<SkinnedMeshRenderer>().material.mainTexture = null;
+        model.AddComponent<SkinnedMeshCombiner>();
+        Engine.RunFrames(2);
+
+        Mesh merged = model.GetComponent<SkinnedMeshRenderer>().sharedMesh;
+        Vector3[] skinned = merged.vertices.Select((vertex, i) => bones[merged.boneWeights[i].boneIndex0].localToWorldMatrix
+            .MultiplyPoint3x4(merged.bindposes[merged.boneWeights[i].boneIndex0].MultiplyPoint3x4(vertex))).ToArray();
+        Assert.Equal(new[] { new Vector3(12f, 0f, 0f), new Vector3(14f, 2f, 0f), new Vector3(10f, 10f, 0f), new Vector3(12f, 12f, 0f) }, skinned);
+        // The body takes a white 4 x 4 texture's rect, the wing its own 64 x 64 beside it.
+        Assert.Equal(new[] { new Vector2(0f, 0f), new Vector2(0.03125f, 0.0625f), new Vector2(0.03125f, 0f), new Vector2(0.53125f, 1f) }, merged.uv);
     }
 
     static void AddPart(GameObject model, string name, Transform[] bones, Vector3 position, int boneIndex)
