@@ -110,8 +110,8 @@ namespace Creatures
                     // 마이그레이션 허용형이라면 마이그레이션을 시도한다
                     if (_isMigration)
                     {
-                        // Even when migration succeeds the result is still reported as
-                        // NotSameVersion, and isSuccess is not returned.
+                        // A migration that succeeds is reported as Mirgation, one that fails as
+                        // NotSameVersion.
                         isSuccess = Migration(binReader);
                     }
                     else    // 파일을 지우고 버전을 다시 설정한다
@@ -122,8 +122,7 @@ namespace Creatures
 
                         try
                         {
-                            // Deletes the default path even when a different fullPath was loaded.
-                            File.Delete(GetFileFullPath());
+                            File.Delete(strLoadFileFullPath);
                         }
                         catch (Exception e)
                         {
@@ -136,7 +135,7 @@ namespace Creatures
                         isSuccess = false;
                     }                   
 
-                    returnError = GameDataError.NotSameVersion;
+                    returnError = isSuccess ? GameDataError.Mirgation : GameDataError.NotSameVersion;
                 }
 
                 binReader.Close();
@@ -157,8 +156,8 @@ namespace Creatures
         }
 
         /// <summary>
-        /// Variant for a caller that owns the reader. It never closes the reader. The result of
-        /// LoadData is ignored here, so a false return still reports LoadSuccess.
+        /// Variant for a caller that owns the reader. It never closes the reader. A false return of
+        /// LoadData reports Exception, as the path variant does.
         /// </summary>
         public GameDataError LoadFile(BinaryReader binReader)
         {
@@ -170,15 +169,16 @@ namespace Creatures
                 // 버전체크하고 안맞을경우 마이그레이션 하도록
                 if (FileVersion.CheckVersion(_dataType, _version))
                 {
-                    LoadData(binReader);
-                    returnError = GameDataError.LoadSuccess;
+                    if (LoadData(binReader))
+                        returnError = GameDataError.LoadSuccess;
+                    else
+                        returnError = GameDataError.Exception;
                 }
                 else
                 {
                     if (_isMigration)
                     {
-                        Migration(binReader);
-                        returnError = GameDataError.Mirgation;
+                        returnError = Migration(binReader) ? GameDataError.Mirgation : GameDataError.NotSameVersion;
                     }
                     else
                         returnError = GameDataError.NotSameVersion;
@@ -194,7 +194,10 @@ namespace Creatures
             return returnError;
         }
 
-        public void SaveFile(string fullPath = null)
+        /// <summary>
+        /// False when the save failed; the old file is then kept as it was.
+        /// </summary>
+        public bool SaveFile(string fullPath = null)
         {
             FileStream fs = null;
             BinaryWriter binWriter = null;
@@ -207,9 +210,9 @@ namespace Creatures
 
             try
             {
-                // FileMode.Create truncates any existing file. A failure partway leaves a partial
-                // file, and the exception is swallowed.
-                fs = new FileStream(strLoadFileFullPath, FileMode.Create, FileAccess.Write);
+                // Written to a file beside it and moved over the old one only when complete, so a
+                // failure partway leaves the old file as it was.
+                fs = new FileStream(strLoadFileFullPath + ".tmp", FileMode.Create, FileAccess.Write);
                 binWriter = new BinaryWriter(fs);
 
                 // The header must precede the subclass data, because LoadFile reads it first and
@@ -219,6 +222,8 @@ namespace Creatures
 
                 binWriter.Close();
                 fs.Close();
+                File.Move(strLoadFileFullPath + ".tmp", strLoadFileFullPath, true);
+                return true;
             }
             catch (Exception)
             {
@@ -227,6 +232,7 @@ namespace Creatures
 
                 if (fs != null)
                     fs.Close();
+                return false;
             }
         }
 

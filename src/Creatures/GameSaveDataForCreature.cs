@@ -43,6 +43,7 @@ namespace Creatures
         /// </summary>
         protected override bool LoadData(BinaryReader binReader)
 	    {
+            _savePlayerDataList.Clear();
 		    int playerCnt = binReader.ReadInt32();
             for (int i = 0; i < playerCnt; i++)
             {
@@ -55,11 +56,10 @@ namespace Creatures
                 saveData.ReadBuffData(binReader);
                 saveData.ReadAbilityState(binReader);
 
-                // Appends without clearing first, so loading into an object that already holds
-                // creatures keeps the old entries ahead of the loaded ones.
                 _savePlayerDataList.Add(saveData);
             }
 
+            _saveEnemyDataList.Clear();
             int enemyCnt = binReader.ReadInt32();
             for (int i = 0; i < enemyCnt; i++)
             {

@@ -32,6 +32,8 @@ namespace Creatures
         public FieldSkillSet _fieldSkillSet;
         public FieldSkillSet fieldSkillSet { set { _fieldSkillSet = value; } get { return _fieldSkillSet; } }
 
+        private string _fileName = string.Empty;
+
 
         public GameSaveDataForProcess(GameDataType dataType)
             : base(dataType)
@@ -64,14 +66,13 @@ namespace Creatures
         protected override bool LoadData(BinaryReader binReader)
         {
             int areaListCount = binReader.ReadInt32();
-            // An array that already exists is reused at its old size, so the loop below needs it
-            // to hold at least areaListCount entries.
-            if (_areaListSave == null)
+            // An array that already exists is reused only when it has the saved count of entries.
+            if (_areaListSave == null || _areaListSave.Length != areaListCount)
             {
                 _areaListSave = new int[areaListCount];
             }
 
-            if (GameHandler.data.areaList == null)
+            if (GameHandler.data.areaList == null || GameHandler.data.areaList.Length != areaListCount)
             {
                 GameHandler.data.areaList = new int[areaListCount];
             }
@@ -113,6 +114,7 @@ namespace Creatures
             int acquireExp = binReader.ReadInt32();
             _acquireExpSave = acquireExp;
 
+            _acquireDropDataSaveList.Clear();
             int acquireDropListSize = binReader.ReadInt32();
             for (int i = 0; i < acquireDropListSize; i++)
             {
@@ -152,8 +154,9 @@ namespace Creatures
             GameHandler.data.acquireGold = _acquireGoldSave;
             GameHandler.data.acquireExp = _acquireExpSave;
 
-            // Appends to the live list without clearing it, so it assumes the run's list is empty
-            // before loading.
+            // The live list is cleared first, so loading replaces the run's drops rather than adding
+            // to them.
+            GameHandler.data.acquireDropDataList.Clear();
             for ( int i = 0; i < _acquireDropDataSaveList.Count; i++ )
             {
                 GameHandler.data.acquireDropDataList.Add( _acquireDropDataSaveList[i] );
@@ -406,21 +409,21 @@ namespace Creatures
         }
 
         /// <summary>
-        /// Gives the general game data path for the user id and caches it in the same field
-        /// GetFileFullPath uses, so whichever of the two runs first fixes the path for both.
+        /// Gives the general game data path for the user id and caches it in a field of its own,
+        /// apart from the dungeon save path GetFileFullPath caches.
         /// </summary>
         public string GetFileName()
         {
-            if (_fileFullPath.Equals(string.Empty) == true)
+            if (_fileName.Equals(string.Empty) == true)
             {
                 StringBuilder stringBuilder = new StringBuilder();
                 stringBuilder.Append(Application.persistentDataPath + "/gamedata_");
                 stringBuilder.Append(GSingleton<StorageUser>.instance.userId);
                 stringBuilder.Append(".data");
-                _fileFullPath = stringBuilder.ToString();
+                _fileName = stringBuilder.ToString();
             }
 
-            return _fileFullPath;
+            return _fileName;
         }
     }
 }

@@ -177,6 +177,18 @@ public class AccountTests : IDisposable
     }
 
     [Fact]
+    public void AnAccountThatCannotBeWrittenLeavesTheSavedOneAndSaysSo()
+    {
+        SignIn.NewDataFolder();
+        Account.WriteUserAccount("null", "saved-1", Request.SnsType.GUEST);
+        Account.SetUserAccount(null, "100001", Request.SnsType.FACEBOOK);
+
+        Assert.False(Account.SaveFile());
+        Assert.True(Account.LoadUserAccount());
+        Assert.Equal(("saved-1", Request.SnsType.GUEST), (Account.mySnsID, Account.snsType));
+    }
+
+    [Fact]
     public void AGuestLinksFacebookFromTheOptionViewAndTheGameRestartsSignedInWithIt()
     {
         StartTitle(null, null, Request.SnsType.GUEST);

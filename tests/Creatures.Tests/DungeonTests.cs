@@ -146,6 +146,32 @@ public class DungeonTests
     }
 
     [Fact]
+    public void ASaveLoadedAfterTheRunWasCachedReplacesItsAreasDropsAndCreatures()
+    {
+        Battle.Setup(DungeonProcessorType.StoryDungeon, 1, 1011, 1012, 1019);
+        Battle.Start();
+        Battle.Place(TeamEnum.BlueTeam, 110000002, 5);
+        GameHandler.data.acquireDropDataList.Add(new DungeonDropData { _itemtype = ItemType.Skill, _tableIndex = 1001 });
+        GameHandler.data.InitializeSaveCashingData();
+        GameHandler.data.SaveGameData();
+        string savedPath = Application.persistentDataPath;
+
+        Battle.Setup(DungeonProcessorType.StoryDungeon, 1, 1011, 1019);
+        Battle.Start();
+        Battle.Place(TeamEnum.BlueTeam, 110000002, 5);
+        DungeonData data = GameHandler.data;
+        data.acquireDropDataList.Add(new DungeonDropData { _itemtype = ItemType.Skill, _tableIndex = 1001 });
+        data.InitializeSaveCashingData();
+        foreach (string name in new[] { "/dungeonsave_game__0.data", "/dungeonsave_creature__0.data" })
+            File.Copy(savedPath + name, Application.persistentDataPath + name);
+
+        Assert.True(data.LoadGameData());
+        Assert.Equal(new[] { 1011, 1012, 1019 }, data.areaList);
+        Assert.Equal(new[] { 1011, 1012, 1019 }, data.gameProcessData._areaListSave);
+        Assert.Equal((1, 1, 1), (data.acquireDropDataList.Count, data.gameProcessData._acquireDropDataSaveList.Count, data.continuePlayerDataList.Count));
+    }
+
+    [Fact]
     public void ASaveOfAnotherVersionIsDeletedAndNotResumed()
     {
         Battle.Setup(DungeonProcessorType.StoryDungeon, 1, 1011, 1019);
@@ -163,6 +189,29 @@ public class DungeonTests
         Assert.False(File.Exists(Application.persistentDataPath + "/dungeonsave_game__0.data"));
         Assert.False(File.Exists(Application.persistentDataPath + "/dungeonsave_creature__0.data"));
         Assert.False(GameHandler.data.IsHaveSaveData());
+    }
+
+    [Fact]
+    public void AnOldVersionLoadedFromItsOwnPathDeletesOnlyThatFileAndTheGameDataNameLeavesTheSavePath()
+    {
+        Battle.Setup(DungeonProcessorType.StoryDungeon, 1, 1011, 1019);
+        Battle.Start();
+        GameHandler.data.InitializeSaveCashingData();
+        GameHandler.data.SaveGameData();
+        string old = Application.persistentDataPath + "/old.data";
+        using (BinaryWriter writer = new BinaryWriter(File.Create(old)))
+        {
+            writer.Write((int)GameDataType.GameSaveDataForProcess);
+            writer.Write(7);
+        }
+
+        Assert.Equal(GameDataError.NotSameVersion, GameHandler.data.gameProcessData.LoadFile(old));
+        Assert.False(File.Exists(old));
+        Assert.True(GameHandler.data.IsHaveSaveData());
+
+        GameSaveDataForProcess save = new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
+        Assert.Equal(Application.persistentDataPath + "/gamedata_0.data", save.GetFileName());
+        Assert.Equal(Application.persistentDataPath + "/dungeonsave_game__0.data", save.GetFileFullPath());
     }
 
     [Fact]

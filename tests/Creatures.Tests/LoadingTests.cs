@@ -53,7 +53,7 @@ public class LoadingTests
     {
         SignIn.NewDataFolder();
         new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess).SaveFile();
-        new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature).SaveFile();
+        File.Create(new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature).GetFileFullPath()).Close();
         SignIn.SignInAndLoad(SignIn.Replies());
         Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
         SignIn.Click("GlobalSystemPopup/Button_Confirm");

@@ -172,7 +172,7 @@ public class LoginTests
             GameSaveDataForProcess process = new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
             GameSaveDataForCreature creature = new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature);
             process.SaveFile();
-            creature.SaveFile();
+            File.Create(creature.GetFileFullPath()).Close();
             SignIn.StartTitle();
 
             Assert.True(SignIn.RunUntil(() => GlobalSystemPopup.isOpen));
