@@ -29,7 +29,11 @@ public static class FileVersion {
     }
 
     public static bool CheckVersion(string fullPath) {
-        using ( System.IO.FileStream fs = new System.IO.FileStream(fullPath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read) ) {
+        if ( !System.IO.File.Exists(fullPath) ) {
+            return false;
+        }
+
+        using ( System.IO.FileStream fs = new System.IO.FileStream(fullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read) ) {
             if ( fs == null ) {
                 return false;
             }

@@ -206,6 +206,7 @@ public class DungeonTests
         }
 
         Assert.Equal(GameDataError.NotSameVersion, GameHandler.data.gameProcessData.LoadFile(old));
+        Assert.False(FileVersion.CheckVersion(old));
         Assert.False(File.Exists(old));
         Assert.True(GameHandler.data.IsHaveSaveData());
 
