@@ -30,8 +30,9 @@ public class UrlDownloader : Creatures.MonoSingleton<UrlDownloader>
         // The texture is assigned even if the download failed.
         tex.mainTexture = www.texture;
 
-        // Only remote downloads are written to disk and recorded; cache hits are not rewritten.
-        if (loadUrl.StartsWith("file:///") == false)
+        // Only remote downloads that succeeded are written to disk and recorded; cache hits are not
+        // rewritten, and a failed download is tried again on the next load.
+        if (loadUrl.StartsWith("file:///") == false && string.IsNullOrEmpty(www.error))
         {
             string saveFilePath = GetLocalFilePath(url);
             File.WriteAllBytes(saveFilePath, www.bytes);
@@ -42,6 +43,8 @@ public class UrlDownloader : Creatures.MonoSingleton<UrlDownloader>
             // cache entry.
             PlayerPrefs.SetString(saveBase64Key, saveBase64Url);
         }
+
+        www.Dispose();
     }
 
     private string GetDownloadUrl(string key, string url)

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, System.IDisposable
     {
         readonly Task<byte[]> _download;
 
@@ -31,7 +31,13 @@ namespace UnityEngine
         /// <summary>Empty until it is done, and when it failed.</summary>
         public byte[] bytes { get { return _download.Status == TaskStatus.RanToCompletion ? _download.Result : new byte[0]; } }
 
+        /// <summary>The download's error; null while it runs and when it succeeded.</summary>
+        public string error { get { return _download.IsFaulted ? _download.Exception.GetBaseException().Message : _download.IsCanceled ? "timed out" : null; } }
+
         /// <summary>A new texture of the picture, named after its address; its pixels are not read.</summary>
         public Texture2D texture { get { return new Texture2D(0, 0) { name = url }; } }
+
+        /// <summary>Nothing is held past the download here.</summary>
+        public void Dispose() { }
     }
 }

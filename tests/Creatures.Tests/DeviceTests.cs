@@ -244,6 +244,23 @@ public class DeviceTests
     }
 
     [Fact]
+    public void APictureThatFailedToDownloadIsNotKeptAndDownloadsTheNextTime()
+    {
+        SignIn.NewDataFolder();
+        SignIn.StartServer(SignIn.Replies());
+        SignIn.server.Stop();
+        UITexture picture = new GameObject("Picture").AddComponent<UITexture>();
+        MonoSingleton<UrlDownloader>.instance.LoadTextureByUrl("1", "http://picture.example/1.jpg", picture);
+        Assert.True(SignIn.RunUntil(() => picture.mainTexture != null));
+
+        SignIn.StartServer(SignIn.Replies());
+        picture.mainTexture = null;
+        MonoSingleton<UrlDownloader>.instance.LoadTextureByUrl("1", "http://picture.example/1.jpg", picture);
+        Assert.True(SignIn.RunUntil(() => picture.mainTexture != null));
+        Assert.Equal(new[] { "GET http://picture.example/1.jpg" }, SignIn.server.receivedCommands);
+    }
+
+    [Fact]
     public void ThePicturesCacheKeyReadsBackToTheAddress()
     {
         string url = "http://picture.example/1.jpg?size=large";
