@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Creatures
 {
@@ -41,7 +42,7 @@ public class TableAbilityData
 
     /// <summary>
     /// Expects at least 22 tab-separated columns in this order. A non-numeric cell makes Convert
-    /// throw FormatException, and float cells are parsed with the current culture.
+    /// throw FormatException, and float cells are parsed with the invariant culture.
     /// </summary>
     public TableAbilityData(string[] splitData)
     {
@@ -51,8 +52,8 @@ public class TableAbilityData
         _abilityStatus = (AbilityStatusType)System.Convert.ToInt32(splitData[3]);
         _ability = (AbilityType)System.Convert.ToInt32(splitData[4]);
         _baseValue = System.Convert.ToInt32(splitData[5]);
-        _baseMulti = System.Convert.ToSingle(splitData[6]);
-        _baseRatio = System.Convert.ToSingle(splitData[7]);
+        _baseMulti = System.Convert.ToSingle(splitData[6], CultureInfo.InvariantCulture);
+        _baseRatio = System.Convert.ToSingle(splitData[7], CultureInfo.InvariantCulture);
         _activeCombo = System.Convert.ToInt32(splitData[8]);
         _targetRace = (RaceType)System.Convert.ToInt32(splitData[9]);
         _targetElemental = (ElementalType)System.Convert.ToInt32(splitData[10]);
@@ -60,7 +61,7 @@ public class TableAbilityData
         _nextGradeType = System.Convert.ToInt32(splitData[12]);
         _activeEffectTarget = (EffectTargetType)System.Convert.ToInt32(splitData[13]);
         _activeEffectAction = (EffectActionType)System.Convert.ToInt32(splitData[14]);
-        _activeEffectTime = System.Convert.ToSingle(splitData[15]);
+        _activeEffectTime = System.Convert.ToSingle(splitData[15], CultureInfo.InvariantCulture);
         _activeEffectSpray = (EffectSprayType)System.Convert.ToInt32(splitData[16]);
         _activeEffect = splitData[17];
         _preturnEffect = splitData[18];
@@ -444,12 +445,12 @@ class TableAbility : GSingleton<TableAbility>
     }
 
     /// <summary>
-    /// Korean text already sits in the base table, so for Korean nothing is loaded or changed.
+    /// Korean loads its own file too, which puts the base table's text back after another language.
     /// </summary>
     public void ReloadStringSheet(Language nation)
     {
-        // 한국어가 기본 세팅
-        if (nation == Language.Korean)
+        // Language.None leaves the current text and _localize untouched.
+        if (nation == Language.None)
             return;
 
         // 촤근에 바뀐게 아니면 갱신할 필요가 없습니다.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 //120_CreatureSkill
 namespace Creatures
@@ -81,14 +82,14 @@ namespace Creatures
 			_maxSkillLevel = Convert.ToInt32(splitData[10]);
 			_duration = Convert.ToInt32(splitData[11]);
 			_value = Convert.ToInt32(splitData[12]);
-			_multi = Convert.ToSingle(splitData[13]);
-			_ratio = Convert.ToSingle(splitData[14]);
+			_multi = Convert.ToSingle(splitData[13], CultureInfo.InvariantCulture);
+			_ratio = Convert.ToSingle(splitData[14], CultureInfo.InvariantCulture);
 			_increaseValue = Convert.ToInt32(splitData[15]);
-			_increaseMulti = Convert.ToSingle(splitData[16]);
-			_increaseRatio = Convert.ToSingle(splitData[17]);
+			_increaseMulti = Convert.ToSingle(splitData[16], CultureInfo.InvariantCulture);
+			_increaseRatio = Convert.ToSingle(splitData[17], CultureInfo.InvariantCulture);
 			_upgradeValue = Convert.ToInt32(splitData[18]);
-			_upgradeMulti = Convert.ToSingle(splitData[19]);
-			_upgradeRatio = Convert.ToSingle(splitData[20]);
+			_upgradeMulti = Convert.ToSingle(splitData[19], CultureInfo.InvariantCulture);
+			_upgradeRatio = Convert.ToSingle(splitData[20], CultureInfo.InvariantCulture);
 			_chainedSkillNo = Convert.ToInt32(splitData[21]);
 			_chainSkillActiveProb = Convert.ToInt32(splitData[22]);
 			_duelSkillEffNo = Convert.ToInt32(splitData[23]);
@@ -101,25 +102,25 @@ namespace Creatures
 			_targetClass = (CreatureStatType)Convert.ToInt32(splitData[30]);
 			_activeCombo = Convert.ToInt32(splitData[31]);
 			_interval = Convert.ToInt32(splitData[32]);
-			_targetHpRatioAbove = Convert.ToSingle(splitData[33]);
-			_targetHpRatioBelow = Convert.ToSingle(splitData[34]);
+			_targetHpRatioAbove = Convert.ToSingle(splitData[33], CultureInfo.InvariantCulture);
+			_targetHpRatioBelow = Convert.ToSingle(splitData[34], CultureInfo.InvariantCulture);
 			_creatureAbilityGrade = (GradeType)Convert.ToInt32(splitData[35]);
 			_description = splitData[36];
 			_castingEffect = splitData[37];
 			_activeEffectTarget = (EffectTargetType)Convert.ToInt32(splitData[38]);
 			_activeEffectAction = (EffectActionType)Convert.ToInt32(splitData[39]);
-			_activeEffectTime = Convert.ToSingle(splitData[40]);
-			_activeEffectDestroyTime = Convert.ToSingle(splitData[41]);
+			_activeEffectTime = Convert.ToSingle(splitData[40], CultureInfo.InvariantCulture);
+			_activeEffectDestroyTime = Convert.ToSingle(splitData[41], CultureInfo.InvariantCulture);
 			_activeEffectSpray = (EffectSprayType)Convert.ToInt32(splitData[42]);
 			_activeEffect = splitData[43];
 			_afterEffectTarget = (EffectTargetType)Convert.ToInt32(splitData[44]);
-			_afterEffectTime = Convert.ToSingle(splitData[45]);
-			_afterEffectDestroyTime = Convert.ToSingle(splitData[46]);
+			_afterEffectTime = Convert.ToSingle(splitData[45], CultureInfo.InvariantCulture);
+			_afterEffectDestroyTime = Convert.ToSingle(splitData[46], CultureInfo.InvariantCulture);
 			_afterEffect = splitData[47];
 			_durationEffect = splitData[48];
 			_preturnEffect = splitData[49];
 			_durationIconName = splitData[50];
-			_addEffectTime = Convert.ToSingle(splitData[51]);
+			_addEffectTime = Convert.ToSingle(splitData[51], CultureInfo.InvariantCulture);
 			_addEffectName = splitData[52];
 			_deactiveEffect = splitData[53];
 			_sound = splitData[54];

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 //530_VipBenefit
 namespace Creatures
@@ -15,7 +16,7 @@ namespace Creatures
 		public TableVipBenefitData(string[] splitData)
 		{
 			_no = Convert.ToInt32(splitData[0]);
-			_vipAutoSpeedRate = Convert.ToSingle(splitData[1]);
+			_vipAutoSpeedRate = Convert.ToSingle(splitData[1], CultureInfo.InvariantCulture);
 			_vipContinueCount = Convert.ToInt32(splitData[2]);
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Creatures;
 using UnityEngine;
@@ -66,12 +67,36 @@ public class TableTests
 
             GSingleton<StringTableLoader>.instance.ChangeLanguage(Language.Korean);
             Assert.Equal("고요한 숲", TableDungeon.GetDungeonName(102));
+            Assert.Equal(("피해 감소", "받는 피해를 10% 줄인다"), (TableAbility.GetName(1), TableAbility.GetDescription(1)));
             Assert.Equal("보석 100개", TableStoreInfo.GetName(1));
         }
         finally
         {
             GSingleton<StringTableLoader>.instance.ChangeLanguage(Language.Korean);
         }
+    }
+
+    [Fact]
+    public void FloatCellsReadTheSameWhereTheDecimalSeparatorIsAComma()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Assert.Equal(0.1f, new TableAbilityData(Row("162_Ability", 1)).baseRatio);
+            Assert.Equal(0.05f, new TableInitDataData(Row("102_InitData", 1)).defaultCriticalRate);
+            Assert.Equal(0.1f, new TableCreatureSkillData(Row("120_CreatureSkill", 1)).increaseMulti);
+            Assert.Equal(1.5f, new TableVipBenefitData(Row("530_VipBenefit", 2)).vipAutoSpeedRate);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    static string[] Row(string table, int row)
+    {
+        return File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources/TableData", table + ".txt"))[row].Split('\t');
     }
 
     [Fact]
