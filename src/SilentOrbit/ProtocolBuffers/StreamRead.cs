@@ -43,7 +43,8 @@ namespace SilentOrbit.ProtocolBuffers
 		public override int ReadByte ()
 		{
 			int b = this.stream.ReadByte ();
-			this.BytesRead++;
+			if (b >= 0)
+				this.BytesRead++;
 			return b;
 		}
 		public override long Seek (long offset, SeekOrigin origin)
