@@ -186,7 +186,7 @@ public class LoginTests
         GameSaveDataForProcess savedProcess = new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
         GameSaveDataForCreature savedCreature = new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature);
         savedProcess.SaveFile();
-        savedCreature.SaveFile();
+        File.Create(savedCreature.GetFileFullPath()).Close();
         SignIn.StartTitle();
         GSingleton<AccountInfo>.instance.SetUserAccount("null", string.Empty, Request.SnsType.GUEST);
         Assert.True(SignIn.RunUntil(() => SceneChanger.nextScene == SceneList.Contents));
