@@ -26,8 +26,10 @@ public class TutorialTests
         Engine.Step();
     }
 
-    [Fact]
-    public void ThePrologueTalksThenLoadsTheTutorialDungeon()
+    /// <summary>
+    /// The tutorial run from the title's prompt, up to the prologue's first line.
+    /// </summary>
+    static void StartPrologue()
     {
         SignIn.NewDataFolder();
         SignIn.StartServer("{}");
@@ -35,6 +37,12 @@ public class TutorialTests
         GSingleton<StorageDungeon>.instance.dungeonProcessorType = DungeonProcessorType.StoryDungeon;
         LoginManager.RunTutorial();
         Assert.True(SignIn.RunUntil(() => GameObject.Find(Box + "Contents") != null));
+    }
+
+    [Fact]
+    public void ThePrologueTalksThenLoadsTheTutorialDungeon()
+    {
+        StartPrologue();
 
         Assert.Equal(("", "오래전, 초원에 거대한 그림자가 드리웠다."), (Part<UILabel>(Box + "Contents/Label_TalkerName").text, Part<UILabel>(Box + "Contents/Label_Contents").text));
         Assert.Null(GameObject.Find(Box + "Background"));
@@ -56,12 +64,7 @@ public class TutorialTests
     [Fact]
     public void ADialogueClosedFromOutsideKeepsItsNextLineForTheNextOpen()
     {
-        SignIn.NewDataFolder();
-        SignIn.StartServer("{}");
-        SignIn.MapScenes();
-        GSingleton<StorageDungeon>.instance.dungeonProcessorType = DungeonProcessorType.StoryDungeon;
-        LoginManager.RunTutorial();
-        Assert.True(SignIn.RunUntil(() => GameObject.Find(Box + "Contents") != null));
+        StartPrologue();
 
         MonoSingleton<DialogPopup>.instance.CloseDialogBox();
         Engine.Run(TableInitData.GetDialogPassTimeSec(1) + 1f);
