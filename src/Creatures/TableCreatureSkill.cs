@@ -109,12 +109,12 @@ namespace Creatures
 
 
 		/// <summary>
-		/// Replaces the localized strings of every row for the given language; NONE, or the
+		/// Replaces the localized strings of every row for the given language; None, or the
 		/// language already loaded, leaves everything untouched.
 		/// </summary>
 		public void ReloadStringSheet(Language nation)
 		{
-			if (nation == Language.NONE) {
+			if (nation == Language.None) {
 				return;
 			}
 

@@ -171,12 +171,12 @@ internal class TableDailyQuest : GSingleton<TableDailyQuest>
     }
 
     /// <summary>
-    /// Does nothing for Language.Default or for the language already loaded, so the base file's
+    /// Does nothing for Language.None or for the language already loaded, so the base file's
     /// text is kept in those cases.
     /// </summary>
     public void ReloadStringSheet(Language nation)
     {
-        if (nation == Language.Default)
+        if (nation == Language.None)
             return;
 
         if (_localize == nation)

@@ -214,8 +214,8 @@ internal class TableDailyRetentionReward : GSingleton<TableDailyRetentionReward>
 
     public void ReloadStringSheet(Language nation)
     {
-        // Default keeps the base file's descriptions; a repeat of the loaded language is a no-op.
-        if (nation == Language.Default)
+        // None keeps the base file's descriptions; a repeat of the loaded language is a no-op.
+        if (nation == Language.None)
             return;
 
         if (_localize == nation)

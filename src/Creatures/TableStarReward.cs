@@ -11,7 +11,7 @@ namespace Creatures
 	/// </summary>
 	internal class TableStarReward : GSingleton<TableStarReward>
 	{
-		Language _localize = Language.NONE;
+		Language _localize = Language.None;
 		Dictionary<int, TableStarRewardData> _sheet = new Dictionary<int, TableStarRewardData>();
 
 		public TableStarReward()

@@ -52,7 +52,7 @@ namespace Creatures
 	/// </summary>
 	internal class TableStartSetting : GSingleton<TableStartSetting>
 	{
-		Language _localize = Language.NONE;
+		Language _localize = Language.None;
 		Dictionary<int, TableStartSettingData >	_sheet = new Dictionary<int, TableStartSettingData>();
 
 		public TableStartSetting()

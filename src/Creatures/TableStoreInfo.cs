@@ -125,7 +125,7 @@ namespace Creatures
 	/// </summary>
 	internal class TableStoreInfo : GSingleton<TableStoreInfo>
 	{
-		Language _localize = Language.NONE;
+		Language _localize = Language.None;
 		Dictionary< int, List< string > > _stringSheet = new Dictionary< int, List< string > >();
 		Dictionary< int, TableStoreInfoData > _sheet = new Dictionary< int, TableStoreInfoData >();
 
@@ -207,11 +207,11 @@ namespace Creatures
 		
 		/// <summary>
 		/// Loads the language file for nation and overwrites the name and description of matching
-		/// rows. It does nothing for NONE or for a language that is already loaded.
+		/// rows. It does nothing for None or for a language that is already loaded.
 		/// </summary>
 		public void ReloadStringSheet( Language nation )
 		{
-			if( nation == Language.NONE ) return;
+			if( nation == Language.None ) return;
 			if( _localize == nation ) return;
 
 			// Set before the file is parsed, so if parsing throws partway, later calls still skip

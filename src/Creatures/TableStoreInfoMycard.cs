@@ -108,7 +108,7 @@ namespace Creatures
 	/// </summary>
 	internal class TableStoreInfoMycard : GSingleton<TableStoreInfoMycard>
 	{
-		Language _localize = Language.NONE;
+		Language _localize = Language.None;
 		Dictionary< int, List< string > > _stringSheet = new Dictionary< int, List< string > >();
 		Dictionary< int, TableStoreInfoMycardData > _sheet = new Dictionary< int, TableStoreInfoMycardData >();
 
@@ -180,12 +180,12 @@ namespace Creatures
 		
 		
 		/// <summary>
-		/// Skips NONE and the language already applied. Otherwise it replaces the name and
+		/// Skips None and the language already applied. Otherwise it replaces the name and
 		/// description of each row listed in the language file.
 		/// </summary>
 		public void ReloadStringSheet( Language nation )
 		{
-			if( nation == Language.NONE ) return;
+			if( nation == Language.None ) return;
 			if( _localize == nation ) return;
 
 			// Recorded before parsing, so a failed load is not retried for the same language.

@@ -64,7 +64,7 @@ namespace Creatures
 	/// </summary>
 	internal class TableTierPrice : GSingleton<TableTierPrice>
 	{
-		Language _localize = Language.NONE;
+		Language _localize = Language.None;
 		Dictionary<int, TableTierPriceData >	_sheet = new Dictionary<int, TableTierPriceData>();
 
 		public TableTierPrice()
