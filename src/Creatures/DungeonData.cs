@@ -1670,7 +1670,7 @@ namespace Creatures
             List<CreatureActivatior> targetTeamList = GetTeamList(teamSide);
 
             // Four is the team size. A full team has no free formation.
-            if (targetTeamList.Count == 4)
+            if (targetTeamList.Count == (int)Formation.Max)
             {
                 return Formation.None;
             }
@@ -1679,7 +1679,7 @@ namespace Creatures
             Formation emptyFormation = Formation.None;
             // Returns the lowest unused formation from Leader upward, or None if all four are
             // taken.
-            for (Formation i = Formation.Leader; (int)i < 4; ++i )
+            for (Formation i = Formation.Leader; i < Formation.Max; ++i )
             {
                 isEmptyFormation = true;
                 for (int j = 0; j < targetTeamList.Count; ++j )
