@@ -21,8 +21,8 @@ namespace Creatures
             // trailing '\r' in the last column.
             for( int i = 1; i < records.Length; ++i )
             {
-                string[] M = records[i].Split( '\r' );
-                string[] cols = M[0].Split('\t');
+                string[] line = records[i].Split( '\r' );
+                string[] cols = line[0].Split('\t');
                 // Blank or single-column lines, such as the empty string after a final newline,
                 // are skipped.
                 if( cols.Length <= 1 )

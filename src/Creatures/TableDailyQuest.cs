@@ -71,8 +71,8 @@ internal class TableDailyQuest : GSingleton<TableDailyQuest>
 		var records = txt.text.Split( '\n' );
         for (int i = 1; i < records.Length; ++i)
 		{
-			string[] M = records[i].Split( '\r' );
-			string[] cols = M[0].Split('\t');
+			string[] line = records[i].Split( '\r' );
+			string[] cols = line[0].Split('\t');
 			if( cols.Length <= 1 )
 				continue;
 			TableDailyQuestData data = new TableDailyQuestData( cols );
@@ -195,8 +195,8 @@ internal class TableDailyQuest : GSingleton<TableDailyQuest>
         var records = txt.text.Split( '\n' );
         for (int i = 1; i < records.Length; ++i)
         {
-            string[] M = records[i].Split('\r');
-            string[] cols = M[0].Split('\t');
+            string[] line = records[i].Split('\r');
+            string[] cols = line[0].Split('\t');
             if (cols.Length <= 1)
                 continue;
             // Column 0 of a localize row is the table number; columns 1 and 2 become name and

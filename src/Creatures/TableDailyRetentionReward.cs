@@ -99,8 +99,8 @@ internal class TableDailyRetentionReward : GSingleton<TableDailyRetentionReward>
 		var records = txt.text.Split( '\n' );
         for (int i = 1; i < records.Length; ++i)
 		{
-			string[] M = records[i].Split( '\r' );
-			string[] cols = M[0].Split('\t');
+			string[] line = records[i].Split( '\r' );
+			string[] cols = line[0].Split('\t');
 			if( cols.Length <= 1 )
 				continue;
 			TableDailyRetentionRewardData data = new TableDailyRetentionRewardData( cols );
@@ -232,8 +232,8 @@ internal class TableDailyRetentionReward : GSingleton<TableDailyRetentionReward>
         var records = txt.text.Split( '\n' );
         for (int i = 1; i < records.Length; ++i)
         {
-            string[] M = records[i].Split('\r');
-            string[] cols = M[0].Split('\t');
+            string[] line = records[i].Split('\r');
+            string[] cols = line[0].Split('\t');
             if (cols.Length <= 1)
                 continue;
             int tableNo = Convert.ToInt32(cols[0]);

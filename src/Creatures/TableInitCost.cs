@@ -35,9 +35,9 @@ namespace Creatures
 				// Splitting on '\r' and keeping only the first piece drops the carriage return
 				// left by Windows line endings, so the last tab field does not end in '\r'. For
 				// example "5\t10\t20\r" becomes "5\t10\t20".
-				string[] cols = stringLine[i].Split('\r'); 
+				string[] line = stringLine[i].Split('\r'); 
 					
-				string[] stringFields = cols[0].Split('\t');
+				string[] stringFields = line[0].Split('\t');
 				// Skips blank lines and lines with a single field, such as the empty piece after a
 				// trailing newline. A line with two or more fields is always handed to the row
 				// constructor, even if it has fewer columns than that constructor reads.

@@ -43,8 +43,8 @@ namespace Creatures
             {
                 // Keeps only the text before the first '\r', so CRLF and LF files parse the same
                 // way.
-                string[] lines1 = lines[i].Split('\r');
-                string[] values = lines1[0].Split('\t');
+                string[] line = lines[i].Split('\r');
+                string[] values = line[0].Split('\t');
                 // Blank lines, including the empty one after a trailing newline, yield one field
                 // and are skipped. A row with at least two tab-separated fields is still handed to
                 // the row parser, even if it has fewer columns than expected.
