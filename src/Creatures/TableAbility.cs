@@ -486,21 +486,21 @@ class TableAbility : GSingleton<TableAbility>
             // KeyNotFoundException.
             int no = System.Convert.ToInt32(splitData[0]);
 
-            List<string> docks = new List<string>();
+            List<string> localizeStrings = new List<string>();
 
             // no를 제외한 스트링 인자만 추출
             for (int k = 1; k < splitData.Length; k++)
             {
                 // Column 1 becomes the name and column 2 the description; any further columns are
                 // stored but not applied.
-                docks.Add(splitData[k]);
+                localizeStrings.Add(splitData[k]);
             }
 
             // A duplicate no in the translation file throws ArgumentException.
-            _stringSheet.Add(no, docks);
+            _stringSheet.Add(no, localizeStrings);
 
             // 하드 데이타 스킬 스왑
-            _sheet[no].ChangeLocalizeData(docks);
+            _sheet[no].ChangeLocalizeData(localizeStrings);
         }
     }
 
