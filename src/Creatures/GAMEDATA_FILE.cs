@@ -202,17 +202,17 @@ namespace Creatures
             FileStream fs = null;
             BinaryWriter binWriter = null;
 
-            string strLoadFileFullPath = string.Empty;
+            string strSaveFileFullPath = string.Empty;
             if (string.IsNullOrEmpty(fullPath))
-                strLoadFileFullPath = GetFileFullPath();
+                strSaveFileFullPath = GetFileFullPath();
             else
-                strLoadFileFullPath = fullPath;
+                strSaveFileFullPath = fullPath;
 
             try
             {
                 // Written to a file beside it and moved over the old one only when complete, so a
                 // failure partway leaves the old file as it was.
-                fs = new FileStream(strLoadFileFullPath + ".tmp", FileMode.Create, FileAccess.Write);
+                fs = new FileStream(strSaveFileFullPath + ".tmp", FileMode.Create, FileAccess.Write);
                 binWriter = new BinaryWriter(fs);
 
                 // The header must precede the subclass data, because LoadFile reads it first and
@@ -222,7 +222,7 @@ namespace Creatures
 
                 binWriter.Close();
                 fs.Close();
-                File.Move(strLoadFileFullPath + ".tmp", strLoadFileFullPath, true);
+                File.Move(strSaveFileFullPath + ".tmp", strSaveFileFullPath, true);
                 return true;
             }
             catch (Exception)
