@@ -104,9 +104,7 @@ public class UrlDownloader : Creatures.MonoSingleton<UrlDownloader>
 
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
 
-        string toBase = System.Convert.ToBase64String(bytes);
-
-        return toBase;
+        return System.Convert.ToBase64String(bytes);
     }
 
     public static string GetStringFromBase64(string base64)
@@ -116,8 +114,6 @@ public class UrlDownloader : Creatures.MonoSingleton<UrlDownloader>
 
         byte[] bytes = System.Convert.FromBase64String(base64);
 
-        string str = System.Text.Encoding.UTF8.GetString(bytes);
-
-        return str;
+        return System.Text.Encoding.UTF8.GetString(bytes);
     }
 }
