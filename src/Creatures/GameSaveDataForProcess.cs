@@ -135,8 +135,8 @@ namespace Creatures
             }
 
             GSingleton<StorageDungeon>.instance.dropItemList.Clear();
-            dropCreatureCount = binReader.ReadInt32();
-            for (int i = 0; i < dropCreatureCount; i++)
+            int dropItemCount = binReader.ReadInt32();
+            for (int i = 0; i < dropItemCount; i++)
             {
                 int dropItemId = binReader.ReadInt32();
                 GSingleton<StorageDungeon>.instance.dropItemList.Add(dropItemId);
