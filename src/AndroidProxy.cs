@@ -20,14 +20,14 @@ public class AndroidProxy : GSingleton<AndroidProxy>
     {
         if (Application.isMobilePlatform)
         {
-            using (AndroidJavaClass class2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                using (AndroidJavaObject obj2 = class2.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
                 {
                     // A null activity means the call is skipped rather than failing.
-                    if (obj2 != null)
+                    if (activity != null)
                     {
-                        obj2.Call(methodName, args);
+                        activity.Call(methodName, args);
                     }
                 }
             }
@@ -41,28 +41,28 @@ public class AndroidProxy : GSingleton<AndroidProxy>
         {
             return default(T);
         }
-        AndroidJavaClass class2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         try
         {
-            AndroidJavaObject obj2 = class2.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             try
             {
-                return obj2.Call<T>(methodName, args);
+                return activity.Call<T>(methodName, args);
             }
             finally
             {
                 // Both JNI references are released even when the Java call throws.
-                if (obj2 != null)
+                if (activity != null)
                 {
-                    obj2.Dispose();
+                    activity.Dispose();
                 }
             }
         }
         finally
         {
-            if (class2 != null)
+            if (unityPlayer != null)
             {
-                class2.Dispose();
+                unityPlayer.Dispose();
             }
         }
     }
@@ -72,13 +72,13 @@ public class AndroidProxy : GSingleton<AndroidProxy>
     {
         if (Application.isMobilePlatform)
         {
-            using (AndroidJavaClass class2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                using (AndroidJavaObject obj2 = class2.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
                 {
                     // The static method is invoked through the activity object, so it runs on the
                     // activity's class.
-                    obj2.CallStatic(methodName, args);
+                    activity.CallStatic(methodName, args);
                 }
             }
         }
@@ -90,27 +90,27 @@ public class AndroidProxy : GSingleton<AndroidProxy>
         {
             return default(T);
         }
-        AndroidJavaClass class2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         try
         {
-            AndroidJavaObject obj2 = class2.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             try
             {
-                return obj2.CallStatic<T>(methodName, args);
+                return activity.CallStatic<T>(methodName, args);
             }
             finally
             {
-                if (obj2 != null)
+                if (activity != null)
                 {
-                    obj2.Dispose();
+                    activity.Dispose();
                 }
             }
         }
         finally
         {
-            if (class2 != null)
+            if (unityPlayer != null)
             {
-                class2.Dispose();
+                unityPlayer.Dispose();
             }
         }
     }
@@ -121,19 +121,19 @@ public class AndroidProxy : GSingleton<AndroidProxy>
         // Every exception is swallowed, so callers get no sign that the call failed.
         try
         {
-            AndroidJavaObject obj2;
+            AndroidJavaObject bridge;
             // One AndroidJavaObject is kept per class name and reused for the life of the process;
             // nothing here disposes it.
             if (javaObjPool.ContainsKey(className))
             {
-                obj2 = javaObjPool[className];
+                bridge = javaObjPool[className];
             }
             else
             {
-                obj2 = new AndroidJavaObject(className, new object[0]);
-                javaObjPool.Add(className, obj2);
+                bridge = new AndroidJavaObject(className, new object[0]);
+                javaObjPool.Add(className, bridge);
             }
-            obj2.CallStatic(methodName, args);
+            bridge.CallStatic(methodName, args);
         }
         catch (Exception)
         {
@@ -155,13 +155,13 @@ public class AndroidProxy : GSingleton<AndroidProxy>
                 bridge = new AndroidJavaObject(className, new object[0]);
                 javaObjPool.Add(className, bridge);
             }
-            using (AndroidJavaClass class2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                using (AndroidJavaObject obj3 = class2.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
                 {
                     // The runnable executes later on the Android UI thread. The catch below covers
                     // only the setup here, not the static call itself.
-                    obj3.Call("runOnUiThread", new object[] { new AndroidJavaRunnable(() => bridge.CallStatic(methodName, args)) });
+                    activity.Call("runOnUiThread", new object[] { new AndroidJavaRunnable(() => bridge.CallStatic(methodName, args)) });
                 }
             }
         }
