@@ -63,7 +63,7 @@ public class MJAccount : AccountPlatform
             {
                 // The indexer throws KeyNotFoundException if a key is missing. The casts throw
                 // unless the values are boxed as long and string.
-                long num = (long) dictionary["err_code"];
+                long errorCode = (long) dictionary["err_code"];
                 string message = (string) dictionary["err_msg"];
                 AccountManager.LoginFailed(message);
             }
@@ -79,10 +79,10 @@ public class MJAccount : AccountPlatform
             {
                 string sns_id = (string) data["uid"];
                 string userToken = (string) data["token"];
-                string str3 = (string) data["logintype"];
+                string loginType = (string) data["logintype"];
                 Request.SnsType sns_type = Request.SnsType.MJ;
                 // Login types other than 1 to 4 keep the MJ default.
-                switch (UI.ToInt(str3))
+                switch (UI.ToInt(loginType))
                 {
                     case 1:
                         sns_type = Request.SnsType.MJ;

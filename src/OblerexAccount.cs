@@ -36,7 +36,7 @@ public class OblerexAccount : AccountPlatform
             {
                 // A missing key throws KeyNotFoundException. errorCode must be boxed as long, or
                 // the cast throws.
-                long num = (long) dictionary["errorCode"];
+                long errorCode = (long) dictionary["errorCode"];
                 string message = (string) dictionary["message"];
                 AccountManager.LoginFailed(message);
             }
@@ -54,7 +54,7 @@ public class OblerexAccount : AccountPlatform
                 string userToken = (string) dictionary["sessionID"];
                 // loginType is required. If it is missing the indexer throws, and if it is null
                 // StartsWith throws.
-                string str3 = (string) dictionary["loginType"];
+                string loginType = (string) dictionary["loginType"];
                 string email = string.Empty;
                 if (dictionary.ContainsKey("userName"))
                 {
@@ -63,23 +63,23 @@ public class OblerexAccount : AccountPlatform
                 Request.SnsType sns_type = Request.SnsType.UNKNOWN;
                 // Only the two-letter prefix is checked. Unmatched prefixes leave the type as
                 // UNKNOWN.
-                if (str3.StartsWith("GU"))
+                if (loginType.StartsWith("GU"))
                 {
                     sns_type = Request.SnsType.GUEST;
                 }
-                else if (str3.StartsWith("ZM"))
+                else if (loginType.StartsWith("ZM"))
                 {
                     sns_type = Request.SnsType.ZING;
                 }
-                else if (str3.StartsWith("ZL"))
+                else if (loginType.StartsWith("ZL"))
                 {
                     sns_type = Request.SnsType.ZALO;
                 }
-                else if (str3.StartsWith("FB"))
+                else if (loginType.StartsWith("FB"))
                 {
                     sns_type = Request.SnsType.FACEBOOK;
                 }
-                else if (str3.StartsWith("GG"))
+                else if (loginType.StartsWith("GG"))
                 {
                     sns_type = Request.SnsType.GOOGLE;
                 }

@@ -63,7 +63,7 @@ public class YcAccount : AccountPlatform
             {
                 // code must be boxed as long, or the cast throws. A missing key throws
                 // KeyNotFoundException.
-                long num = (long) dictionary["code"];
+                long errorCode = (long) dictionary["code"];
                 string message = (string) dictionary["msg"];
                 AccountManager.LoginFailed(message);
             }
@@ -95,22 +95,22 @@ public class YcAccount : AccountPlatform
             if (dictionary != null)
             {
                 string sns_id = (string) dictionary["uid"];
-                string str2 = (string) dictionary["logintype"];
+                string loginType = (string) dictionary["logintype"];
                 Request.SnsType sns_type = Request.SnsType.UNKNOWN;
                 // Only exact matches are mapped. Any other login type stays UNKNOWN.
-                if (str2 == "IS_GOOGLE")
+                if (loginType == "IS_GOOGLE")
                 {
                     sns_type = Request.SnsType.GOOGLE;
                 }
-                else if (str2 == "IS_FACEBOOK")
+                else if (loginType == "IS_FACEBOOK")
                 {
                     sns_type = Request.SnsType.FACEBOOK;
                 }
-                else if (str2 == "IS_GUEST")
+                else if (loginType == "IS_GUEST")
                 {
                     sns_type = Request.SnsType.GUEST;
                 }
-                else if (str2 == "IS_ACCOUNT_SYS")
+                else if (loginType == "IS_ACCOUNT_SYS")
                 {
                     sns_type = Request.SnsType.PG;
                 }
