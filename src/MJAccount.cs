@@ -150,10 +150,10 @@ public class MJAccount : AccountPlatform
 
     private void WeChatConnectComplete()
     {
-        Request extendFiled = new Request {
+        Request request = new Request {
             sns_id = GSingleton<AccountInfo>.instance.mySnsID,
             sns_type = Request.SnsType.WECHAT
         };
-        NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, extendFiled, new ResponseDelegate(this.CallbackWeChatConnectComplete), true, NorreNor.EncryptionMode.kNone);
+        NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, request, new ResponseDelegate(this.CallbackWeChatConnectComplete), true, NorreNor.EncryptionMode.kNone);
     }
 }

@@ -15,11 +15,11 @@ namespace Creatures
         /// </summary>
         private void NaverConnectComplete()
         {
-            Request extendFiled = new Request {
+            Request request = new Request {
                 sns_id = GSingleton<AccountInfo>.instance.mySnsID,
                 sns_type = Request.SnsType.NAVER
             };
-            NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, extendFiled, new ResponseDelegate(this.CallbackNaverConnectComplete), true, NorreNor.EncryptionMode.kNone);
+            NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, request, new ResponseDelegate(this.CallbackNaverConnectComplete), true, NorreNor.EncryptionMode.kNone);
         }
 
         public override void PlatformConnect()
