@@ -22,7 +22,7 @@ public class MJAccount : AccountPlatform
     {
         // These two error codes show the already-linked popup and leave local data untouched.
         // Only success takes the wipe-and-restart path; any other error leaves it all as it was.
-        if ((msg.error_code == 0xab) || (msg.error_code == 0xa9))
+        if ((msg.error_code == 171) || (msg.error_code == 169))
         {
             GlobalSystemPopup.OpenPopup(true);
             GlobalSystemPopup.SetPopup("!", "kExistSnsAccount", false);

@@ -51,7 +51,7 @@ namespace Creatures
         {
             // These two codes show the already-linked popup and change nothing. Success wipes
             // local data and restarts the game as a NAVER account; any other error changes nothing.
-            if ((msg.error_code == 0xab) || (msg.error_code == 0xa9))
+            if ((msg.error_code == 171) || (msg.error_code == 169))
             {
                 GlobalSystemPopup.OpenPopup(true);
                 GlobalSystemPopup.SetPopup("!", "kExistSnsAccount", false);
