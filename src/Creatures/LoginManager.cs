@@ -40,17 +40,17 @@ namespace Creatures
         {
             // If no cached instance exists, a new one is built so DeleteFile still runs for both
             // save types.
-            GameSaveDataForProcess instance = (GameSaveDataForProcess) GAMEDATA_FILE.GetInstance(GameDataType.GameSaveDataForProcess);
-            if (instance == null)
+            GameSaveDataForProcess process = (GameSaveDataForProcess) GAMEDATA_FILE.GetInstance(GameDataType.GameSaveDataForProcess);
+            if (process == null)
             {
-                instance = new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
+                process = new GameSaveDataForProcess(GameDataType.GameSaveDataForProcess);
             }
             GameSaveDataForCreature creature = (GameSaveDataForCreature) GAMEDATA_FILE.GetInstance(GameDataType.GameSaveDataForCreature);
             if (creature == null)
             {
                 creature = new GameSaveDataForCreature(GameDataType.GameSaveDataForCreature);
             }
-            instance.DeleteFile();
+            process.DeleteFile();
             creature.DeleteFile();
             // The continue popup's cancel button relies on this: after the save is wiped, the flow
             // still moves on to the contents scene.
@@ -122,23 +122,23 @@ namespace Creatures
             GSingleton<ServiceModule>.instance.packagePopupMainOpenList.Clear();
             GSingleton<ServiceModule>.instance.packagePopupShopOpenList.Clear();
             GSingleton<ServiceModule>.instance.packagePopupFailOpenList.Clear();
-            for (int num2 = 0; num2 < msg.popup_list.Count; num2++)
+            for (int popupIndex = 0; popupIndex < msg.popup_list.Count; popupIndex++)
             {
-                var schedule = msg.popup_list[num2];
+                var schedule = msg.popup_list[popupIndex];
                 // A value of zero or less means no purchase, and the popup is always kept.
                 // Otherwise the switch may drop it with continue.
                 if (0 < (int) schedule.last_purchased_time)
                 {
                     // This is the Unix epoch. ToLocalTime treats this unspecified-kind value as
                     // UTC before converting it.
-                    DateTime time = new DateTime(0x7b2, 1, 1, 0, 0, 0, 0);
-                    DateTime time2 = time.AddSeconds((double) schedule.last_purchased_time).ToLocalTime();
+                    DateTime epoch = new DateTime(0x7b2, 1, 1, 0, 0, 0, 0);
+                    DateTime purchasedTime = epoch.AddSeconds((double) schedule.last_purchased_time).ToLocalTime();
                     DateTime now = DateTime.Now;
                     switch (schedule.second_period)
                     {
                         case 2:
                             // Hidden for the rest of the purchase day.
-                            if (now.Date == time2.Date)
+                            if (now.Date == purchasedTime.Date)
                             {
                                 continue;
                             }
@@ -146,7 +146,7 @@ namespace Creatures
 
                         case 3:
                             // Hidden until 7 days after the purchase day.
-                            if (now < time2.Date.AddDays(7))
+                            if (now < purchasedTime.Date.AddDays(7))
                             {
                                 continue;
                             }
@@ -155,7 +155,7 @@ namespace Creatures
                         case 4:
                             // Hidden while in the purchase year and the current month is not yet
                             // past the purchase month. Purchase in March: shown again from April.
-                            if ((now.Year == time2.Year) && (now.Month <= time2.Month))
+                            if ((now.Year == purchasedTime.Year) && (now.Month <= purchasedTime.Month))
                             {
                                 continue;
                             }
@@ -178,13 +178,13 @@ namespace Creatures
                 };
                 for (int i = 0; i < schedule.popup_item_list.Count; i++)
                 {
-                    ServiceModule.PackagePopupReward reward2 = new ServiceModule.PackagePopupReward {
+                    ServiceModule.PackagePopupReward reward = new ServiceModule.PackagePopupReward {
                         seq = schedule.popup_item_list[i].seq,
                         shopIndex = schedule.popup_item_list[i].shop_index,
                         rewardList = new List<Response.EventReward>()
                     };
-                    reward2.rewardList.AddRange(schedule.popup_item_list[i].reward_list);
-                    item.packageList.Add(reward2);
+                    reward.rewardList.AddRange(schedule.popup_item_list[i].reward_list);
+                    item.packageList.Add(reward);
                 }
                 // Popup types other than 1, 2 and 3 are built but not stored in any list.
                 if (item.popupType == 1)
@@ -210,15 +210,15 @@ namespace Creatures
             else
             {
                 // -1 marks a slot with no reserved notification. Only real ids are cancelled.
-                int localPushId24h = GSingleton<UserSaveGameData>.instance.localPushId24h;
-                if (localPushId24h != -1)
+                int localPushId = GSingleton<UserSaveGameData>.instance.localPushId24h;
+                if (localPushId != -1)
                 {
-                    ServiceModule.CancelReservedNotification(localPushId24h);
+                    ServiceModule.CancelReservedNotification(localPushId);
                 }
-                localPushId24h = GSingleton<UserSaveGameData>.instance.localPushId7Day;
-                if (localPushId24h != -1)
+                localPushId = GSingleton<UserSaveGameData>.instance.localPushId7Day;
+                if (localPushId != -1)
                 {
-                    ServiceModule.CancelReservedNotification(localPushId24h);
+                    ServiceModule.CancelReservedNotification(localPushId);
                 }
             }
             // This runs last, after the popup lists and URLs are stored, because the next scene
@@ -280,13 +280,13 @@ namespace Creatures
         public static void RunTutorial()
         {
             SceneChanger.nextScene = SceneList.Prologue;
-            StorageDungeon instance = GSingleton<StorageDungeon>.instance;
+            StorageDungeon storageDungeon = GSingleton<StorageDungeon>.instance;
             // The region must be set first, because the start dungeon and its random areas are
             // derived from it.
-            instance.currentRegionNo = TableInitData.GetTutorialDefaultRegionNo(1);
-            instance.currentDungeonNo = TableRegion.GetStartDungeonNo(GSingleton<StorageDungeon>.instance.currentRegionNo);
-            instance.currentAreaList.Clear();
-            instance.currentAreaList = TableDungeon.ComposeRandomArea(instance.currentDungeonNo);
+            storageDungeon.currentRegionNo = TableInitData.GetTutorialDefaultRegionNo(1);
+            storageDungeon.currentDungeonNo = TableRegion.GetStartDungeonNo(GSingleton<StorageDungeon>.instance.currentRegionNo);
+            storageDungeon.currentAreaList.Clear();
+            storageDungeon.currentAreaList = TableDungeon.ComposeRandomArea(storageDungeon.currentDungeonNo);
             ChatData.RemoveFile();
             GSingleton<StorageGameOption>.instance.DeleteFile();
             SceneChanger.ChangeSceneDirect(SceneList.Prologue);
