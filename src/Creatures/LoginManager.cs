@@ -107,7 +107,7 @@ namespace Creatures
             else
             {
                 GlobalSystemPopup.OpenPopup(true);
-                GlobalSystemPopup.SetPopupId(0x65);
+                GlobalSystemPopup.SetPopupId(101);
                 GlobalSystemPopup.SetPopup("Title_StartTutorial", "Cont_StartTutorial", false);
                 // RunTutorial is attached as the close-after action, not as a confirm action.
                 GlobalSystemPopup.SetCloseAfterFunc(new EventDelegate.Callback(LoginManager.RunTutorial), false);
@@ -131,7 +131,7 @@ namespace Creatures
                 {
                     // This is the Unix epoch. ToLocalTime treats this unspecified-kind value as
                     // UTC before converting it.
-                    DateTime epoch = new DateTime(0x7b2, 1, 1, 0, 0, 0, 0);
+                    DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
                     DateTime purchasedTime = epoch.AddSeconds((double) schedule.last_purchased_time).ToLocalTime();
                     DateTime now = DateTime.Now;
                     switch (schedule.second_period)
