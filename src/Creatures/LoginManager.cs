@@ -132,7 +132,7 @@ namespace Creatures
                     // This is the Unix epoch. ToLocalTime treats this unspecified-kind value as
                     // UTC before converting it.
                     DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-                    DateTime purchasedTime = epoch.AddSeconds((double) schedule.last_purchased_time).ToLocalTime();
+                    DateTime purchasedTime = epoch.AddSeconds(schedule.last_purchased_time).ToLocalTime();
                     DateTime now = DateTime.Now;
                     switch (schedule.second_period)
                     {
