@@ -249,14 +249,14 @@ namespace Creatures
             }
             // After the message closes, the list is rebuilt so invited friends and the new count
             // show.
-            GlobalSystemPopup.SetCloseAfterFunc(new EventDelegate.Callback(TestFunction));
+            GlobalSystemPopup.SetCloseAfterFunc(new EventDelegate.Callback(ReloadFriendList));
             // The server's gold and gem totals replace the local ones rather than adding to them.
             GSingleton<StorageUser>.instance.gold = msg.server_gold;
             GSingleton<StorageUser>.instance.gem = msg.server_gem;
             ContentsViewBase._topUserInfo.RefreshData(new ItemType[0]);
         }
 
-        private void TestFunction()
+        private void ReloadFriendList()
         {
             UI.RemoveAllChildObject(_simpleViewParent);
             GetInviteSNSUser();
