@@ -44,7 +44,7 @@ namespace Creatures
         }
 
         /// <summary>
-        /// The editor's stand-in for a device id, made from the test id typed in.
+        /// The editor's substitute for a device id, made from the test id typed in.
         /// </summary>
         public void GenerateTestID(string testId)
         {
