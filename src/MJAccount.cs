@@ -22,7 +22,7 @@ public class MJAccount : AccountPlatform
     {
         // These two error codes show the already-linked popup and leave local data untouched.
         // Only success takes the wipe-and-restart path; any other error leaves it all as it was.
-        if ((msg.error_code == 0xab) || (msg.error_code == 0xa9))
+        if ((msg.error_code == 171) || (msg.error_code == 169))
         {
             GlobalSystemPopup.OpenPopup(true);
             GlobalSystemPopup.SetPopup("!", "kExistSnsAccount", false);
@@ -63,7 +63,7 @@ public class MJAccount : AccountPlatform
             {
                 // The indexer throws KeyNotFoundException if a key is missing. The casts throw
                 // unless the values are boxed as long and string.
-                long num = (long) dictionary["err_code"];
+                long errorCode = (long) dictionary["err_code"];
                 string message = (string) dictionary["err_msg"];
                 AccountManager.LoginFailed(message);
             }
@@ -79,10 +79,10 @@ public class MJAccount : AccountPlatform
             {
                 string sns_id = (string) data["uid"];
                 string userToken = (string) data["token"];
-                string str3 = (string) data["logintype"];
+                string loginType = (string) data["logintype"];
                 Request.SnsType sns_type = Request.SnsType.MJ;
                 // Login types other than 1 to 4 keep the MJ default.
-                switch (UI.ToInt(str3))
+                switch (UI.ToInt(loginType))
                 {
                     case 1:
                         sns_type = Request.SnsType.MJ;
@@ -150,10 +150,10 @@ public class MJAccount : AccountPlatform
 
     private void WeChatConnectComplete()
     {
-        Request extendFiled = new Request {
+        Request request = new Request {
             sns_id = GSingleton<AccountInfo>.instance.mySnsID,
             sns_type = Request.SnsType.WECHAT
         };
-        NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, extendFiled, new ResponseDelegate(this.CallbackWeChatConnectComplete), true, NorreNor.EncryptionMode.kNone);
+        NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, request, new ResponseDelegate(this.CallbackWeChatConnectComplete), true, NorreNor.EncryptionMode.kNone);
     }
 }

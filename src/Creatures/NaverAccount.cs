@@ -15,11 +15,11 @@ namespace Creatures
         /// </summary>
         private void NaverConnectComplete()
         {
-            Request extendFiled = new Request {
+            Request request = new Request {
                 sns_id = GSingleton<AccountInfo>.instance.mySnsID,
                 sns_type = Request.SnsType.NAVER
             };
-            NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, extendFiled, new ResponseDelegate(this.CallbackNaverConnectComplete), true, NorreNor.EncryptionMode.kNone);
+            NetSingleton<GameNetHandler_Clone>.instance.Send(C2S_Command.SNS_LOGIN, request, new ResponseDelegate(this.CallbackNaverConnectComplete), true, NorreNor.EncryptionMode.kNone);
         }
 
         public override void PlatformConnect()
@@ -51,7 +51,7 @@ namespace Creatures
         {
             // These two codes show the already-linked popup and change nothing. Success wipes
             // local data and restarts the game as a NAVER account; any other error changes nothing.
-            if ((msg.error_code == 0xab) || (msg.error_code == 0xa9))
+            if ((msg.error_code == 171) || (msg.error_code == 169))
             {
                 GlobalSystemPopup.OpenPopup(true);
                 GlobalSystemPopup.SetPopup("!", "kExistSnsAccount", false);
