@@ -113,7 +113,7 @@ namespace Creatures
             Vector2[] atlasUV = r.sharedMesh.uv;            //개별 메시들의 UV들이 합쳐질 배열
             Vector2[] uvArray = new Vector2[atlasUV.Length];     //1차적으로 우선 메시의 UV의 임시 저장 배열
 
-            int i2 = 0;
+            int meshIndex = 0;
             int last_index = 0;
 
             // Each vertex UV is mapped into its mesh's atlas rect. E.g. a UV of (0.5, 0.5) in a
@@ -122,14 +122,14 @@ namespace Creatures
             {
                 // Moves to the next mesh once this mesh's vertices are used up. The combined
                 // vertices are in combine order, so the counts line up with the packed rects.
-                if (tmpPos >= lastRetVertexCountsList[i2] + last_index)   //해당 메시의 vertex 수만큼 일을 다 넘었는지 체크
+                if (tmpPos >= lastRetVertexCountsList[meshIndex] + last_index)   //해당 메시의 vertex 수만큼 일을 다 넘었는지 체크
                 {
-                    last_index += lastRetVertexCountsList[i2];
-                    i2++;
+                    last_index += lastRetVertexCountsList[meshIndex];
+                    meshIndex++;
                 }
 
-                uvArray[tmpPos].x = Mathf.Lerp(packingResult[i2].xMin, packingResult[i2].xMax, atlasUV[tmpPos].x);     //UV좌표 변환
-                uvArray[tmpPos].y = Mathf.Lerp(packingResult[i2].yMin, packingResult[i2].yMax, atlasUV[tmpPos].y);     //UV좌표 변환
+                uvArray[tmpPos].x = Mathf.Lerp(packingResult[meshIndex].xMin, packingResult[meshIndex].xMax, atlasUV[tmpPos].x);     //UV좌표 변환
+                uvArray[tmpPos].y = Mathf.Lerp(packingResult[meshIndex].yMin, packingResult[meshIndex].yMax, atlasUV[tmpPos].y);     //UV좌표 변환
             }
 
             //Material 추가//---------
