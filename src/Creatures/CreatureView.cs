@@ -18,7 +18,7 @@ namespace Creatures
 
             foreach (CreatureData creature in GSingleton<StorageUser>.instance.invenCreatures.Values.OrderBy(c => c.creatureId))
             {
-                GameObject item = (GameObject)Instantiate(_itemTemplate, _list.transform);
+                GameObject item = Instantiate(_itemTemplate, _list.transform);
                 item.name = "Creature_" + creature.creatureId;
                 item.SetActive(true);
                 item.transform.Find("Label_Name").GetComponent<UILabel>().text = TableCreature.GetData(creature.tableIndex).name;

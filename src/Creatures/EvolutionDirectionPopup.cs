@@ -92,7 +92,7 @@ namespace Creatures
             // ResultGambleDirection.
             _bgmVolume = bgm_01.volume;
             bgm_01.volume = 0f;
-            AudioSource p_audio = (AudioSource)transform.GetComponent<AudioSource>();
+            AudioSource p_audio = transform.GetComponent<AudioSource>();
 
             string curIllustAtlasName = TableCreature.GetIllustAtlasName(_originNo);
             string curIllustName = TableCreature.GetIllustName(_originNo);

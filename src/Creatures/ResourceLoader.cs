@@ -37,7 +37,7 @@ namespace Creatures
             GameObject prefab = (GameObject)LoadResource(path, typeof(GameObject));
             if (prefab == null)
                 return null;
-            return (GameObject)UnityEngine.Object.Instantiate(prefab);
+            return UnityEngine.Object.Instantiate(prefab);
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace Creatures
             {
                 if (storeItem.Value.storeType != category)
                     continue;
-                GameObject item = (GameObject)Instantiate(_itemTemplate, _list.transform);
+                GameObject item = Instantiate(_itemTemplate, _list.transform);
                 item.name = "Item_" + storeItem.Key;
                 item.SetActive(true);
                 item.transform.Find("Label_Name").GetComponent<UILabel>().text = TableStoreInfo.GetName(storeItem.Key);
