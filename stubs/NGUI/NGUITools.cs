@@ -6,7 +6,7 @@ public static class NGUITools
     /// <summary>A copy of the prefab as the parent's last child, at the parent's origin and on its layer.</summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab, parent.transform);
+        GameObject go = Object.Instantiate(prefab, parent.transform);
         go.transform.localPosition = Vector3.zero;
         go.layer = parent.layer;
         return go;
