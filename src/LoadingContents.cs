@@ -228,9 +228,7 @@ public class LoadingContents : MonoBehaviour
         // Random.Range with ints excludes the upper bound, so indices run from 1 to tableCount-1.
         // Whether index 0 or the last row is meant to be skipped depends on the table's indexing.
         int randomIndex = Random.Range(1, tableCount);
-        int returnValue = TableLoadingCreatureList.GetLoadingCreatureNo(randomIndex);
-        
-        return returnValue;
+        return TableLoadingCreatureList.GetLoadingCreatureNo(randomIndex);
     }
 
 	/// <summary>
