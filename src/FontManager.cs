@@ -187,11 +187,11 @@ public class FontManager : GSingleton<FontManager>
 
     public static void InvalidateUILabel()
     {
-        var array = UnityEngine.Object.FindObjectsOfType<UILabel>();
+        var labels = UnityEngine.Object.FindObjectsOfType<UILabel>();
 
-        for (int i = 0; i < array.Length; ++i)
+        for (int i = 0; i < labels.Length; ++i)
         {
-            array[i].Invalidate(false);
+            labels[i].Invalidate(false);
         }
     }
 
