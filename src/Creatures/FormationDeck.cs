@@ -241,12 +241,12 @@ public class FormationDeck {
         if (isCostCheak) {
             int totalCost = this.GetDeckTotalCost();
 
-            int newDataCost = tempData.tableIndex;
+            int newDataTableIndex = tempData.tableIndex;
             if (_creaturesInDeck[(int)formation] != null)
             {
                 totalCost -= TableCreature.GetCost(_creaturesInDeck[(int)formation].tableIndex);
             }
-            totalCost += TableCreature.GetCost(newDataCost);
+            totalCost += TableCreature.GetCost(newDataTableIndex);
             if (totalCost > storageUser.maxDeckCost)
             {
                 GlobalSystemPopup.OpenPopup(true);
@@ -362,7 +362,7 @@ public class FormationDeck {
     }
 
     public static string EquipDeckNumber( int creatureNo ) {
-        string text      = string.Empty;
+        string deckNumbers = string.Empty;
         int deckNo      = 1;
         bool bCheck     = false;
         CreatureData cData  = GSingleton<StorageUser>.instance.GetCreatureDataAsNo(creatureNo);
@@ -380,13 +380,13 @@ public class FormationDeck {
             }
 
             if ( bCheck ) {
-                text += deckNo.ToString();
+                deckNumbers += deckNo.ToString();
             }
             deckNo++;
             bCheck = false;
         }
 
-        return text;
+        return deckNumbers;
     }
 }
 }
