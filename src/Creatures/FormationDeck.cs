@@ -11,7 +11,7 @@ public class FormationDeck {
         set { _index = value; }
     }
 
-    private CreatureData[] _creaturesInDeck = new CreatureData[4];
+    private CreatureData[] _creaturesInDeck = new CreatureData[(int)Formation.Max];
     public CreatureData[] creaturesInDeck {
         get { return _creaturesInDeck; }
     }
@@ -355,7 +355,7 @@ public class FormationDeck {
     public static bool IsDeckLeader ( int deckNo, int creatureNo ) {
         FormationDeck deck = GSingleton<StorageUser>.instance.formationDeckList[deckNo];
 
-        if ( creatureNo == deck.creaturesInDeck[0].creatureId ) {
+        if ( creatureNo == deck.creaturesInDeck[(int)Formation.Leader].creatureId ) {
             return true;
         }
         return false;
