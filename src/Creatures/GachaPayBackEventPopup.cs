@@ -126,7 +126,7 @@ namespace Creatures
 
                     OnEvent(g);
 
-                    UI.GetUIChildList<UILabel>(g)[1].text = string.Format(Localization.Get("Cont_CreatureGachaPayback"), gachaPaybackEvent.payback_rate);
+                    UI.GetUIChildList<UILabel>(g)[(int)RootParts.EVENT_NAME].text = string.Format(Localization.Get("Cont_CreatureGachaPayback"), gachaPaybackEvent.payback_rate);
 
                     break;
                 case creatures.Response.GachaPaybackEventInfo.Event.EventType.ITEM:
@@ -136,7 +136,7 @@ namespace Creatures
 
                     OnEvent(g);
 
-                    UI.GetUIChildList<UILabel>(g)[1].text = string.Format(Localization.Get("Cont_CreatureItemGachaPayback"), gachaPaybackEvent.payback_rate);
+                    UI.GetUIChildList<UILabel>(g)[(int)RootParts.EVENT_NAME].text = string.Format(Localization.Get("Cont_CreatureItemGachaPayback"), gachaPaybackEvent.payback_rate);
 
                     break;
             }
@@ -147,15 +147,15 @@ namespace Creatures
 
             int max_purchase = gachaPaybackEvent.max_purchase_count;
 
-            UI.GetUIChildList<UILabel>(g)[2].text = now_purchase.ToString();
-            UI.GetUIChildList<UILabel>(g)[3].text = max_purchase.ToString();
+            UI.GetUIChildList<UILabel>(g)[(int)RootParts.NOW_GACHA].text = now_purchase.ToString();
+            UI.GetUIChildList<UILabel>(g)[(int)RootParts.MAX_GACHA].text = max_purchase.ToString();
 
             if(max_purchase < now_purchase) 
                 now_purchase = max_purchase;
 
             // Refund = price × clamped count × rate / 100, truncated. Example: price 3000, 4
             // purchases, rate 10 gives 1200.
-            UI.GetUIChildList<UILabel>(g)[4].text = ( (int)( price * now_purchase * (gachaPaybackEvent.payback_rate / 100f) ) ).ToString();
+            UI.GetUIChildList<UILabel>(g)[(int)RootParts.REWARD_RUBY].text = ( (int)( price * now_purchase * (gachaPaybackEvent.payback_rate / 100f) ) ).ToString();
         }
 
         private void AllOffEvent()
