@@ -44,7 +44,7 @@ namespace Creatures
         /// The argument is ignored; the popup always opens independent and reads the last fetched
         /// event info.
         /// </summary>
-        public override void OpenPopup(bool isUnCheckedRubyKingRank)
+        public override void OpenPopup(bool isIndependent)
         {
             base.OpenPopup(true);
 
