@@ -11,7 +11,7 @@ public class FormationDeck {
         set { _index = value; }
     }
 
-    private CreatureData[] _creaturesInDeck = new CreatureData[4];
+    private CreatureData[] _creaturesInDeck = new CreatureData[(int)Formation.Max];
     public CreatureData[] creaturesInDeck {
         get { return _creaturesInDeck; }
     }
@@ -241,12 +241,12 @@ public class FormationDeck {
         if (isCostCheak) {
             int totalCost = this.GetDeckTotalCost();
 
-            int newDataCost = tempData.tableIndex;
+            int newDataTableIndex = tempData.tableIndex;
             if (_creaturesInDeck[(int)formation] != null)
             {
                 totalCost -= TableCreature.GetCost(_creaturesInDeck[(int)formation].tableIndex);
             }
-            totalCost += TableCreature.GetCost(newDataCost);
+            totalCost += TableCreature.GetCost(newDataTableIndex);
             if (totalCost > storageUser.maxDeckCost)
             {
                 GlobalSystemPopup.OpenPopup(true);
@@ -355,14 +355,14 @@ public class FormationDeck {
     public static bool IsDeckLeader ( int deckNo, int creatureNo ) {
         FormationDeck deck = GSingleton<StorageUser>.instance.formationDeckList[deckNo];
 
-        if ( creatureNo == deck.creaturesInDeck[0].creatureId ) {
+        if ( creatureNo == deck.creaturesInDeck[(int)Formation.Leader].creatureId ) {
             return true;
         }
         return false;
     }
 
     public static string EquipDeckNumber( int creatureNo ) {
-        string text      = string.Empty;
+        string deckNumbers = string.Empty;
         int deckNo      = 1;
         bool bCheck     = false;
         CreatureData cData  = GSingleton<StorageUser>.instance.GetCreatureDataAsNo(creatureNo);
@@ -380,13 +380,13 @@ public class FormationDeck {
             }
 
             if ( bCheck ) {
-                text += deckNo.ToString();
+                deckNumbers += deckNo.ToString();
             }
             deckNo++;
             bCheck = false;
         }
 
-        return text;
+        return deckNumbers;
     }
 }
 }
